@@ -1,0 +1,12 @@
+namespace com.selmeren.bingotournament.client.content.screens.lobby
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    internal sealed class BTWelcomeScreen
+    {
+        public BTWelcomeScreen()
+        {
+        }
+    }
+}

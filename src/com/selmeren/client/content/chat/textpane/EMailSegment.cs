@@ -1,0 +1,44 @@
+using System;
+
+using UnityEngine;
+using com.selmeren.client.content.chat.textpane.view;
+using com.selmeren.util;
+using com.selmeren.util.support;
+using Color = com.selmeren.util.support.Color;
+using Logger = com.selmeren.util.Logger;
+
+namespace com.selmeren.client.content.chat.textpane
+{
+
+	public class EMailSegment : TextSegment
+	{
+		public EMailSegment(string text, Color color, bool bold, TextPane textPane) : base(text, color, bold, textPane)
+		{
+		}
+		
+		protected override ISegmentView CreateView()
+		{
+			return new EMailSegmentViewPhone(this);
+		}
+		
+	
+		public override object getLabel()
+		{
+			return this.view.Label;
+		}
+
+		public void OnEMailClick()
+		{
+			if (Env.GetBoolean(com.selmeren.client.data.DefaultKeySet.CHAT_LINKS_ON, false))
+			{
+				string link = text;
+
+				if (!link.StartsWith("mailto:"))
+					link = "mailto:" + link;
+
+				Logger.debug("mailto: " + text);
+				Application.ExternalEval("window.open('" + link.Replace("\\", "\\\\").Replace("'", "\\'") + "','')");
+			}
+		}
+	}
+}

@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Text;
+
+namespace com.selmeren.client.nio.cmd
+{
+    using Msg = com.selmeren.nio.Msg;
+
+    /// <summary>
+    /// Batch of showcase updates, message type 276; entries stays null until read.
+    /// </summary>
+    public class SUpdatePlayerShowcaseAcc : Msg
+    {
+        public List<SUpdatePlayerShowcaseAccEntry> entries = null;
+
+        public SUpdatePlayerShowcaseAcc()
+            : base(276)
+        {
+        }
+
+        /// <summary>
+        /// Prints only the entry count, not each entry, to keep log lines short.
+        /// </summary>
+        protected internal void toStringImpl(StringBuilder out_Renamed)
+        {
+            out_Renamed.Append(",entries=");
+            if (this.entries == null)
+            {
+                out_Renamed.Append("null");
+            }
+            else
+            {
+                out_Renamed.Append('{');
+                out_Renamed.Append("size:");
+                out_Renamed.Append(this.entries.Count);
+                out_Renamed.Append('}');
+            }
+        }
+
+        /// <summary>
+        /// A negative count on the wire means null rather than an empty list.
+        /// </summary>
+        protected void readImpl(System.IO.BinaryReader in_Renamed)
+        {
+            int size = in_Renamed.ReadInt32();
+            if (size < 0)
+            {
+                this.entries = null;
+            }
+            else
+            {
+                this.entries = new List<SUpdatePlayerShowcaseAccEntry>();
+                for (int i = 0; i < size; i++)
+                {
+                    SUpdatePlayerShowcaseAccEntry v = new SUpdatePlayerShowcaseAccEntry();
+                    v.uid = in_Renamed.ReadInt32();
+                    // Showcase strings in this batch are read with the ASCII reader, unlike the
+                    // single-player showcase message.
+                    v.showcase = Msg.readStringASCII(in_Renamed);
+                    this.entries.Add(v);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// One uid and showcase pair inside the batch message.
+    /// </summary>
+    public sealed class SUpdatePlayerShowcaseAccEntry
+    {
+        public int uid;
+
+        public string showcase;
+
+        public SUpdatePlayerShowcaseAccEntry()
+        {
+        }
+
+        public SUpdatePlayerShowcaseAccEntry(int uid, string showcase)
+        {
+            this.uid = uid;
+            this.showcase = showcase;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace com.selmeren.client.nio.elritec {
+    /// <summary>
+    /// Single sign-on provider; zero means unset.
+    /// </summary>
+    public enum ActionSSOProvider {
+        NULL = 0, // default value
+        facebook = 1
+    }
+}
