@@ -6,6 +6,7 @@ using com.selmeren.client;
 using com.selmeren.util;
 using DG.Tweening;
 using games.renranex.common.cmd;
+using games.renranex.client.parts;
 using com.selmeren.util.support;
 
 /// <summary>

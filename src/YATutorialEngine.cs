@@ -320,7 +320,7 @@ public class YATutorialEngine : AbstractTutorialEngine {
             }
         }
 
-        addAction(new YASynchMsg(gameState, gsid, roundTime, buyRoundDelay, buyRoundCountdown,
+        addAction(new SYASynchMsg(gameState, gsid, roundTime, buyRoundDelay, buyRoundCountdown,
             position, c != null ? c.getTotalPoints() : 0, moveCount, dropsCount, winst, 0, yathzeBonusCount, holds, card, true, superRound, 0, 0, 0), null);
     }
 

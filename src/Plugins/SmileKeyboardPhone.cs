@@ -176,7 +176,7 @@ namespace Plugins
                         {
                             var button = Instantiate(smileItem).GetComponent<UGUIButton>();
                             var image = button.gameObject.GetChild<Image>("Image");
-                            image.sprite = smilesBundle.getSmileIcon(id);
+                            image.sprite = (Sprite) smilesBundle.getSmileIcon(id);
                             image.SetNativeSize();
                             button.name = id;
                             button.onClick.AddListener(() =>

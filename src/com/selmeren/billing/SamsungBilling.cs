@@ -76,13 +76,13 @@ namespace com.selmeren.billing
             Log("SamsungPurchaseSuccess  " + obj.ToString());
             Env.GetClient().addMsg(new client.nio.cmd.CMobilePaymentDebugData(Name + obj.mItemId));
             OnPurchaseComplete(obj.mItemId,obj.mPaymentId);
-            content.dialogs.wallet.TransactionsManager.SamsungPurchaseSuccessful(obj, GetLocalPrice(obj.mItemId));
+            client.content.dialogs.wallet.TransactionsManager.SamsungPurchaseSuccessful(obj, GetLocalPrice(obj.mItemId));
         }
 
         private void SamsungProductsResponce(SamsungProduct[] products)
         {
             Log("SamsungProductsResponce  " + products.Length.ToString());
-            content.dialogs.wallet.TransactionsManager.UpdateProductList(new List<SamsungProduct>(products));
+            client.content.dialogs.wallet.TransactionsManager.UpdateProductList(new List<SamsungProduct>(products));
 
             for (int i = 0; i < products.Length; i++)
             {

@@ -1215,10 +1215,10 @@ namespace com.selmeren.client
 
 		public void FpsToggle()
 		{
-			UnityEngine.Object[] results = Resources.FindObjectsOfTypeAll(typeof(HUDFPS));
+			UnityEngine.Object[] results = Resources.FindObjectsOfTypeAll(typeof(FPSDisplay));
 			if (results.Length > 0)
 			{
-				HUDFPS fpsComponent = (HUDFPS) results[0];
+				FPSDisplay fpsComponent = (FPSDisplay) results[0];
 				fpsComponent.gameObject.SetActive(!fpsComponent.gameObject.activeSelf);
 			}
 		}

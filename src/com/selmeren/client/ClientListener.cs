@@ -22,13 +22,11 @@ namespace com.selmeren.client
 	using com.selmeren.client.data.game;
 	using com.selmeren.client.data.list;
 	using com.selmeren.client.data.player;
-	using com.selmeren.client.engine.overlay.ugui;
 	using com.selmeren.client.gui;
 	using com.selmeren.client.gui.ugui;
 	using com.selmeren.client.nio.cmd;
 	using com.selmeren.client.state;
 	using com.selmeren.client.tutorial;
-	using com.selmeren.client.tutorial.achievement;
 	using com.selmeren.nio;
 	using com.selmeren.util;
 	using com.selmeren.util.support;
@@ -676,7 +674,7 @@ namespace com.selmeren.client
 			}
 			else
 			{
-				Room? lastSavedRoom = parent.GetSavedRoom();
+				RoomListParser.Room? lastSavedRoom = parent.GetSavedRoom();
 				// The saved room's port is sent as a hint; 0 means no saved room.
 				Env.GetClient().addMsg(new CGetSuggestedRoom("22.3.8-Build20161220-5967a", Env.GetString(DefaultKeySet.USER), !lastSavedRoom.HasValue ? 0 : lastSavedRoom.Value.port));
 			}
@@ -1996,8 +1994,8 @@ namespace com.selmeren.client
 
 		public virtual void postLoadingActions()
 		{
-			Plugins.Facebook.FacebookConnector.SendAppLinkData();
-			Plugins.Android.GPGooglePlayCampaignReceiver.SendInstallationData();
+			Plugins.Facebook.FacebookConnector.SendAppLinkData(Plugins.Facebook.FacebookConnector.APPLINK_EVENT_LOGIN);
+			Plugins.Android.GPGooglePlayCampaignReceiver.SendInstallationData(Plugins.Facebook.FacebookConnector.APPLINK_EVENT_LOGIN);
 			if (this.successRegistrationJavaScript != null)
 			{
 				Env.InvokeLaterJSFunction(this.successRegistrationJavaScript);
@@ -2898,8 +2896,8 @@ namespace com.selmeren.client
 			}
 			else
 			{
-				Plugins.Facebook.FacebookConnector.SendAppLinkData(false);
-				Plugins.Android.GPGooglePlayCampaignReceiver.SendInstallationData(false);
+				Plugins.Facebook.FacebookConnector.SendAppLinkData(Plugins.Facebook.FacebookConnector.APPLINK_EVENT_PRELOGIN);
+				Plugins.Android.GPGooglePlayCampaignReceiver.SendInstallationData(Plugins.Facebook.FacebookConnector.APPLINK_EVENT_PRELOGIN);
 				Env.GetClient().ShowLoginScreen();
 			}
 			Env.GetClient().setLoadingStatus(Env.GetString(DefaultKeySet.LB_WAITING_FOR_LOGGING_IN));

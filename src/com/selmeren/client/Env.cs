@@ -17,16 +17,11 @@ using com.selmeren.client.data.game;
 using com.selmeren.client.data.list;
 using com.selmeren.client.data.player;
 using com.selmeren.client.data.room;
-using com.selmeren.client.data.space;
 using com.selmeren.client.engine.sound;
-using com.selmeren.client.file;
-using com.selmeren.client.format;
 using com.selmeren.client.gui;
-using com.selmeren.client.io;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.util;
 using com.selmeren.util.support;
-using P31;
 using Color = com.selmeren.util.support.Color;
 using Logger = com.selmeren.util.Logger;
 
@@ -34,6 +29,11 @@ namespace com.selmeren.client
 {
     public sealed class Env
     {
+        /// <summary>
+        /// The version of the client application, the same as the game version it logs in with.
+        /// </summary>
+        public const string APP_VERSION = com.selmeren.client.nio.Protocol.GAME_VERSION;
+
         public static Env INSTANCE;
 
         private readonly OverlayManager overlayManager;

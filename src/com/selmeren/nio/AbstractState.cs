@@ -1,6 +1,5 @@
 using com.selmeren.client;
 using com.selmeren.client.nio;
-using com.selmeren.model;
 
 namespace com.selmeren.nio
 {

@@ -7,6 +7,10 @@ namespace com.selmeren.util {
 		Left,
 		Center,
 		Right,
-		Stretch
+		Stretch,
+		// Names used by the scroll lists: a row of a horizontal list starts at the left; a row of
+		// a vertical list spans the width and sets its own height.
+		LEFT = Left,
+		SETHEIGHT = Stretch
 	}
 }

@@ -6,6 +6,10 @@ namespace com.selmeren.util {
 		Top,
 		Middle,
 		Bottom,
-		Stretch
+		Stretch,
+		// Names used by the scroll lists: a row of a vertical list sits at the top; a row of a
+		// horizontal list spans the height and sets its own width.
+		TOP = Top,
+		SETWIDTH = Stretch
 	}
 }

@@ -87,6 +87,14 @@ namespace com.selmeren.util
 			child.SetAnchor(vertical, horizontal);
 		}
 
+		/// <summary>
+		/// Without anchors given, the child is stretched over the whole parent.
+		/// </summary>
+		public static void AddChildAndReset(this RectTransform parent, RectTransform child)
+		{
+			parent.AddChildAndReset(child, AnchorVertical.Stretch, AnchorHorizontal.Stretch);
+		}
+
 		public static void AddChild(this RectTransform parent, RectTransform child, AnchorVertical vertical, AnchorHorizontal horizontal)
 		{
 			child.SetParent(parent, false);

@@ -25,7 +25,7 @@ namespace games.renranex.client
         /// server.
         /// </summary>
         private const int STATUS_HIDDEN = 4;
-        private const int TURN_MODE_REAL_TIME = 1;
+        public const int TURN_MODE_REAL_TIME = 1;
         private const int MODE_NORMAL = 0;
         /// <summary>
         /// Queue mode ids sent in CEnqueue for real-time play; 0 and 1 are the turn-based normal
@@ -34,6 +34,13 @@ namespace games.renranex.client
         private const int MODE_NORMAL_REALTIME = 3;
         private const int MODE_TRIPLE_REALTIME = 4;
         private const int TEAM_SIZE = 4;
+
+        /// <summary>
+        /// Status id of a game whose round is under way, the same value that blocks joining; the
+        /// turn mode of a game played in real time.
+        /// </summary>
+        public const int STATUS_RUNNING = STATUS_HIDDEN;
+        public const int REALTIME_MODE = TURN_MODE_REAL_TIME;
 
         private int mode;
         private int joinPrice;

@@ -16,7 +16,6 @@ using com.selmeren.client.data.player;
 using com.selmeren.client.data.room;
 using com.selmeren.client.data.tracking.aws;
 using com.selmeren.client.gui;
-using com.selmeren.client.hybrid;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.client.state;

@@ -1,9 +1,7 @@
 using com.selmeren.client.data;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.scripts;
-using com.selmeren.client.scripts;
 using com.selmeren.client.state;
-using com.selmeren.logic;
 using com.selmeren.nio;
 
 namespace games.renranex.client {

@@ -32,6 +32,14 @@ namespace games.renranex.common
 
 		public const int MAX_DROP_COUNT = 3;
 
+		/// <summary>
+		/// Names used by the engine: the card's row count, the value of an unscored cell (values
+		/// below it, such as -2, carry no cell) and the royal dice row.
+		/// </summary>
+		public const int ROW_COUNT = ROW_CONT;
+		public const int VALUE_EMPTY = -1;
+		public const int CARD_RowYahtzee = YATHZEE_INDEX;
+
 		private readonly int colCount;
 		private readonly int[][] grid;
 		private readonly int[] points;

@@ -15,7 +15,6 @@ using com.selmeren.client.content.dialogs;
 using com.selmeren.bingotournament.client.nio;
 using com.selmeren.bingotournament.client.nio.cmd;
 using com.selmeren.bingotournament.client.data;
-using com.selmeren.client.data.layout;
 
 namespace com.selmeren.bingotournament.client
 {

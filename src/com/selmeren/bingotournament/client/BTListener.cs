@@ -106,6 +106,42 @@ namespace com.selmeren.bingotournament.client
             game.StartTimerWithFirstBall();
         }
 
+        /// <summary>
+        /// A stage is one round, dealt by its round data (StartGame); a platform new round only
+        /// clears the last round from the screen.
+        /// </summary>
+        public override void newRound(Msg m)
+        {
+            game.Reset();
+        }
+
+        /// <summary>
+        /// Both players play their cards at once, so there is no opponent's turn to show.
+        /// </summary>
+        public override void oppMakeMove(Msg m)
+        {
+        }
+
+        /// <summary>
+        /// The opponent's marks come with each ball (STBingoMove), not as moves of their own.
+        /// </summary>
+        public override void oppMove(Msg m)
+        {
+        }
+
+        public override void snoopMove(Msg m)
+        {
+        }
+
+        /// <summary>
+        /// The game screen shows only the player's own round, so watching another game is left at
+        /// once.
+        /// </summary>
+        public override void snoopOk(Msg m)
+        {
+            addMsg(com.selmeren.client.nio.Protocol.MC_DESNOOP);
+        }
+
         private static void ShowFeedbackDialogIfNeeded()
         {
             // The flag is set before showing, so the dialog appears at most once for the stored

@@ -9,7 +9,6 @@ using com.selmeren.client.gui.ugui;
 using com.selmeren.client.phone;
 using com.selmeren.client.phone.view;
 using com.selmeren.nio;
-using com.selmeren.shared.ws.models.data;
 using com.selmeren.util;
 using UnityEngine;
 using UnityEngine.UI;

@@ -473,6 +473,32 @@ namespace com.selmeren.client.content
 			userTooltip.setItem(player);
 			userTooltip.show();
 		}
+
+		/// <summary>
+		/// The player's badges are shown in the player's profile.
+		/// </summary>
+		public void showAchievs(BasicPlayer player)
+		{
+			showStatistics(player);
+		}
+
+		/// <summary>
+		/// Tells the name and the description of the achievement; an unknown one shows nothing.
+		/// </summary>
+		public void showAchiev(int aid)
+		{
+			var achievements = Env.GetAchievements();
+			if (achievements.getAchiev(aid) == null)
+			{
+				return;
+			}
+			new gui.OverlayPanel(achievements.getAchievName(aid), achievements.getAchievDesc(aid), 260).showPanel(false);
+		}
+
+		public void showUserTooltip(int x, int y, BasicPlayer player)
+		{
+			showUserTooltip(x, y, player, false);
+		}
 		
 		public void showUserTooltip(int x, int y, String name, bool right, bool mouseClick)
 		{
@@ -604,6 +630,19 @@ namespace com.selmeren.client.content
 		public void showScreen(ContentPane.ScreenType type)
 		{
 			View.ShowScreen(type);
+		}
+
+		/// <summary>
+		/// The screen added under the type, or null.
+		/// </summary>
+		public RectTransform getScreen(ContentPane.ScreenType type)
+		{
+			return View.GetScreen(type);
+		}
+
+		public void removeScreen(ContentPane.ScreenType type)
+		{
+			View.RemoveScreen(type);
 		}
 		
 		public ContentPane.ScreenType getVisibleScreenType()
@@ -798,7 +837,7 @@ namespace com.selmeren.client.content
 		{
 		}
 
-		[Serializable]
+		[System.Serializable]
 		public sealed class ScreenType : JavaEnum
 		{
 			public static ContentPane.ScreenType MAIN;
@@ -851,7 +890,7 @@ namespace com.selmeren.client.content
 				}
 			}
 			
-			[Serializable]
+			[System.Serializable]
 			public enum __Enum
 			{
 				MAIN,

@@ -1,13 +1,9 @@
 using com.selmeren.client.content.tablet;
 using com.selmeren.client.data.room;
-using com.selmeren.client.gui.acceptDialog;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.list;
-using com.selmeren.client.list.ufilters;
 using com.selmeren.client.sound;
 using com.selmeren.client.gui;
-using com.selmeren.client.gui.elements;
-using com.selmeren.client.gui.ugui.text;
 using UnityEngine;
 using SoundManager = com.selmeren.client.sound.SoundManager;
 
@@ -94,7 +90,7 @@ namespace com.selmeren.client.content
             if (enableGameResults && gameResultScreen == null)
             {
                 gameResultScreen = createGameResults();
-                gameScreen.setScreen(gameResultScreen.GetView(), screens.main.game.GameScreenType.GAME_RESULTS);
+                gameScreen.setScreen(gameResultScreen.GetView(), global::com.selmeren.client.content.screens.main.game.GameScreenType.GAME_RESULTS);
             }
         }
     }

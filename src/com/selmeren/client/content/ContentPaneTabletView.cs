@@ -1,5 +1,5 @@
+using com.selmeren.util;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.gui.ugui.text;
 using UnityEngine;
 
 namespace com.selmeren.client.content

@@ -78,6 +78,23 @@ namespace com.selmeren.client.content
             gameContainer.ShowPanel(type.ToString());
         }
 
+        public RectTransform GetScreen(ContentPane.ScreenType type)
+        {
+            return gameContainer.GetPanel(type.ToString());
+        }
+
+        /// <summary>
+        /// Takes the screen out and destroys it.
+        /// </summary>
+        public void RemoveScreen(ContentPane.ScreenType type)
+        {
+            RectTransform screen = gameContainer.RemovePanel(type.ToString());
+            if (screen != null)
+            {
+                Destroy(screen.gameObject);
+            }
+        }
+
         public virtual void SetChat(RectTransformPanel chat)
         {
             chat.RectTransform.pivot = Pivot2.Right;

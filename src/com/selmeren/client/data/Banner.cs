@@ -2,7 +2,6 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using com.selmeren.client.content.dialogs.wallet;
-using com.selmeren.client.content.dialogs.offerwall;
 using com.selmeren.client.data.room;
 using com.selmeren.client.gui.ugui;
 using System;

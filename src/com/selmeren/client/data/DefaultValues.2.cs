@@ -7,6 +7,15 @@ namespace com.selmeren.client.data {
 	public partial class DefaultValues {
 
 		/// <summary>
+		/// The platform's own fallback values, put in before a game adds its own and before the
+		/// server's parameters arrive; every value here is a default, so both override it.
+		/// </summary>
+		public static void setDefaultValues(Client applet, Defaults defaults) {
+			defaults.putDefault(DefaultKeySet.GAME_PLATFORM, Client.GetPlatform());
+			InitHardcodeParams(defaults);
+		}
+
+		/// <summary>
 		/// Copies each known start-up parameter from the client into defaults; does nothing when
 		/// the client is null, so the existing defaults stay in place.
 		/// </summary>

@@ -4,7 +4,7 @@ using com.selmeren.util.support;
 
 namespace com.selmeren.client.data
 {
-    public class DefaultValues
+    public partial class DefaultValues
     {
         /// <summary>
         /// This is a static field rather than a const, so it can be switched at runtime and affects

@@ -19,6 +19,12 @@ namespace com.selmeren.client.gui
 		public const int BUTTON_DARKBLUE = 4;
 		public const int BUTTON_GRAY = 5;
 
+		/// <summary>
+		/// Colours of the answer buttons of a question: yes green, no red.
+		/// </summary>
+		public const int ID_YES = BUTTON_GREEN;
+		public const int ID_NO = BUTTON_RED;
+
 		protected string title;
 		protected Msg[] messages;
 		protected Action[] actions;

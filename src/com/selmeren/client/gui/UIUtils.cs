@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using com.selmeren.client.data;
-using com.selmeren.client.utils;
 using com.selmeren.client.gui.scripts;
 using com.selmeren.util.geom;
 using com.selmeren.util.support;

@@ -1,5 +1,4 @@
 using com.selmeren.client.data.player;
-using com.selmeren.client.data.rooms;
 using com.selmeren.client.list.view;
 using System;
 using System.Collections.Generic;

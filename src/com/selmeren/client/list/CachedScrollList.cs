@@ -27,6 +27,15 @@ namespace com.selmeren.client.list
             view.Init(processor, this);
         }
 
+        /// <summary>
+        /// This list seen as one of the interfaces its subclass implements; the cast throws when
+        /// it does not.
+        /// </summary>
+        public T As<T>()
+        {
+            return (T) (object) this;
+        }
+
         public void SetItems(IList items)
         {
             processor.init(items);

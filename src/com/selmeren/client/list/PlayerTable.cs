@@ -6,13 +6,11 @@ using com.selmeren.client.data;
 using com.selmeren.client.data.list;
 using com.selmeren.client.data.player;
 using com.selmeren.client.data.tracking.aws;
-using com.selmeren.client.data.user;
 using com.selmeren.client.list.view;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
 using com.selmeren.util;
 using com.selmeren.util.support;
-using JavaScript.Math;
 using UnityEngine;
 
 namespace com.selmeren.client.list

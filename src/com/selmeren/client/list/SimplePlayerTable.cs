@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using com.selmeren.client.data.list;
 using com.selmeren.client.data.player;
-using com.selmeren.client.data.user;
 using com.selmeren.client.list.view;
 using com.selmeren.util.support;
 
@@ -14,7 +13,7 @@ namespace com.selmeren.client.list
 	/// Base list fed by a PlayerList; subclasses narrow it with accept and keep header rows in
 	/// updateRows.
 	/// </summary>
-	public class SimplePlayerTable : CachedScrollList, ItemListener
+	public abstract class SimplePlayerTable : CachedScrollList, ItemListener
 	{
 		protected PlayerList<BasicPlayer> dataSource;
 		protected bool showSeparators = true;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.selmeren.client.content;
 using com.selmeren.client.data;
 using com.selmeren.client.data.player;
 using com.selmeren.client.list.view;

@@ -1,6 +1,5 @@
 using com.selmeren.client.content.chat;
 using com.selmeren.client.data;
-using com.selmeren.client.factory;
 using com.selmeren.nio;
 using com.selmeren.nio.single;
 using com.selmeren.util;

@@ -1543,6 +1543,68 @@ namespace com.selmeren.client.nio
 		public const int ERR_APPLET_DESTROYED = 999;
 
 		/// <summary>
+		/// The names the client states use for the server's messages (and for the UI messages
+		/// that reach them the same way), by the state machine's own wording.
+		/// </summary>
+		public const int SC_LOGIN_OK = S_LOGIN_OK;
+		public const int SC_LOGIN_FAILED = S_LOGIN_FAILED;
+		// The server asks for the login; the client answers with its query for the parameters.
+		public const int SC_REQ_PARAMS = S_QUERY_LOGIN;
+		// The login waits for the bank from here until SC_LOGIN_OK or SC_LOGIN_FAILED.
+		public const int SC_LOGIN = S_WAITING_FOR_BANK_ANSWER;
+		// The keep-alive ping; while the bank is awaited, every third one asks for the balance again.
+		public const int SC_REQ_BANKBALANCE = S_PING;
+		public const int SC_TICK_TOCK = S_FB_GIFT_REQUEST;
+		public const int SC_PLAYERLIST_ITEM = S_PLAYER_LIST;
+		public const int SC_SET_INVENTORY = S_INVENTORY;
+		public const int SC_COMPRESSED_MSG = S_COMPRESSED_MSG;
+		public const int SC_ADDPLAYER = S_ADD_PLAYER;
+		public const int SC_ADDGAME = S_ADD_GAME;
+		public const int SC_UPDATEROOMLIST = S_UPDATE_ROOM_LIST;
+		public const int SC_BINGO_ROOM_ROUND_TIME = S_BINGO_ROOM_ROUND_TIME;
+		public const int SC_MOVE = S_MOVE;
+		public const int SC_OPPONENT_MOVE = S_OPP_MAKE_MOVE;
+		public const int SC_YOUR_MOVE = S_YOU_MAKE_MOVE;
+		public const int SC_NEW_ROUND = S_NEW_ROUND;
+		public const int SC_NEXT_ROUND = S_NEXT_ROUND;
+		public const int SC_ROUND_RESULT = S_ROUND_RESULT;
+		public const int SC_PERSONAL_ROUND_RESULT = S_PERSONAL_ROUND_RESULT;
+		public const int SC_GAME_ABORTED = S_GAME_ABORTED;
+		// The server puts the player back into the hall.
+		public const int SC_ABORT_ROUND = S_RESET_STATE_TO_FREE;
+		// The watched game is over, so the server closes the watch by itself.
+		public const int SC_AUTOCLOSE = S_GAME_FINISHED;
+		public const int SC_STOP_NEW_ROUND = S_JOIN_STOPPED;
+		public const int SC_REMOVE_OPPONENT = S_ROBOT_REPLACED;
+		// A practice table is seated and its game starts.
+		public const int SC_NEW_OPPONENT = S_GAME_STARTED;
+		// The player has left the practice table and is back among the hall's players.
+		public const int SC_USERLIST = S_LEAVE_GAME;
+		// The player leaves a table that is watched, practised or a tutorial.
+		public const int SC_DESNOOP = UI_LEAVE_GAME;
+		public const int SC_PLAY_AGAIN = UI_CONTINUE;
+		public const int SC_KEYBOARD = UI_CHAT_ACTIVITY;
+		public const int SC_TUTORIAL_HINT = UI_TUTORIAL_HINT;
+		public const int SC_TUTORIAL_PAUSE = UI_TUTORIAL_PAUSE;
+
+		/// <summary>
+		/// The ids of the client requests that an Elritec call answers for (SElritecCall's
+		/// parentMsgID): a failed call gives each of them its own failure result.
+		/// </summary>
+		public const int MC_CHECK_VERSION = C_IOS_CHECK_VERSION;
+		public const int MC_CHANGE_USERNAME = C_CHANGE_NAME;
+		public const int MC_CREATE_GUEST = C_CREATE_GUEST;
+		public const int MC_SSSO_LOGIN = C_FACEBOOK_LOGIN;
+		public const int MC_SSSO_REGISTER = C_FACEBOOK_REGISTER;
+		public const int MC_REQUEST_CREDENTIALS = C_REQUEST_CREDENTIALS;
+		public const int MC_TRIAL_SSSO_CREATE_USER = C_GUEST_REGISTER;
+		public const int MC_TRIAL_SSSO_LOGIN = C_INGAME_LOGIN;
+		public const int MC_GET_SUGGESTED_ROOM = C_GET_SUGGESTED_ROOM;
+		public const int MC_GET_PUSH_ACTIONS = C_GET_PUSH_ACTIONS;
+		public const int MC_UPDATE_GIFT_CONSUMPTION = C_CLAIM_GIFT;
+		public const int SI_BANK_DOWNLOAD_VERIFY_RECEIPT_RESULT = C_APPLE_IN_APP_PURCHASE;
+
+		/// <summary>
 		/// Prebuilt message objects wrap codes that need no further payload. They are created once
 		/// when the type is initialized and shared by every caller, so nothing that uses them
 		/// should change their contents. They are initialized after the consts above, because const

@@ -7,6 +7,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
+using Color = UnityEngine.Color;
 using Logger = com.selmeren.util.Logger;
 
 namespace com.selmeren.client.phone {

@@ -1,7 +1,7 @@
+using com.selmeren.client.gui.unity;
 using UnityEngine;
 using com.selmeren.client;
 using com.selmeren.client.phone;
-using com.selmeren.client.phone.data;
 using com.selmeren.client.data;
 using com.selmeren.client.phone.view;
 using com.selmeren.util;

@@ -17,6 +17,11 @@ namespace  com.selmeren.client.state{
 	/// </summary>
 	public class BasicStateGameCommon : State
 	{
+		/// <summary>
+		/// The empty button mask for ClientListener.setButtons: no game button enabled.
+		/// </summary>
+		public const int BUTT_NONE = 0;
+
         public BasicStateGameCommon() : base(new BasicStateCommon()){}
 
 		public BasicStateGameCommon(BasicStateCommon state) : base(state){}

@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using UnityEngine;
-using Utils;
 using Logger = com.selmeren.util.Logger;
 using Message = com.selmeren.client.nio.Message;
 using Protocol = com.selmeren.client.nio.Protocol;

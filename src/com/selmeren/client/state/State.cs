@@ -12,6 +12,40 @@ namespace com.selmeren.client.state
 	/// </summary>
 	public abstract class State
 	{
+		// State ids, the same numbers as Protocol.STATE_*: the keys of ClientListener.stateMap and
+		// the values of getPlayerState().
+		public const int STATE_LOADING = com.selmeren.client.nio.Protocol.STATE_LOADING;
+		public const int STATE_GAME_FREE = com.selmeren.client.nio.Protocol.STATE_FREE;
+		public const int STATE_RELOADING = com.selmeren.client.nio.Protocol.STATE_RELOADING;
+		public const int STATE_GAME_ENTRANCE = com.selmeren.client.nio.Protocol.STATE_GAME_ENTRANCE;
+		public const int STATE_GAME_ROUND_START = com.selmeren.client.nio.Protocol.STATE_GAME_ROUND_START;
+		public const int STATE_GAME_ROUND_END = com.selmeren.client.nio.Protocol.STATE_GAME_ROUND_END;
+		public const int STATE_GAME_YOU_MOVE = com.selmeren.client.nio.Protocol.STATE_GAME_YOU_MOVE;
+		public const int STATE_GAME_OPP_MOVE = com.selmeren.client.nio.Protocol.STATE_GAME_OPP_MOVE;
+		public const int STATE_GAME_PRACTICE = com.selmeren.client.nio.Protocol.STATE_PRACTISING;
+		public const int STATE_GAME_SNOOPING = com.selmeren.client.nio.Protocol.STATE_SNOOPING;
+		public const int STATE_NO_BANK = com.selmeren.client.nio.Protocol.STATE_NO_BANK;
+		public const int STATE_GAME_TUTORIAL = com.selmeren.client.nio.Protocol.STATE_TUTORIAL;
+		public const int STATE_GAME_QUEUEING = com.selmeren.client.nio.Protocol.STATE_GAME_QUEUE;
+
+		// The short names the games' listeners use for the same ids.
+		public const int FREE = STATE_GAME_FREE;
+		public const int GAME_QUEUE = STATE_GAME_QUEUEING;
+		public const int GAME_QUICK_JOIN = STATE_GAME_QUEUEING;
+		public const int GAME_ENTRANCE = STATE_GAME_ENTRANCE;
+		public const int GAME_ROUND_START = STATE_GAME_ROUND_START;
+		public const int GAME_ROUND_END = STATE_GAME_ROUND_END;
+		public const int GAME_YOU_MOVE = STATE_GAME_YOU_MOVE;
+		public const int GAME_YOUR_TURN = STATE_GAME_YOU_MOVE;
+		public const int GAME_OPPNENT_MOVE = STATE_GAME_OPP_MOVE;
+		public const int GAME_SNOOPING = STATE_GAME_SNOOPING;
+		public const int NO_BANK = STATE_NO_BANK;
+		public const int TUTORIAL = STATE_GAME_TUTORIAL;
+		/// <summary>
+		/// The state in which a game's main screen is left for the lobby: the end of the round.
+		/// </summary>
+		public const int MAIN = STATE_GAME_ROUND_END;
+
 		protected internal Client client;
 
 		protected internal ClientListener listener;

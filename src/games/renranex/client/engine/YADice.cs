@@ -1,4 +1,3 @@
-using games.renranex.client.data;
 
 using UnityEngine;
 

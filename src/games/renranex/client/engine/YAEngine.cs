@@ -23,6 +23,7 @@ namespace games.renranex.client.engine
 	{
 		public enum GameMode
 		{
+			None = -1,
 			Unknown = 0,
 			NormalTurnBase = 1,
 			NormalRealTime = 2,
@@ -34,6 +35,14 @@ namespace games.renranex.client.engine
 
 		public const int TURN_BASED_MODE = 0;
 		public const int REAL_TIME_MODE = 1;
+
+		/// <summary>
+		/// The card modes and turn modes as checkGameMode names them: casual is the one-column
+		/// card, a queue game is played turn by turn and a real-money game in real time.
+		/// </summary>
+		public const int MODE_CASUAL = YAProtocol.MODE_NORMAL;
+		public const int TURN_MODE_QUEUE = TURN_BASED_MODE;
+		public const int TURN_MODE_REAL_MONEY = REAL_TIME_MODE;
 
 
 

@@ -7,14 +7,11 @@ using com.selmeren.client;
 using com.selmeren.client.data;
 using com.selmeren.client.gui;
 using com.selmeren.nio;
-using com.selmeren.client.content.firendsNotPlaying;
-using com.selmeren.client.content.invitations;
 using games.renranex.client.panels;
 using games.renranex.common.cmd;
 using com.selmeren.util;
 using com.selmeren.util.support;
 using com.selmeren.client.content.chat;
-using com.selmeren.client.content.quickChat;
 using com.selmeren.client.content.dialogs;
 using System;
 
@@ -218,7 +215,7 @@ namespace games.renranex.client.engine
         {
             if (m.hold)
             {
-                gamePanel.hold(m.dieIndex);
+                gamePanel.hold(m.dieIndex, -1);
 
                 checkAllDiceHolded();
             }

@@ -1,7 +1,6 @@
 using com.selmeren.client;
 using com.selmeren.client.data.list;
 using com.selmeren.client.nio.cmd;
-using com.selmeren.client.sec;
 using com.selmeren.util.support;
 using games.renranex.client.parts;
 using games.renranex.common.cmd;

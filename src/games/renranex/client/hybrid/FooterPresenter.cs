@@ -1,7 +1,6 @@
 using com.selmeren.client;
 using com.selmeren.util;
 using UnityEngine;
-using com.selmeren.client.support;
 using DG.Tweening;
 using games.renranex.client.parts;
 using std = games.renranex.client.engine;

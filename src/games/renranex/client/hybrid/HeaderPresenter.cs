@@ -1,6 +1,5 @@
 using com.selmeren.client;
 using com.selmeren.client.content;
-using com.selmeren.client.support;
 using games.renranex.client.engine;
 using System;
 using UnityEngine;

@@ -7,7 +7,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using com.selmeren.client.gui;
-using com.selmeren.client.util;
 using com.selmeren.client.data.player;
 using DG.Tweening;
 

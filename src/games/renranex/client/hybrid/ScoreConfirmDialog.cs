@@ -1,7 +1,6 @@
 using com.selmeren.client;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.support;
 using com.selmeren.util;
 using System;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.selmeren.util;
-using com.selmeren.client.support;
 using com.selmeren.client;
 using System.Collections;
 

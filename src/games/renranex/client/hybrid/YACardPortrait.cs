@@ -5,16 +5,12 @@ using com.selmeren.client;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.util;
 using com.selmeren.util.support;
-using games.renranex.client.cards;
 using games.renranex.client.engine;
 using games.renranex.client.parts;
 using games.renranex.common;
 using games.renranex.common.cmd;
-using games.renranex.models;
-using games.renranex.yahtzee.res;
-using games.renranex.client.perks.extensions;
-using games.renranex.common.cards;
 using UnityEngine;
+using Color = UnityEngine.Color;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 

@@ -16,7 +16,6 @@ using com.selmeren.util.support;
 using games.renranex.client.panels.partymode;
 using games.renranex.client.engine;
 using games.renranex.common.cmd;
-using games.renranex.client.parts.card;
 using com.selmeren.client.data.tracking.aws;
 using System;
 using com.selmeren.client.content.dialogs;

@@ -4,7 +4,6 @@ using com.selmeren.client.gui.ugui;
 using com.selmeren.util;
 using games.renranex.client.panels;
 using games.renranex.client.panels.partymode;
-using games.renranex.client.panels.partymode.list;
 using games.renranex.common.cmd;
 using UnityEngine;
 using UnityEngine.UI;

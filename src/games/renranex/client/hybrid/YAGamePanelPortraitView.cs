@@ -1,14 +1,10 @@
 namespace games.renranex.client.hybrid
 {
     using DG.Tweening;
-    using com.selmeren.client.behaviour;
     using com.selmeren.client.gui.ugui;
     using com.selmeren.util;
-    using games.renranex.client.data;
     using games.renranex.client.panels;
-    using games.renranex.client.panels.gameplay;
     using games.renranex.client.parts;
-    using games.renranex.common.gg.model;
     using UnityEngine;
     using UnityEngine.UI;
     using Button = UnityEngine.UI.Button;

@@ -1,4 +1,3 @@
-using com.selmeren.client.behaviour;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.util;
 using games.renranex.client.parts;

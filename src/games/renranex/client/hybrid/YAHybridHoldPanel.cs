@@ -1,5 +1,5 @@
 using com.selmeren.client.gui.ugui;
-using games.renranex.client.panels.gameplay;
+using games.renranex.client.parts;
 using UnityEngine;
 using UnityEngine.UI;
 namespace games.renranex.client.hybrid {

@@ -3,13 +3,9 @@ using com.selmeren.client.gui.ugui;
 using com.selmeren.util;
 using com.selmeren.client.gui;
 
-using games.renranex.client.panels.gameplay;
-using games.renranex.client.data;
 using games.renranex.client.parts;
-using games.renranex.client.config;
 using UnityEngine;
 using UnityEngine.UI;
-using com.selmeren.hylib.tween;
 using TMPro;
 using Env = com.selmeren.client.Env;
 using InternalDialog3D = com.selmeren.client.gui.ugui.InternalDialog3D;

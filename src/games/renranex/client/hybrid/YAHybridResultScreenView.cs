@@ -1,16 +1,12 @@
 using DG.Tweening;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.sounds;
 using com.selmeren.util;
 using com.selmeren.client.gui;
-using games.renranex.client.data;
-using games.renranex.client.panels.gameplay;
 using games.renranex.client.parts;
-using games.renranex.client.parts.card;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using YAPlayer = games.renranex.client.hybrid.YAPlayer;
+using YAPlayer = games.renranex.client.YAPlayer;
 using com.selmeren.util.support;
 namespace games.renranex.client.hybrid
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using games.renranex.client.engine;
-using games.renranex.client.panels.view;
-using games.renranex.client.yarenderer;
 using games.renranex.common.cmd;
 using com.selmeren.client;
 using com.selmeren.client.data;
@@ -12,9 +10,6 @@ using com.selmeren.client.gui.ugui;
 using UnityEngine;
 using UnityEngine.UI;
 using com.selmeren.util;
-using games.renranex.client.panels.popup;
-using games.renranex.client.panels.tooltip;
-using games.renranex.client.yarenderer.Dice3D;
 using TMPro;
 
 namespace games.renranex.client.hybrid

@@ -6,7 +6,6 @@ using games.renranex.common.cmd;
 using com.selmeren.client;
 using com.selmeren.client.data;
 using com.selmeren.client.nio;
-using com.selmeren.simplemvc.impl;
 using com.selmeren.util;
 using UnityEngine;
 using com.selmeren.client.nio.cmd;

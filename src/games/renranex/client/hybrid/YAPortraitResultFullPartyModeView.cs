@@ -5,7 +5,6 @@ using com.selmeren.client;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.util;
 using games.renranex.client.panels.partymode;
-using games.renranex.client.panels.yaleague;
 using games.renranex.common.cmd;
 using UnityEngine;
 using UnityEngine.UI;

@@ -6,7 +6,6 @@ using com.selmeren.client;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.util;
-using games.renranex.client.panels.yaleague;
 using games.renranex.common.cmd;
 using TMPro;
 using UnityEngine;

@@ -2,17 +2,12 @@ using DG.Tweening;
 using com.selmeren.client;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.gui.ugui.designer;
 using com.selmeren.client.nio.cmd;
-using com.selmeren.client.data.diar;
 using com.selmeren.client.data.player;
 using games.renranex.common.cmd;
 using UnityEngine;
 using UnityEngine.UI;
 using com.selmeren.util;
-using games.renranex.client.panels.view;
-using games.renranex.client.yarenderer;
-using games.renranex.client.panels.yaleague;
 using TMPro;
 
 namespace games.renranex.client.hybrid

@@ -1,6 +1,5 @@
 using System;
 using com.selmeren.client;
-using com.selmeren.client.content.phone.dialogs.room;
 using com.selmeren.client.content.screens.main.lobby.room;
 using com.selmeren.client.data;
 using com.selmeren.client.data.room;

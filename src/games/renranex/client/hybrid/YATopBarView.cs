@@ -2,7 +2,6 @@ using com.selmeren.client;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui;
 using com.selmeren.client.phone.view;
-using com.selmeren.client.support;
 using com.selmeren.util;
 using com.selmeren.util.support;
 using System;

@@ -1,37 +1,21 @@
 using System;
 using com.selmeren.client.content;
 using com.selmeren.client.content.dialogs.gameitem;
-using com.selmeren.client.content.dialogs.workdone.missions;
 using com.selmeren.client.content.screens.main.game.gameresult;
 using com.selmeren.client.content.screens.main.lobby;
-using com.selmeren.client.content.screens.main.lobby.dialog.scratch;
 using com.selmeren.client.content.screens.main.lobby.room;
-using com.selmeren.client.content.screens.main.profile;
-using games.renranex.client.content.screens.main.game.gameresult;
-using com.selmeren.client.content.screens.ugui;
 using com.selmeren.client.content.screens;
 using com.selmeren.client.list.room;
-using com.selmeren.client.panels;
 using com.selmeren.client.data;
 using games.renranex.client.list.room;
 using com.selmeren.client.gui.ugui;
 using UnityEngine;
 using com.selmeren.client;
 using com.selmeren.client.gui;
-using com.selmeren.client.aws;
-using com.selmeren.client.content.screens.main.lobby.dialog;
 using games.renranex.client.content.dialogs.gameitem;
 using com.selmeren.client.data.tracking;
 using com.selmeren.client.data.tracking.aws;
-using games.renranex.client.content.screens.main.lobby;
-using com.selmeren.client.service.data;
 using com.selmeren.client.content.screens.main;
-using com.selmeren.client.service;
-using com.selmeren.http;
-using com.selmeren.client.content.screens.main.game.virtualcurrencyshop.data;
-using com.selmeren.facebook;
-using com.selmeren.client.maintenance;
-using com.selmeren.client.content.dialogs.virtualeconomy;
 
 namespace games.renranex.client.panels {
   public class YAContentPane : ContentPaneTablet {

@@ -3,23 +3,13 @@ using com.selmeren.client;
 using com.selmeren.client.data.tracking;
 using com.selmeren.client.gui;
 using com.selmeren.client.nio.cmd;
-using com.selmeren.client.panels;
 using com.selmeren.client.data.tracking.aws;
 using games.common.client.creategame;
-using games.renranex.client.maintenance;
 using com.selmeren.client.data;
-using com.selmeren.client.maintenance;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.data.player;
 using com.selmeren.client.content.screens.main.game.creategame.view;
 using com.selmeren.util;
-using games.common.client.content.screens.main.game.creategame;
-using games.renranex.client.content.screens.main.game.creategame;
-using com.selmeren.client.commands;
-using com.selmeren.client.eventprocessors;
-using com.selmeren.client.service.factory;
-using com.selmeren.client.service.data;
-using com.selmeren.client.service;
 using com.selmeren.client.components;
 
 namespace games.renranex.client.panels {

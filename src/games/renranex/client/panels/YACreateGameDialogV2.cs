@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using com.selmeren.client;
-using com.selmeren.client.content.dialogs.virtualeconomy;
 using com.selmeren.client.content.screens.main.game.creategame;
 using com.selmeren.client.data;
 using com.selmeren.client.data.tracking;
@@ -9,7 +8,6 @@ using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.nio;
 using com.selmeren.util;
-using games.renranex.client.maintenance;
 
 namespace games.renranex.client.panels {
   /// <summary>

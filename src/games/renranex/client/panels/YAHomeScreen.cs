@@ -1,7 +1,5 @@
 using com.selmeren.client;
 using com.selmeren.client.content.dialogs;
-using com.selmeren.client.content.dialogs.overlays;
-using com.selmeren.client.content.dialogs.results;
 using com.selmeren.client.content.screens.main.lobby.home;
 using games.renranex.client.list.room;
 using com.selmeren.client.data;

@@ -1,11 +1,9 @@
 using com.selmeren.client;
-using com.selmeren.client.content.dialogs.newrate;
 using com.selmeren.client.content.screens.main.lobby.home;
 using com.selmeren.client.data;
 using com.selmeren.client.data.tracking.aws;
 using com.selmeren.client.engine.sound;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.tuning;
 using com.selmeren.util;
 using games.renranex.client.hybrid;
 using System;

@@ -4,19 +4,10 @@ using com.selmeren.util;
 using UnityEngine.UI;
 using com.selmeren.client.content.notify.view;
 using com.selmeren.client.content.notify;
-using com.selmeren.client.client;
-using com.selmeren.client.nio.cmd.coin;
-using com.selmeren.client.SelmeRenAPI;
-using com.selmeren.facebook;
 using games.renranex.client.parts;
 using games.renranex.client.hybrid;
-using Rest;
-using com.selmeren.client.gui.ugui.utils;
-using P31.Core.Utils;
 using games.renranex.client.engine;
-using games.renranex.client.yaiap;
 using games.renranex.common.cmd;
-using com.selmeren.client.gui.ugui.listeners;
 using com.selmeren.client.data.player;
 
 namespace games.renranex.client.parts {

@@ -1,12 +1,7 @@
 using com.selmeren.client.gui.ugui;
 using UnityEngine;
-using com.selmeren.client.gui.ugui.listeners;
 using games.renranex.common.cmd;
-using com.selmeren.client.client;
 using com.selmeren.client.content.notify;
-using com.selmeren.client.SelmeRenAPI.model;
-using com.selmeren.client.SelmeRenAPI;
-using com.selmeren.client.nio.cmd.newpayment;
 using com.selmeren.client.gui;
 using com.selmeren.client.list;
 using com.selmeren.client.list.room;
@@ -18,7 +13,6 @@ using com.selmeren.client.content.notify.view;
 using DG.Tweening;
 using games.renranex.client.engine;
 using games.renranex.client.hybrid;
-using games.renranex.client.utils;
 
 namespace games.renranex.client.parts {
     /// <summary>

@@ -3,31 +3,19 @@ using System.Timers;
 
 using com.selmeren.client.gui.ugui;
 
-using P31.UnityEngine;
 
 using UnityEngine;
-using com.selmeren.client.gui.ugui.listeners;
 using games.renranex.client.hybrid;
 using games.renranex.common.cmd;
-using com.selmeren.client.gui.ugui.utils;
 using games.renranex.client.engine;
 using DG.Tweening;
-using com.selmeren.client.gui.ugui.game;
 using com.selmeren.util;
 using com.selmeren.client.content.notify;
-using Rest.Responses;
 using com.selmeren.client.nio.cmd.support;
-using com.selmeren.client.nio.cmd.newpayment;
-using games.renranex.client.yaiap;
-using com.selmeren.client.SelmeRenAPI.model;
-using com.selmeren.client.SelmeRenAPI;
-using com.selmeren.client.client;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.client.data.player;
-using games.renranex.client.utils;
 using com.selmeren.client.data.tracking.aws;
-using com.selmeren.client.gui.ugui.animation;
 using games.renranex.client.panels;
 
 using games.renranex.client.panels.partymode;

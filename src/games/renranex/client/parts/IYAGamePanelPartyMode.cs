@@ -2,12 +2,8 @@ using games.renranex.client.engine;
 
 using UnityEngine;
 
-using P31.UnityEngine;
 using com.selmeren.client.nio.cmd.support;
-using com.selmeren.client.nio.cmd.newpayment;
 using com.selmeren.client.nio.elritec;
-using com.selmeren.client.client;
-using com.selmeren.client.SelmeRenAPI;
 using com.selmeren.client.nio.cmd;
 using games.renranex.common.cmd;
 using games.renranex.client.panels;

@@ -1,10 +1,7 @@
 using com.selmeren.client;
 using com.selmeren.client.components;
-using com.selmeren.client.gui.support;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.util.support;
-using games.peppermint.client;
-using games.peppermint.client.dragon;
 using TMPro;
 using UnityEngine;
 using Color = com.selmeren.util.support.Color;

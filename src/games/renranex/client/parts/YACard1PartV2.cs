@@ -3,13 +3,10 @@ using TMPro;
 using System.Collections.Generic;
 using com.selmeren.client;
 using com.selmeren.util;
-using games.peppermint.client.dragon;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using games.renranex.client.card;
 using com.selmeren.client.gui.ugui;
-using games.peppermint.client;
 
 namespace games.renranex.client.parts
 {

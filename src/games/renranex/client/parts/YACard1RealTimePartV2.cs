@@ -4,7 +4,6 @@ using TMPro;
 using System.Collections.Generic;
 using com.selmeren.client;
 using com.selmeren.util;
-using games.peppermint.client.dragon;
 using UnityEngine.UI;
 
 namespace games.renranex.client.parts

@@ -1,16 +1,14 @@
 using UnityEngine;
+using Color = UnityEngine.Color;
 using System.Collections.Generic;
 using com.selmeren.client;
 using com.selmeren.util;
 using com.selmeren.client.data;
 using com.selmeren.client.engine;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.util.debug;
 using com.selmeren.util.support;
 using TMPro;
 using UnityEngine.UI;
-using com.selmeren.client.gui.layout;
-using com.selmeren.util.unity2d;
 using games.renranex.client.engine;
 
 namespace games.renranex.client.parts

@@ -1,6 +1,7 @@
 using UnityEngine;
 using com.selmeren.client;
 using com.selmeren.client.gui.ugui;
+using DG.Tweening;
 
 namespace games.renranex.client.parts
 {

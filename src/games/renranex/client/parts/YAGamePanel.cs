@@ -6,11 +6,9 @@ using com.selmeren.client.gui.ugui;
 using com.selmeren.client.nio;
 using com.selmeren.util.support;
 using com.selmeren.util;
-using com.selmeren.util.context;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using com.selmeren.util.layout;
 using games.renranex.client.engine;
 using Logger = com.selmeren.util.Logger;
 

@@ -6,6 +6,7 @@ using com.selmeren.util.support;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
+using Color = UnityEngine.Color;
 using UnityEngine.UI;
 
 namespace games.renranex.client.parts

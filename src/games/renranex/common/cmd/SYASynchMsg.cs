@@ -8,6 +8,20 @@ namespace games.renranex.common.cmd
 	/// </summary>
 	sealed public class SYASynchMsg : com.selmeren.nio.Msg
 	{
+		/// <summary>
+		/// Values of gameState as the party panels name them: the table's game states of
+		/// YAProtocol, and 12 for a round that lacks players.
+		/// </summary>
+		public const byte GS_WAIT_FOR_PLAYERS = YAProtocol.GS_WAITING_FOR_PLAYERS;
+		public const byte GS_NOT_ENOUGH_PLAYERS = 12;
+		public const byte GS_BUY_ROUND_WAITING = YAProtocol.GS_WAITING_FOR_FIRST_PURCHASE;
+		public const byte GS_BUY_ROUND_STARTED = YAProtocol.GS_BUY_ROUND;
+		public const byte GS_ROUND_STARTED = YAProtocol.GS_ROUND;
+		public const byte GS_ROUND_FINISHED = YAProtocol.GS_WAITING_FOR_NEXT_ROUND;
+		public const byte GS_TIE_BREAK_RULE = YAProtocol.GS_WAIT_FOR_SB_CONDITION;
+		public const byte GS_TOP_SCORER_WAITING = YAProtocol.GS_WAIT_FOR_ALL_SERVERS;
+		public const byte GS_SERVER_STATUS_WAITING = YAProtocol.GS_WAIT_FOR_BANK;
+
 		public long gsid;
 		public byte gameState;
 		public short roundTime;

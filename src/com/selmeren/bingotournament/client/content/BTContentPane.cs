@@ -11,12 +11,10 @@ using com.selmeren.util;
 using com.selmeren.client.content.chat.view;
 using com.selmeren.client.content.screens.main.game;
 using com.selmeren.client.engine.sound;
+using com.selmeren.client.content.screens;
 using com.selmeren.client.content.screens.main;
 using com.selmeren.client.phone;
 using com.selmeren.client.phone.view;
-using com.selmeren.shared.ws.models.data;
-using com.selmeren.client.data.sponsor;
-using com.selmeren.client.data.sponsor.Wise;
 using DG.Tweening;
 
 namespace com.selmeren.bingotournament.client.content

@@ -22,7 +22,7 @@ namespace com.selmeren.client.content.facebook
         /// </summary>
         public enum dialogs
         {
-            GiftRequests, SendGifts, Other
+            GiftRequests, SendGifts, Other, None
         }
 
         private const bool DEBUG = true;

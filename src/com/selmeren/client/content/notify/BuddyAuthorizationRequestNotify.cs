@@ -1,7 +1,6 @@
 using System;
 using com.selmeren.client.content.dialogs;
 using com.selmeren.client.content.notify.view;
-using com.selmeren.client.content.settings;
 using com.selmeren.client.data;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui.ugui;

@@ -6,7 +6,6 @@ using com.selmeren.util.support;
 using JDate = com.selmeren.util.support.JavaDate;
 using Num = com.selmeren.util.support.Number;
 using System.Text;
-using com.selmeren.sysutil;
 
 namespace com.selmeren.client.data.achiev {
 	/// <summary>

@@ -6,7 +6,6 @@ using com.selmeren.util;
 using com.selmeren.util.support;
 using com.selmeren.client.data;
 using com.selmeren.client.nio.cmd;
-using com.selmeren.util.pattern;
 using System.Text;
 using com.selmeren.client.gui.ugui;
 

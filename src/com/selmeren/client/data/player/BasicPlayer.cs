@@ -3,8 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 
 using com.selmeren.util;
-using com.selmeren.util.io;
-using com.selmeren.util.log;
 using com.selmeren.util.support;
 
 using com.selmeren.client.data.list;

@@ -3,7 +3,6 @@ using com.selmeren.util.support;
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using com.selmeren.client.gui.manager;
 
 namespace com.selmeren.client.data.tracking {
 	/// <summary>

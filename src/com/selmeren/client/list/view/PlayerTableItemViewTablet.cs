@@ -1,6 +1,5 @@
 using com.selmeren.client.data;
 using com.selmeren.client.data.player;
-using com.selmeren.client.list.model;
 using com.selmeren.util;
 
 using System.Linq;

@@ -1,4 +1,4 @@
-using com.selmeren.client.content.main;
+using selmeren.client.list.view;
 using com.selmeren.client.data.player;
 
 using TMPro;

@@ -1,4 +1,3 @@
-using com.selmeren.client.list.model;
 
 using TMPro;
 

@@ -1,5 +1,4 @@
 using com.selmeren.client.data;
-using com.selmeren.client.list.model;
 using com.selmeren.util;
 
 using TMPro;

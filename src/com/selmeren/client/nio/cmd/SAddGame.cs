@@ -25,6 +25,21 @@ namespace com.selmeren.client.nio.cmd
         public const long INVITES_ONLY = 0x00000200;
         public const long DISABLE_PERKS = 0x00000400;
 
+        /// <summary>
+        /// Game parameter keys of the dice game, sent in the add and update game messages. The
+        /// keys from 34 on are its rule slots; NUM_HUMAN is the seat key, whose change can change
+        /// the count of human players.
+        /// </summary>
+        public const int NUM_HUMAN = 5;
+        public const int MODE = 34;
+        public const int JOIN = 35;
+        public const int TURN_MODE = 36;
+        public const int MY_PLACE = 37;
+        public const int MY_SCORE = 38;
+        public const int FINISHED = 39;
+        public const int CURRENT_TIME = 40;
+        public const int YAHTZEE_PLAYER_DATA = 50;
+
         public int gameId;
         public int maxPlayers;
         public int status;

@@ -7,6 +7,7 @@ namespace com.selmeren.client.nio.elritec {
     /// </summary>
     public enum ActionType {
         NULL = 0, // default value
+        unknown = NULL, // a missing or unparsable type reads as the default
         socialNetworkToasterPopup = 1,
         popup = 2,
         transactionPopup = 3,

@@ -1,7 +1,6 @@
 using System;
 using Facebook.MiniJSON;
 using com.selmeren.util.support;
-using com.selmeren.client.nio.app;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.client.nio.cmd.support;
 using com.selmeren.client.content;
@@ -12,7 +11,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using com.selmeren.util;
 using com.selmeren.nio;
-using com.selmeren.client.nio.bank;
 using com.selmeren.client.data;
 using LitJson;
 

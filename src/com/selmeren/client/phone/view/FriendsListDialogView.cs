@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using com.selmeren.client.data.entity.friend;
 using com.selmeren.client;
 using System.Text;
 using com.selmeren.client.data;
@@ -10,13 +9,10 @@ using com.selmeren.client.nio;
 using com.selmeren.client.data.player;
 using com.selmeren.util;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.nio.msg.in_community;
-using com.selmeren.polling.data.recycler;
 using com.selmeren.client.list.view;
 using com.selmeren.nio;
 using com.selmeren.client.data.tracking.aws;
 using com.selmeren.client.gui;
-using com.selmeren.client.content.friends.list;
 
 namespace com.selmeren.client.phone.view
 {

@@ -5,12 +5,9 @@ using TMPro;
 
 using com.selmeren.client;
 using com.selmeren.client.data;
-using com.selmeren.client.data.entity.charge;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.gameeventsystem;
 using com.selmeren.client.data.tracking.aws;
-using com.selmeren.client.data.entity.charge.product;
 using com.selmeren.util;
 
 namespace com.selmeren.client.phone.view

@@ -8,10 +8,8 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using com.selmeren.client.data;
-using com.selmeren.client.content.charge;
 using com.selmeren.client.content.screens.main.lobby;
 using com.selmeren.client.gui;
-using com.selmeren.client.content.components;
 
 namespace com.selmeren.client.phone.view
 {
@@ -52,6 +50,36 @@ namespace com.selmeren.client.phone.view
         GameObject timedGift;
 
         private bool showHomeBtn;
+
+        /// <summary>
+        /// Loads the bar, puts it at the top of the main canvas and wires its buttons to the
+        /// presenter. The back key on the bar asks whether to close the app.
+        /// </summary>
+        public static T Create<T>(TopBar presenter) where T : TopBarView
+        {
+            T view = Env.GetPrefab2<T>("TopBar");
+            Env.GetMainCanvasRectTransform().AddChildAndReset(view.RectTransform, AnchorVertical.Top, AnchorHorizontal.Stretch);
+            view.settings.onClick.AddListener(presenter.ShowSettings);
+            view.settings.AddBackHotKeyToButton(false, gui.unity.KeyBinder.ExecuteSetting.CLIENT, ConfirmCloseApp<T>);
+            view.chat.onClick.AddListener(presenter.ShowChat);
+            view.buyCoins.onClick.AddListener(presenter.ShowWalletDialog);
+            if (view.homeBtn != null)
+            {
+                view.homeBtn.onClick.AddListener(presenter.LeaveRoom);
+                view.homeBtn.SetVisible(false);
+            }
+            if (view.saleBtn != null)
+            {
+                Button sale = view.saleBtn.GetComponent<Button>();
+                if (sale != null)
+                {
+                    sale.onClick.AddListener(presenter.ShowWalletDialog);
+                }
+                view.saleBtn.SetVisible(false);
+            }
+            view.avatar.gameObject.GetOrAddComponent<gui.scripts.PointerClickDispatcher>().OnClick += data => presenter.ShowMyProfile();
+            return view;
+        }
 
         public TextMeshProUGUI Balance
         {

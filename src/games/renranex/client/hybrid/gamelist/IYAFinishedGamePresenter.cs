@@ -2,18 +2,11 @@ using System;
 using com.selmeren.client.list.room;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.client.nio;
-using com.selmeren.client.nio.cmd.lobby;
 using com.selmeren.client.nio.cmd.support;
-using com.selmeren.client.nio.cmd.game;
 using UnityEngine;
-using com.selmeren.client.nio.elritec;
-using com.selmeren.client.content.screens.main.lobby.playerlist.view;
 using com.selmeren.client;
 using com.selmeren.client.gui;
-using Rest;
-using Rest.Responses;
 using com.selmeren.client.gui.ugui;
-using games.renranex.client.hybrid.gamelist.view;
 using com.selmeren.client.data.room;
 
 namespace games.renranex.client.hybrid.gamelist {

@@ -10,7 +10,6 @@ using com.selmeren.client.data.tracking;
 using games.renranex.client.panels;
 using com.selmeren.client;
 using com.selmeren.client.data.tracking.aws;
-using com.selmeren.nio.cmd;
 using com.selmeren.client.gui;
 using com.selmeren.client.content.dialogs.gameitem;
 

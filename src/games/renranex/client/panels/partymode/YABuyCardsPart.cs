@@ -190,12 +190,12 @@ namespace games.renranex.client.panels.partymode
         }
 
         /// <summary>
-        /// hideStartButton is inverted before being passed on; anim is not used.
+        /// shouldShowWaitingNextRound is inverted before being passed on; anim is not used.
         /// </summary>
-        public void showRound(bool anim, bool superRound, bool hideStartButton)
+        public void showRound(bool anim, bool superRound, bool shouldShowWaitingNextRound = false)
         {
             setState(superRound ? SUPER_POT_ROUND : GAME);
-            joinBox.showStartButton(!hideStartButton);
+            joinBox.showStartButton(!shouldShowWaitingNextRound);
             superPotBox.Hide();
             tittle.text = com.selmeren.client.Env.GetString("LB_ROUND_ENDS");
             initBoxesLocations(true);

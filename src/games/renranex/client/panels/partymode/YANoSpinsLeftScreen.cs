@@ -6,7 +6,6 @@ using com.selmeren.client.gui.ugui;
 using com.selmeren.client.sound;
 using com.selmeren.util;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using TMPro;
 
 namespace games.renranex.client.panels.partymode

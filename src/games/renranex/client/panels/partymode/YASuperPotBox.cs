@@ -1,5 +1,4 @@
 using System;
-using games.renranex.client.board.jackpot;
 using DG.Tweening;
 using games.renranex.common.cmd;
 using com.selmeren.client;

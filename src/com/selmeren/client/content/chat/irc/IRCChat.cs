@@ -14,7 +14,6 @@ namespace com.selmeren.client.content.chat.irc
 	using com.selmeren.nio;
 	using com.selmeren.util;
 	using com.selmeren.util.support;
-	using com.selmeren.util.support.Collections;
 
     using Fabric.Crashlytics;
 

@@ -55,7 +55,7 @@ namespace com.selmeren.client.content.chat.irc
 			}
 		}
 
-		public IRCMessage (string command, string[] parameters) : this (string.Empty, command, parameters)
+		public IRCMessage (string command, params string[] parameters) : this (string.Empty, command, parameters)
 		{
 		}
 

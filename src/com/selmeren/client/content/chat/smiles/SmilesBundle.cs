@@ -5,7 +5,6 @@ using com.selmeren.client.content.chat.view;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.util;
 using com.selmeren.util.support;
-using com.selmeren.util.concurrent;
 using Logger = com.selmeren.util.Logger;
 
 namespace com.selmeren.client.content.chat.smiles

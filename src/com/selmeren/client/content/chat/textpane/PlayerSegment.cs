@@ -5,7 +5,6 @@ using com.selmeren.util.geom;
 using com.selmeren.util.support;
 
 using com.selmeren.client.data;
-using com.selmeren.client.content.gameplay;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
 using Color = com.selmeren.util.support.Color;

@@ -11,7 +11,6 @@ using com.selmeren.client.gui.ugui;
 using com.selmeren.client.gui.scripts;
 using com.selmeren.client.gui;
 using com.selmeren.util;
-using com.selmeren.client.content.productmedia;
 
 namespace com.selmeren.client.content.chat.view
 {

@@ -1,3 +1,4 @@
+using com.selmeren.client.gui.unity;
 using System.Collections;
 using System.Collections.Generic;
 using com.selmeren.client.gui.ugui;

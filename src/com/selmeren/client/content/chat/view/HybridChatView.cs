@@ -1,3 +1,5 @@
+using com.selmeren.client.data;
+using com.selmeren.client.content.chat.textpane;
 using com.selmeren.client.content.chat.textpane.view;
 using com.selmeren.client.gui.scripts;
 using com.selmeren.client.gui.ugui;

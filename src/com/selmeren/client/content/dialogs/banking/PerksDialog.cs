@@ -1,3 +1,4 @@
+using com.selmeren.util;
 using com.selmeren.client.content.dialogs.banking.view;
 
 namespace com.selmeren.client.content.dialogs.banking {

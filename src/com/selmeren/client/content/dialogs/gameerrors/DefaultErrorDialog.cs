@@ -20,6 +20,14 @@ namespace com.selmeren.client.content.dialogs.gameerrors
             return DefaultErrorDialogView.Create(this);
         }
 
+        /// <summary>
+        /// With no error code to report, the player is asked to try again later.
+        /// </summary>
+        public static void ShowDefaultError()
+        {
+            ShowDefaultError(false);
+        }
+
         public static void ShowDefaultError(bool contactSupport, string errorCode = null)
         {
             if (Instance == null)

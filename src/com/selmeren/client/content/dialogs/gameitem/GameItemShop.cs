@@ -4,14 +4,12 @@ namespace com.selmeren.client.content.dialogs.gameitem {
 	using com.selmeren.client.content.dialogs.wallet;
 	using com.selmeren.client.content.dialogs.energy.inventory.data;
 	using com.selmeren.client.data;
-	using com.selmeren.client.data.collections;
 	using com.selmeren.client.gui;
 	using com.selmeren.client.content.dialogs.energy.inventory.data.view;
 	using com.selmeren.client.gui.scripts;
 	using com.selmeren.nio;
 	using com.selmeren.client;
 	using com.selmeren.client.gui.ugui;
-	using com.selmeren.client.gui.ugui.animation;
 	using TMPro;
 	using UnityEngine;
 	using UnityEngine.Events;

@@ -4,7 +4,6 @@ namespace com.selmeren.client.content.dialogs.gameitem {
 	using com.selmeren.client.data;
 	using com.selmeren.util;
 	using com.selmeren.client.gui.scripts;
-	using com.selmeren.client.gui.ugui.animation;
 	using com.selmeren.client.gui.ugui;
 	using com.selmeren.client.gui;
 

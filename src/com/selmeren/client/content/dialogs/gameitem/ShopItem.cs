@@ -1,6 +1,5 @@
 namespace com.selmeren.client.content.dialogs.gameitem {
 	using System;
-	using com.selmeren.client.data.collections;
 	using com.selmeren.client.gui;
 	using com.selmeren.client.content.dialogs.energy.inventory.data.view;
 	using com.selmeren.client.data;
@@ -13,7 +12,6 @@ namespace com.selmeren.client.content.dialogs.gameitem {
 	using com.selmeren.client.gui.ugui;
 	using com.selmeren.client;
 	using com.selmeren.nio;
-	using com.selmeren.client.gui.ugui.animation;
 	using UnityEngine.UI;
 	using com.selmeren.util;
 

@@ -8,7 +8,6 @@ using com.selmeren.client.data;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.protocol.nio.cmd.support;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

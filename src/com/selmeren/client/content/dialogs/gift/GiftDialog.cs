@@ -26,7 +26,7 @@ namespace com.selmeren.client.content.dialogs.gift
         /// This is a static weak link to the last force-shown dialog. Showing a new timed dialog
         /// can close it without keeping the old one alive.
         /// </summary>
-        private static WeakReference<GiftDialog> weakRef;
+        private static System.WeakReference<GiftDialog> weakRef;
 
         public GiftDialog(SGifts.DailyGift msg, bool needToShowNewBuddyNotify)
         {
@@ -76,7 +76,7 @@ namespace com.selmeren.client.content.dialogs.gift
                 {
                     previous.Hide(true);
                 }
-                weakRef = new WeakReference<GiftDialog>(this);
+                weakRef = new System.WeakReference<GiftDialog>(this);
                 view.ForceShow();
             }
             else

@@ -1,4 +1,3 @@
-using com.selmeren.plugins.bam;
 using UnityEngine;
 using com.selmeren.client.sound;
 using com.selmeren.client.data;

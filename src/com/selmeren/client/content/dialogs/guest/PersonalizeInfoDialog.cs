@@ -1,4 +1,3 @@
-using com.selmeren.client.content.dialogs.guest.handler;
 using com.selmeren.client.content.dialogs.guest.view;
 using com.selmeren.client.data;
 using com.selmeren.client.gui;

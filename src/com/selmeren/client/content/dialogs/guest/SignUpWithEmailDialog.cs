@@ -1,5 +1,4 @@
 using System.Text.RegularExpressions;
-using com.selmeren.client.content.dialogs.guest.handler;
 using com.selmeren.client.content.dialogs.guest.view;
 using com.selmeren.client.data;
 using com.selmeren.client.nio.cmd;

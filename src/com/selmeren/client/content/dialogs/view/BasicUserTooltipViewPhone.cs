@@ -2,7 +2,6 @@ using com.selmeren.util;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
 using DG.Tweening;
-using I2.Loc;
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;

@@ -1,5 +1,4 @@
 using com.selmeren.client.gui.ugui;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

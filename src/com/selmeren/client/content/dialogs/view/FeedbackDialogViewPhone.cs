@@ -1,6 +1,5 @@
 using System.Text;
 using UnityEngine;
-using com.selmeren.client.data.server;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
@@ -8,7 +7,6 @@ using UnityEngine.UI;
 using TMPro;
 using com.selmeren.util;
 using com.selmeren.client.data.tracking.aws;
-using com.selmeren.client.logger;
 
 namespace com.selmeren.client.content.dialogs.view
 {

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using com.selmeren.util;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;
 using com.selmeren.client.gui.ugui;

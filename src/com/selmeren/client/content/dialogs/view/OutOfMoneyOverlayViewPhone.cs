@@ -1,12 +1,10 @@
 using UnityEngine;
-using com.selmeren.client.data.server;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui.ugui;
 using UnityEngine.UI;
 using TMPro;
 using com.selmeren.util;
 using com.selmeren.client.data.tracking.aws;
-using com.selmeren.client.logger;
 using com.selmeren.client.content.dialogs.wallet;
 
 namespace com.selmeren.client.content.dialogs.view

@@ -4,7 +4,6 @@ using com.selmeren.util;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using com.selmeren.client.content.dialogs.rating.activity;
 using TMPro;
 
 namespace com.selmeren.client.content.dialogs.view

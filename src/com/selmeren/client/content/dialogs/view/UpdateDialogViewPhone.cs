@@ -2,7 +2,6 @@ using com.selmeren.client.gui.ugui;
 using UnityEngine;
 using UnityEngine.UI;
 using com.selmeren.client.data;
-using com.selmeren.client.dialogs.update.activity;
 using com.selmeren.util;
 using TMPro;
 

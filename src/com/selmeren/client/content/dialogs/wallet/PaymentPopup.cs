@@ -3,7 +3,6 @@ using com.selmeren.client.content.dialogs.wallet.view;
 using com.selmeren.client.data;
 using com.selmeren.client.data.tracking.aws;
 using com.selmeren.client.nio.cmd;
-using com.selmeren.client.screen;
 using com.selmeren.util;
 using com.selmeren.util.support;
 using UnityEngine;

@@ -11,7 +11,6 @@ using Plugins.AmazonIAPAndroid;
 using Logger = com.selmeren.util.Logger;
 #if SAMSUNG
 using SamsungBilling;
-using SBUtils;
 #endif
 
 
@@ -213,7 +212,7 @@ public static class TransactionsManager
     static void handleTransaction(Transaction transaction)
     {
         Logger.debug(new[] { "TransactionHadled pID:" + transaction.productID });
-        CAndroidInAppPurchase msg = new CAndroidInAppPurchase(transaction.dataSignature, transaction.originalJson, transaction.currency, (float)transaction.amount, false);
+        CAndroidInAppPurchase msg = new CAndroidInAppPurchase(transaction.dataSignature, transaction.originalJson, transaction.currency, transaction.amount, false);
 
         Env.GetClient().addMsg(msg);
 

@@ -59,7 +59,7 @@ namespace com.selmeren.client.content.notify.view {
         /// Builds the view from the "NotifyBasicPlayer" prefab and binds it to the presenter, so
         /// hiding goes back through the presenter rather than destroying the view directly.
         /// </summary>
-        public static INotifyView CreateView(Notify presenter, BasicPlayer player)
+        public static NotifyBasicPlayerViewPhone CreateView(Notify presenter, BasicPlayer player)
         {
             GameObject prefab = Env.GetPrefab2("NotifyBasicPlayer", false).gameObject;
             var view = prefab.GetComponent<NotifyBasicPlayerViewPhone>();

@@ -1,5 +1,4 @@
 using com.selmeren.client.gui;
-using com.selmeren.client.util;
 using com.selmeren.util;
 
 

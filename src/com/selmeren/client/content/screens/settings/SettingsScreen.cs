@@ -1,8 +1,5 @@
 using com.selmeren.client.data;
-using com.selmeren.client.data.locale;
-using com.selmeren.client.data.support;
 using com.selmeren.client.gui;
-using com.selmeren.client.gui.fx;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.util;
 using com.selmeren.util.geom;

@@ -1,19 +1,9 @@
 using UnityEngine;
 using com.selmeren.client.gui;
-using com.selmeren.client.content.screens.main.game.coin.view;
-#if !UNITY_WEBGL
-using Amazon.MobileAnalytics;
-#endif
 using com.selmeren.client.nio.cmd.support;
-using com.selmeren.client.nio.cmd.newpayment;
 using com.selmeren.client.nio.cmd;
-using Rest;
-using P31.Localization;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui.view;
-using SelmerenCommand = gp_common.Commands.CommandTypes;
-using com.selmeren.client.content.screens.main.game.leaderboard.view;
-using games.renranex.client.utils;
 
 namespace com.selmeren.client.data.tracking.aws {
 enum A {
@@ -97,7 +87,10 @@ public enum Evt {
 	START,
 	END,
 	START_ROUND,
-	WAITING_MENU
+	WAITING_MENU,
+	MESSAGING_OPEN_THREAD,
+	MESSAGING_CLOSE_THREAD,
+	TABLE_CREATE_LEAVE
 }
 
 public enum EvtLoc {

@@ -27,7 +27,7 @@ namespace com.selmeren.client.list.room.view {
         /// <summary>
         /// All row subclasses share one prefab.
         /// </summary>
-        public static RowRoomTabletBase Create<T>() where T : RowRoomTabletBase {
+        public static T Create<T>() where T : RowRoomTabletBase {
             return Env.GetPrefab2<T>("Room/RowRoom");
         }
         

@@ -3,7 +3,6 @@ using com.selmeren.bingotournament.client.data;
 using com.selmeren.bingotournament.client.nio.cmd;
 using com.selmeren.client;
 using com.selmeren.client.content.screens.main.game;
-using com.selmeren.data;
 using com.selmeren.util;
 using com.selmeren.util.support;
 using DG.Tweening;

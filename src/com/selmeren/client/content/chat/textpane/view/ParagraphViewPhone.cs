@@ -4,7 +4,6 @@ using DG.Tweening;
 using com.selmeren.client.content;
 using com.selmeren.client.content.chat.smiles;
 using com.selmeren.client.content.chat.view;
-using com.selmeren.client.content.start;
 using com.selmeren.client.data;
 using com.selmeren.client.gui.scripts;
 using com.selmeren.client.gui.ugui;

@@ -2,7 +2,6 @@ using com.selmeren.client.content.dialogs.gift;
 using com.selmeren.client.content.dialogs.gift.view;
 using UnityEngine;
 using UnityEngine.UI;
-using com.selmeren.common;
 using UnityEngine.EventSystems;
 using com.selmeren.util;
 using com.selmeren.client.nio.cmd;

@@ -1,3 +1,4 @@
+using com.selmeren.client.gui.unity;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

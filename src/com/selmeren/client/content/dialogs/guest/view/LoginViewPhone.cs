@@ -1,3 +1,4 @@
+using com.selmeren.client.gui.unity;
 using com.selmeren.client.data;
 using com.selmeren.client.gui.scripts;
 using com.selmeren.util;

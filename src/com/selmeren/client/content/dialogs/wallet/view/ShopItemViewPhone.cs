@@ -71,7 +71,7 @@ namespace com.selmeren.client.content.dialogs.wallet.view
         public void Init(SelmeRenProduct product)
         {
             Init(product.ProductId, 
-                product.Type, 
+                (BrivoTraPurchaseType) product.Type, 
                 product.Text, 
                 product.PriceText, 
                 product.BestDeal, 

@@ -1,5 +1,4 @@
 using com.selmeren.bingotournament.client;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

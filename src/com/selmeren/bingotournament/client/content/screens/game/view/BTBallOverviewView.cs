@@ -1,6 +1,5 @@
 using UnityEngine;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.bingotournament.client.content.screens.lobby.view.card;
 using com.selmeren.nio;
 using com.selmeren.util;
 using com.selmeren.util.support;

@@ -7,7 +7,6 @@ using com.selmeren.client.content.screens.main.game.creategame.view;
 using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
-using com.selmeren.client.data.adverts;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.client.nio;
 using com.selmeren.client.data.player;

@@ -1,11 +1,9 @@
 using com.selmeren.client.content.screens.main.game.creategame.view;
 using com.selmeren.client.list;
 using com.selmeren.client.nio.cmd;
-using com.selmeren.client.presenter;
 using com.selmeren.client.data.tracking;
 using com.selmeren.client.data.tracking.aws;
 using com.selmeren.client.data.player;
-using HyperMediaPlatform.Model.Domain;
 using System.Collections.Generic;
 using com.selmeren.util.support;
 

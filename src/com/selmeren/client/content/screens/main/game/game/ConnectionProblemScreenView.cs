@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using Button = UnityEngine.UI.Button;
 using Image = UnityEngine.UI.Image;
 using com.selmeren.client.nio;
-using com.selmeren.client.resources;
 using com.selmeren.util;
 
 namespace com.selmeren.client.content.screens.main.game.game

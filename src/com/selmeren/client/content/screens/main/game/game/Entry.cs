@@ -2,7 +2,6 @@ using System;
 using com.selmeren.client.data;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.nio;
-using com.selmeren.client.resources;
 using com.selmeren.nio;
 using com.selmeren.util;
 using com.selmeren.util.support;

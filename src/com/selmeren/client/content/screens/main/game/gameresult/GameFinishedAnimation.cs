@@ -1,6 +1,4 @@
 namespace com.selmeren.client.content.screens.main.game.gameresult {
-	using ChipManager = com.selmeren.client.content.screens.main.game.chips.ChipManager;
-	using Tables = com.selmeren.client.content.screens.main.games.tables.Tables;
 	using com.selmeren.client.data;
 	using com.selmeren.client.data.player;
 	using com.selmeren.client.data.resource;
@@ -8,7 +6,6 @@ namespace com.selmeren.client.content.screens.main.game.gameresult {
 	using com.selmeren.client.nio.cmd;
 	using DG.Tweening;
 	using Dimension = com.selmeren.util.geom.Dimension;
-	using MathUtils = com.selmeren.util.support.MathUtils;
 
 	/// <summary>
 	/// The Class GameFinishedAnimation.

@@ -1,11 +1,8 @@
-using com.selmeren.client.ads;
 using com.selmeren.client.content.screens.main.game.gameresult.view;
-using com.selmeren.client.content.screens.main.game.multisport;
 using com.selmeren.client.data;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.gui.ugui.Tween;
 using com.selmeren.client.nio.cmd;
 using DG.Tweening;
 using com.selmeren.util;

@@ -9,7 +9,7 @@ namespace com.selmeren.client.content.screens.main.lobby.room
     using com.selmeren.client.data.list;
     using com.selmeren.client.data.tracking;
     using com.selmeren.client.gui;
-    using com.selmeren.nio.Msg;
+    using static com.selmeren.nio.Msg;
     using UnityEngine;
     using UnityEngine.UI;
     using UnityEngine.EventSystems;

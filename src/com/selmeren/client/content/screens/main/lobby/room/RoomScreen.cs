@@ -8,7 +8,6 @@ using com.selmeren.client.data.list;
 using com.selmeren.client.data.tracking;
 using com.selmeren.client.data.tracking.aws;
 using com.selmeren.client.gui;
-using com.selmeren.client.gui.fx;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
@@ -571,7 +570,7 @@ namespace com.selmeren.client.content.screens.main.lobby.room
 		{
 			BasicGame game = (BasicGame)item;
 			int index = items.IndexOf(game);
-			bool accept = accept(game);
+			bool accept = this.accept(game);
 			if (index < 0 && accept != false)
 			{
 				int gamePos = getIndexForNewGame(game);

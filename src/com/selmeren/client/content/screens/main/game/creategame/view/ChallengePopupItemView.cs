@@ -1,5 +1,5 @@
+using com.selmeren.client.data;
 using System;
-using HyperMediaPlatform.View;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using UnityEngine;
@@ -10,7 +10,6 @@ using com.selmeren.client.gui;
 using com.selmeren.client.content.screens.main.game.creategame;
 using com.selmeren.client.list;
 using com.selmeren.util;
-using com.selmeren.client.presenter;
 
 namespace com.selmeren.client.content.screens.main.game.creategame.view
 {

@@ -1,5 +1,5 @@
+using com.selmeren.client.data;
 using com.selmeren.client.gui.ugui;
-using HyperMediaPlatform.View;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using UnityEngine;

@@ -1,7 +1,4 @@
-using com.selmeren.client.data.player.settings;
-using com.selmeren.client.gui.dialogs.implementations;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.utils;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,9 +1,7 @@
 using com.selmeren.client.data.player;
 using com.selmeren.client.data.tracking;
 using com.selmeren.client.gui.dialogs.ornated;
-using com.selmeren.client.gui.sound;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.sfx;
 using com.selmeren.util;
 using UnityEngine;
 using UnityEngine.Events;

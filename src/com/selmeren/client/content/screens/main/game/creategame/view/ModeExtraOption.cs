@@ -5,7 +5,6 @@ using UnityEngine.UI;
 
 using Toggle = UnityEngine.UI.Toggle;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.sfx;
 
 
 

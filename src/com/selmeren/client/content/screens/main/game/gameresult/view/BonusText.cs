@@ -1,7 +1,6 @@
 namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 
 	using com.selmeren.client.gui.ugui;
-	using com.selmeren.client.gui.ugui.Tween;
 	using DG.Tweening;
 	using com.selmeren.util;
 	using com.selmeren.util.support;

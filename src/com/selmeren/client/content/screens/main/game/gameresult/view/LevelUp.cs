@@ -1,6 +1,5 @@
 namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 	using com.selmeren.client.gui.ugui;
-	using com.selmeren.client.gui.ugui.Tween;
 	using DG.Tweening;
 	using com.selmeren.util;
 	using com.selmeren.util.support;

@@ -1,6 +1,5 @@
 using com.selmeren.client.content.screens.main.game.gameresult;
 using com.selmeren.client.data;
-using com.selmeren.client.data.item;
 using com.selmeren.client.data.player;
 using com.selmeren.client.gui.ugui;
 using com.selmeren.client.nio.cmd;

@@ -1,5 +1,4 @@
 using com.selmeren.client.gui.ugui;
-using MarchingBytes;
 using UnityEngine;
 using UnityEngine.UI;
 using UIText = UnityEngine.UI.Text;

@@ -3,7 +3,6 @@ using com.selmeren.client.content.screens.main.game.gameresult;
 using com.selmeren.client.data;
 using com.selmeren.client.gui;
 using com.selmeren.client.gui.ugui;
-using com.selmeren.client.gui.widget;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
 using TMPro;

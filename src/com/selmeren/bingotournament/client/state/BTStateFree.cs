@@ -1,0 +1,51 @@
+using com.selmeren.bingotournament.client.nio;
+using com.selmeren.bingotournament.client.nio.cmd;
+using com.selmeren.client.state;
+using com.selmeren.nio;
+
+namespace com.selmeren.bingotournament.client.state
+{
+	/// <summary>
+	/// The player is in the lobby. Starting or continuing a tournament puts the player in the
+	/// queue for an opponent; a round the player left running is restored. Ids not listed fall
+	/// through to the base free state.
+	/// </summary>
+	public class BTStateFree : BasicStateFree
+	{
+		private readonly BTListener gameListener;
+
+		public BTStateFree() : base(new BTStateCommon())
+		{
+			gameListener = (BTListener)listener;
+		}
+
+		public override void processMessage(Msg m)
+		{
+			switch (m.getId())
+			{
+				case BTProtocol.C_START_TOURNAMENT:
+				case BTProtocol.C_CONTINUE_TOURNAMENT:
+					// The queue state is entered before the request goes out, so the server's
+					// answer (the round, or a failure) already finds it.
+					setState(State.GAME_QUEUE);
+					sendMsg(m);
+					break;
+
+				case BTProtocol.C_ABANDON_TOURNAMENT:
+					sendMsg(m);
+					break;
+
+				case BTProtocol.S_RESTORE_ROUND:
+					// The round is already running, so it goes straight to play without the
+					// round-start step.
+					setState(State.GAME_YOU_MOVE);
+					gameListener.RestartGame((SRoundData)m);
+					break;
+
+				default:
+					base.processMessage(m);
+					break;
+			}
+		}
+	}
+}

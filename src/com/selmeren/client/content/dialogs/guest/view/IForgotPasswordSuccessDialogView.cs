@@ -1,0 +1,7 @@
+namespace com.selmeren.client.content.dialogs.guest.view
+{
+	public interface IForgotPasswordSuccessDialogView : IAbstractLoginDialogView
+	{
+		void SetMailEntered(bool mailEntered);
+	}
+}

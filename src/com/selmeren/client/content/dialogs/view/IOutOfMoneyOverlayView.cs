@@ -1,0 +1,9 @@
+using com.selmeren.util;
+
+namespace com.selmeren.client.content.dialogs.view
+{
+    public interface IOutOfMoneyOverlayView : IView
+    {
+        void Show();
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for DOTween (Demigiant), DG.Tweening.TweenCallback: the callbacks a tween raises.
+namespace DG.Tweening
+{
+    public delegate void TweenCallback();
+}

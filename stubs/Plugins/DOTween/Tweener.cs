@@ -1,0 +1,7 @@
+// Stand-in for DOTween (Demigiant), DG.Tweening.Tweener: a tween that moves one value.
+namespace DG.Tweening
+{
+    public abstract class Tweener : Tween
+    {
+    }
+}

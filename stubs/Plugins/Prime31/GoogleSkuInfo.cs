@@ -1,0 +1,28 @@
+// Stand-in for Prime31's Google In-App Billing plugin, GoogleSkuInfo: a product of the store's
+// catalogue, as GoogleIAB.queryInventory lists it.
+public class GoogleSkuInfo
+{
+    public GoogleSkuInfo(string productId, string price, string priceCurrencyCode, long priceAmountMicros)
+    {
+        this.productId = productId;
+        this.price = price;
+        this.priceCurrencyCode = priceCurrencyCode;
+        this.priceAmountMicros = priceAmountMicros;
+    }
+
+    public string productId { get; private set; }
+
+    /// <summary>The price as the store shows it, e.g. "1,99 €".</summary>
+    public string price { get; private set; }
+
+    public string priceCurrencyCode { get; private set; }
+
+    /// <summary>The price in millionths of the currency, e.g. 1990000 for 1.99.</summary>
+    public long priceAmountMicros { get; private set; }
+
+    public override string ToString()
+    {
+        return string.Format("<GoogleSkuInfo> productId: {0}, price: {1}, priceCurrencyCode: {2}, priceAmountMicros: {3}",
+            productId, price, priceCurrencyCode, priceAmountMicros);
+    }
+}
