@@ -1,7 +1,7 @@
-// Stand-in for UnityEngine.AndroidJavaObject (Unity engine) on a machine that is not Android:
-// there is no Java VM, so no call reaches Java. Calls do nothing; a call or field that answers a
-// Java object answers a stand-in object of the same kind (the callers use it without a check),
-// anything else answers its default (null for strings).
+// Stand-in for UnityEngine.AndroidJavaObject and AndroidJavaClass (Unity engine) on a machine
+// that is not Android: there is no Java VM, so no call reaches Java. Calls do nothing; a call or
+// static field that answers a Java object answers a stand-in object of the same kind (the
+// callers use it without a check), anything else answers its default (null for strings).
 using System;
 
 namespace UnityEngine
@@ -10,24 +10,15 @@ namespace UnityEngine
 	{
 		private readonly string m_ClassName;
 
-		public AndroidJavaObject(string className, params object[] args)
-		{
-			m_ClassName = className;
-		}
-
 		internal AndroidJavaObject(string className, bool unused)
 		{
 			m_ClassName = className;
 		}
 
-		internal string ClassName { get { return m_ClassName; } }
-
-		internal static T Answer<T>(string what)
+		private static T Answer<T>(string what)
 		{
 			if (typeof(T) == typeof(AndroidJavaObject))
 				return (T)(object)new AndroidJavaObject(what, false);
-			if (typeof(T) == typeof(AndroidJavaClass))
-				return (T)(object)new AndroidJavaClass(what);
 			return default(T);
 		}
 
@@ -35,12 +26,7 @@ namespace UnityEngine
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(m_ClassName + "." + methodName + "()"); }
 		public void CallStatic(string methodName, params object[] args) { }
 		public ReturnType CallStatic<ReturnType>(string methodName, params object[] args) { return Answer<ReturnType>(m_ClassName + "." + methodName + "()"); }
-		public FieldType Get<FieldType>(string fieldName) { return Answer<FieldType>(m_ClassName + "." + fieldName); }
-		public void Set<FieldType>(string fieldName, FieldType val) { }
 		public FieldType GetStatic<FieldType>(string fieldName) { return Answer<FieldType>(m_ClassName + "." + fieldName); }
-		public void SetStatic<FieldType>(string fieldName, FieldType val) { }
-		public IntPtr GetRawObject() { return IntPtr.Zero; }
-		public IntPtr GetRawClass() { return IntPtr.Zero; }
 
 		public void Dispose() { }
 
@@ -52,17 +38,5 @@ namespace UnityEngine
 		public AndroidJavaClass(string className) : base(className, false)
 		{
 		}
-	}
-
-	public class AndroidJavaProxy
-	{
-		public readonly string javaInterfaceName;
-
-		public AndroidJavaProxy(string javaInterface)
-		{
-			javaInterfaceName = javaInterface;
-		}
-
-		public virtual AndroidJavaObject Invoke(string methodName, object[] args) { return null; }
 	}
 }

@@ -1,6 +1,7 @@
 // Part of the Unity engine stand-in (no Unity counterpart): Object.Instantiate. A GameObject is
-// copied with its children and components; serialized fields are copied, and references to
-// objects inside the copied hierarchy point at the copies. The copy then wakes as Unity's does.
+// copied, as a root of the scene, with its children and components; serialized fields are
+// copied, and references to objects inside the copied hierarchy point at the copies. The copy
+// then wakes as Unity's does.
 using System;
 using System.Collections.Generic;
 
@@ -8,7 +9,7 @@ namespace UnityEngine
 {
 	internal static class Cloner
 	{
-		internal static Object Instantiate(Object original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation)
+		internal static Object Instantiate(Object original)
 		{
 			if ((object)original == null || original.m_Destroyed)
 				throw new ArgumentException("The Object you want to instantiate is null.");
@@ -31,25 +32,9 @@ namespace UnityEngine
 					((Behaviour)p.Value).m_Enabled = sb.m_Enabled;
 			}
 
-			// Place it: under the parent (keeping its local placement, or its world placement
-			// when asked), or as a root; then at the given position and rotation.
-			Transform t = copy.m_Transform;
-			Vector3 worldPos = srcGo.m_Transform.position;
-			Quaternion worldRot = srcGo.m_Transform.rotation;
+			// The copy is a root of the scene, with the original's local placement.
 			copy.m_IsAsset = false;
-			if ((object)parent != null)
-			{
-				t.AttachTo(parent);
-				if (worldPositionStays && !position.HasValue)
-				{
-					t.position = worldPos;
-					t.rotation = worldRot;
-				}
-			}
-			else
-				SceneRegistry.AddRoot(copy);
-			if (position.HasValue) t.position = position.Value;
-			if (rotation.HasValue) t.rotation = rotation.Value;
+			SceneRegistry.AddRoot(copy);
 
 			if (copy.activeInHierarchy)
 				Lifecycle.ActiveChanged(copy, true);
@@ -60,10 +45,6 @@ namespace UnityEngine
 		{
 			GameObject dst = new GameObject(src.name, parent, (object)parent == null);
 			dst.m_ActiveSelf = src.m_ActiveSelf;
-			dst.tag = src.tag;
-			dst.layer = src.layer;
-			dst.isStatic = src.isStatic;
-			dst.hideFlags = src.hideFlags;
 			dst.m_PlaceholderDepth = src.m_PlaceholderDepth;
 			dst.m_Sheet = src.m_Sheet;
 			dst.m_Transform.CopyPlacement(src.m_Transform);
@@ -88,13 +69,7 @@ namespace UnityEngine
 
 		private static Object CloneAsset(Object original)
 		{
-			Object copy;
-			if (original is Material)
-				copy = new Material((Material)original);
-			else
-			{
-				copy = original.MemberwiseCopy();
-			}
+			Object copy = original is Material ? new Material((Material)original) : original.MemberwiseCopy();
 			copy.name = original.name + "(Clone)";
 			return copy;
 		}

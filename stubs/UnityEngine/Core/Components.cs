@@ -48,13 +48,8 @@ namespace UnityEngine
 				Debug.LogError("Cannot add component of type '" + type.Name + "' because it is abstract.");
 				return null;
 			}
-			if (type.IsDefined(typeof(DisallowMultipleComponent), true) && (object)Find(go, type) != null)
-			{
-				Debug.LogWarning("The component " + type.Name + " can't be added because " + go.name + " already contains the same component.");
-				return null;
-			}
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type req in new Type[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+				foreach (Type req in new Type[] { rc.m_Type0, rc.m_Type1 })
 					if (req != null && !req.IsAbstract && (object)Find(go, req) == null)
 						Add(go, req, runLifecycle);
 			Component c = Create(type, go);

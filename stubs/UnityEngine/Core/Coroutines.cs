@@ -13,9 +13,8 @@ namespace UnityEngine
 		internal enum Wait { None, NextFrame, Seconds, EndOfFrame, Coroutine }
 
 		private static readonly List<Coroutine> s_Running = new List<Coroutine>();
-		private static readonly List<MonoBehaviour> s_Invokers = new List<MonoBehaviour>();
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (owner.m_Destroyed)
 				return null;
@@ -27,7 +26,6 @@ namespace UnityEngine
 			Coroutine c = new Coroutine();
 			c.m_Owner = owner;
 			c.m_Root = routine;
-			c.m_MethodName = methodName;
 			c.m_Stack.Add(routine);
 			owner.m_Coroutines.Add(c);
 			s_Running.Add(c);
@@ -38,10 +36,10 @@ namespace UnityEngine
 		internal static void Stop(Coroutine c)
 		{
 			if (c.m_Done) return;
-			Finish(c, false);
+			Finish(c);
 		}
 
-		private static void Finish(Coroutine c, bool resumeWaiters)
+		private static void Finish(Coroutine c)
 		{
 			c.m_Done = true;
 			c.m_Stack.Clear();
@@ -52,8 +50,7 @@ namespace UnityEngine
 				c.m_WaitingOn.m_Waiters.Remove(c);
 			Coroutine[] waiters = c.m_Waiters.ToArray();
 			c.m_Waiters.Clear();
-			// A coroutine that waited on this one goes on at once (a stopped one's waiters too:
-			// Unity lets them go on).
+			// A coroutine that waited on this one goes on at once (after a stopped one, too).
 			foreach (Coroutine w in waiters)
 				if (!w.m_Done && w.m_Wait == Wait.Coroutine && (object)w.m_WaitingOn == c)
 				{
@@ -75,7 +72,7 @@ namespace UnityEngine
 				{
 					if (c.m_Stack.Count == 0)
 					{
-						Finish(c, true);
+						Finish(c);
 						return;
 					}
 					IEnumerator top = c.m_Stack[c.m_Stack.Count - 1];
@@ -86,8 +83,8 @@ namespace UnityEngine
 					}
 					catch (Exception e)
 					{
-						Debug.LogException(e, c.m_Owner);
-						Finish(c, true);
+						Debug.LogException(e);
+						Finish(c);
 						return;
 					}
 					if (c.m_Done) return;
@@ -130,13 +127,7 @@ namespace UnityEngine
 						c.m_Stack.Add(nested);
 						continue;
 					}
-					AsyncOperation op = y as AsyncOperation;
-					if (op != null && op.isDone)
-						continue;
-					// Anything else (WaitForFixedUpdate, an unfinished AsyncOperation, any value)
-					// waits a frame; an AsyncOperation is looked at again then.
-					if (op != null)
-						c.m_Stack.Add(WaitFor(op));
+					// Anything else (true, false, any value) waits a frame.
 					WaitFrame(c);
 					return;
 				}
@@ -145,12 +136,6 @@ namespace UnityEngine
 			{
 				c.m_Running = false;
 			}
-		}
-
-		private static IEnumerator WaitFor(AsyncOperation op)
-		{
-			while (!op.isDone)
-				yield return null;
 		}
 
 		private static void WaitFrame(Coroutine c)
@@ -164,7 +149,7 @@ namespace UnityEngine
 			return !c.m_Done && !c.m_Owner.m_Destroyed && c.m_Owner.m_GameObject.activeInHierarchy;
 		}
 
-		/// After Update: resumes coroutines waiting on a frame or on seconds, and due Invokes.
+		/// After Update: resumes coroutines waiting on a frame or on seconds.
 		internal static void RunUpdatePhase()
 		{
 			foreach (Coroutine c in s_Running.ToArray())
@@ -176,7 +161,6 @@ namespace UnityEngine
 					Step(c);
 				}
 			}
-			RunInvokes();
 		}
 
 		/// At the frame's end: resumes coroutines waiting on WaitForEndOfFrame.
@@ -188,34 +172,6 @@ namespace UnityEngine
 					c.m_Wait = Wait.None;
 					Step(c);
 				}
-		}
-
-		internal static void RegisterInvoker(MonoBehaviour mb)
-		{
-			if (!s_Invokers.Contains(mb))
-				s_Invokers.Add(mb);
-		}
-
-		private static void RunInvokes()
-		{
-			foreach (MonoBehaviour mb in s_Invokers.ToArray())
-			{
-				if (mb.m_Destroyed || mb.m_Invokes.Count == 0)
-				{
-					s_Invokers.Remove(mb);
-					continue;
-				}
-				foreach (Invocation inv in mb.m_Invokes.ToArray())
-				{
-					if (mb.m_Destroyed || !mb.m_Invokes.Contains(inv)) continue;
-					if (inv.m_Frame >= Time.frameCount || Time.time < inv.m_Time) continue;
-					if (inv.m_Repeat > 0f)
-						inv.m_Time += inv.m_Repeat;
-					else
-						mb.m_Invokes.Remove(inv);
-					Messages.Invoke(mb, inv.m_Method, null);
-				}
-			}
 		}
 	}
 }

@@ -4,15 +4,14 @@ namespace UnityEngine
 	public enum RuntimePlatform
 	{
 		OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-		Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17, WSAPlayerX86 = 18,
-		WSAPlayerX64 = 19, WSAPlayerARM = 20, PS4 = 25, XboxOne = 27, tvOS = 31, Switch = 32
+		Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17
 	}
 
 	public enum SystemLanguage
 	{
 		Afrikaans = 0, Arabic = 1, Basque = 2, Belarusian = 3, Bulgarian = 4, Catalan = 5, Chinese = 6,
 		Czech = 7, Danish = 8, Dutch = 9, English = 10, Estonian = 11, Faroese = 12, Finnish = 13,
-		French = 14, German = 15, Greek = 16, Hebrew = 17, Hugarian = 18, Hungarian = 18, Icelandic = 19,
+		French = 14, German = 15, Greek = 16, Hebrew = 17, Hungarian = 18, Icelandic = 19,
 		Indonesian = 20, Italian = 21, Japanese = 22, Korean = 23, Latvian = 24, Lithuanian = 25,
 		Norwegian = 26, Polish = 27, Portuguese = 28, Romanian = 29, Russian = 30, SerboCroatian = 31,
 		Slovak = 32, Slovenian = 33, Spanish = 34, Swedish = 35, Thai = 36, Turkish = 37, Ukrainian = 38,
@@ -21,14 +20,8 @@ namespace UnityEngine
 
 	public enum ScreenOrientation
 	{
-		Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, Landscape = 3,
-		LandscapeRight = 4, AutoRotation = 5
-	}
-
-	public enum DeviceOrientation
-	{
 		Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4,
-		FaceUp = 5, FaceDown = 6
+		AutoRotation = 5
 	}
 
 	public enum TextAnchor
@@ -47,23 +40,15 @@ namespace UnityEngine
 		Point = 0, Bilinear = 1, Trilinear = 2
 	}
 
-	public enum TextureWrapMode
-	{
-		Repeat = 0, Clamp = 1, Mirror = 2, MirrorOnce = 3
-	}
-
 	public enum TextureFormat
 	{
-		Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5, RGB565 = 7, R16 = 9,
-		DXT1 = 10, DXT5 = 12, RGBA4444 = 13, BGRA32 = 14, RGBAHalf = 17, RGBAFloat = 20,
-		ETC_RGB4 = 34, ETC2_RGBA8 = 47
+		Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5
 	}
 
 	public enum TouchScreenKeyboardType
 	{
 		Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4,
-		PhonePad = 5, NamePhonePad = 6, EmailAddress = 7, NintendoNetworkAccount = 8, Social = 9,
-		Search = 10
+		PhonePad = 5, NamePhonePad = 6, EmailAddress = 7
 	}
 
 	public sealed class SleepTimeout
@@ -72,66 +57,14 @@ namespace UnityEngine
 		public const int SystemSetting = -2;
 	}
 
-	public enum HideFlags
-	{
-		None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8,
-		DontSaveInBuild = 16, DontUnloadUnusedAsset = 32, DontSave = 52, HideAndDontSave = 61
-	}
-
-	public enum LogType
-	{
-		Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4
-	}
-
-	public enum SendMessageOptions
-	{
-		RequireReceiver = 0, DontRequireReceiver = 1
-	}
-
-	public enum NetworkReachability
-	{
-		NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2
-	}
-
-	public enum TouchPhase
-	{
-		Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4
-	}
-
-	public enum DeviceType
-	{
-		Unknown = 0, Handheld = 1, Console = 2, Desktop = 3
-	}
-
-	public enum PrimitiveType
-	{
-		Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5
-	}
-
-	public enum WrapMode
-	{
-		Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1
-	}
-
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32,
-		Exclaim = 33, DoubleQuote = 34, Hash = 35, Dollar = 36, Ampersand = 38, Quote = 39,
-		LeftParen = 40, RightParen = 41, Asterisk = 42, Plus = 43, Comma = 44, Minus = 45, Period = 46,
-		Slash = 47, Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53,
-		Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57, Colon = 58, Semicolon = 59, Less = 60,
-		Equals = 61, Greater = 62, Question = 63, At = 64, LeftBracket = 91, Backslash = 92,
-		RightBracket = 93, Caret = 94, Underscore = 95, BackQuote = 96, A = 97, B = 98, C = 99, D = 100,
+		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53,
+		Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57, A = 97, B = 98, C = 99, D = 100,
 		E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109, N = 110, O = 111,
 		P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122,
-		Delete = 127, Keypad0 = 256, Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260,
-		Keypad5 = 261, Keypad6 = 262, Keypad7 = 263, Keypad8 = 264, Keypad9 = 265, KeypadPeriod = 266,
-		KeypadDivide = 267, KeypadMultiply = 268, KeypadMinus = 269, KeypadPlus = 270, KeypadEnter = 271,
-		KeypadEquals = 272, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		Insert = 277, Home = 278, End = 279, PageUp = 280, PageDown = 281, F1 = 282, F2 = 283, F3 = 284,
-		F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290, F10 = 291, F11 = 292, F12 = 293,
-		Numlock = 300, CapsLock = 301, ScrollLock = 302, RightShift = 303, LeftShift = 304,
-		RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308, Menu = 319,
-		Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
+		Delete = 127, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
+		Menu = 319, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
 	}
 }

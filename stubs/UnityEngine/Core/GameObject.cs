@@ -2,7 +2,6 @@
 // RectTransform and its components. new GameObject(name) is a root object of the scene.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -18,7 +17,6 @@ namespace UnityEngine
 		/// at this depth below the prefab's root (see Placeholders).
 		internal int m_PlaceholderDepth = -1;
 		internal PrefabSheet m_Sheet;
-		private string m_Tag = "Untagged";
 
 		public GameObject() : this("New Game Object")
 		{
@@ -28,18 +26,11 @@ namespace UnityEngine
 		{
 		}
 
-		public GameObject(string name, params Type[] components) : this(name, null, false)
-		{
-			if (components != null)
-				foreach (Type t in components)
-					AddComponent(t);
-		}
-
 		/// Makes an object under parent (or a root, or an asset root), running nothing yet.
 		internal GameObject(string name, Transform parent, bool asset)
 		{
 			this.name = name;
-			m_IsAsset = asset && parent == null;
+			m_IsAsset = asset && (object)parent == null;
 			m_Transform = (RectTransform)Components.Create(typeof(RectTransform), this);
 			m_Components.Add(m_Transform);
 			if ((object)parent != null)
@@ -50,17 +41,6 @@ namespace UnityEngine
 
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
-
-		public string tag
-		{
-			get { return m_Tag; }
-			set { m_Tag = string.IsNullOrEmpty(value) ? "Untagged" : value; }
-		}
-
-		public int layer { get; set; }
-		public bool isStatic { get; set; }
-
-		public SceneManagement.Scene scene { get { return SceneManagement.SceneManager.GetActiveScene(); } }
 
 		public bool activeSelf { get { return m_ActiveSelf; } }
 
@@ -96,13 +76,6 @@ namespace UnityEngine
 				Lifecycle.ActiveChanged(this, now);
 		}
 
-		[Obsolete("gameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
-		public bool CompareTag(string tag) { return m_Tag == tag; }
-
-		// --- components ---
-
 		public T AddComponent<T>() where T : Component
 		{
 			return (T)AddComponent(typeof(T));
@@ -118,22 +91,13 @@ namespace UnityEngine
 			return (T)(object)GetComponent(typeof(T));
 		}
 
+		/// On an object made from a placeholder prefab, a missing component is made.
 		public Component GetComponent(Type type)
 		{
-			foreach (Component c in m_Components)
-				if (type.IsInstanceOfType(c) && !c.m_Destroyed)
-					return c;
-			if (m_PlaceholderDepth >= 0 && !m_Destroyed)
-				return Placeholders.MakeComponent(this, type);
-			return null;
-		}
-
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-				if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type))
-					return c;
-			return null;
+			Component c = Components.Find(this, type);
+			if ((object)c == null && m_PlaceholderDepth >= 0 && !m_Destroyed)
+				c = Placeholders.MakeComponent(this, type);
+			return c;
 		}
 
 		public T[] GetComponents<T>()
@@ -143,34 +107,16 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
-			Components.Collect(this, typeof(T), results);
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			Components.Collect(this, type, list);
-			return list.ToArray();
-		}
-
 		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 
+		/// On an object made from a placeholder prefab, a missing component is made on the
+		/// object itself.
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
-			return (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
-		public Component GetComponentInChildren(Type type, bool includeInactive)
-		{
-			Component c = Components.FindInChildren(this, type, includeInactive);
+			Component c = Components.FindInChildren(this, typeof(T), includeInactive);
 			if ((object)c == null && m_PlaceholderDepth >= 0 && !m_Destroyed)
-				c = Placeholders.MakeComponent(this, type);
-			return c;
+				c = Placeholders.MakeComponent(this, typeof(T));
+			return (T)(object)c;
 		}
 
 		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
@@ -182,135 +128,23 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
-
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-		{
-			results.Clear();
-			Components.CollectInChildren(this, typeof(T), includeInactive, results);
-		}
-
-		public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> list = new List<Component>();
-			Components.CollectInChildren(this, type, includeInactive, list);
-			return list.ToArray();
-		}
-
-		public T GetComponentInParent<T>() { return GetComponentInParent<T>(false); }
-
-		public T GetComponentInParent<T>(bool includeInactive)
-		{
-			return (T)(object)GetComponentInParent(typeof(T), includeInactive);
-		}
-
-		public Component GetComponentInParent(Type type) { return GetComponentInParent(type, false); }
-
-		public Component GetComponentInParent(Type type, bool includeInactive)
+		public T GetComponentInParent<T>()
 		{
 			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
 			{
 				GameObject go = t.gameObject;
-				if (!includeInactive && !go.activeInHierarchy && go.InScene) continue;
-				foreach (Component c in go.m_Components)
-					if (type.IsInstanceOfType(c) && !c.m_Destroyed)
-						return c;
+				if (!go.activeInHierarchy && go.InScene) continue;
+				Component c = Components.Find(go, typeof(T));
+				if ((object)c != null)
+					return (T)(object)c;
 			}
-			return null;
+			return default(T);
 		}
 
-		public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-			{
-				GameObject go = t.gameObject;
-				if (!includeInactive && !go.activeInHierarchy && go.InScene) continue;
-				Components.Collect(go, typeof(T), list);
-			}
-			return list.ToArray();
-		}
-
-		// --- messages ---
-
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = Messages.Send(this, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void SendMessageUpwards(string methodName) { SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessageUpwards(string methodName, object value) { SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = m_Transform; (object)t != null; t = t.m_Parent)
-				received |= Messages.Send(t.gameObject, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = Broadcast(this, methodName, parameter);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-		}
-
-		private static bool Broadcast(GameObject go, string methodName, object parameter)
-		{
-			if (!go.activeInHierarchy) return false;
-			bool received = Messages.Send(go, methodName, parameter);
-			foreach (Transform child in go.m_Transform.m_Children.ToArray())
-				received |= Broadcast(child.gameObject, methodName, parameter);
-			return received;
-		}
-
-		// --- finding ---
-
+		/// An active object of the scene by name, or by a path "a/b/c".
 		public static GameObject Find(string name)
 		{
 			return SceneRegistry.Find(name);
-		}
-
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-		public static GameObject FindGameObjectWithTag(string tag)
-		{
-			foreach (GameObject go in SceneRegistry.AllObjects(false))
-				if (go.m_Tag == tag)
-					return go;
-			return null;
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag)
-		{
-			List<GameObject> list = new List<GameObject>();
-			foreach (GameObject go in SceneRegistry.AllObjects(false))
-				if (go.m_Tag == tag)
-					list.Add(go);
-			return list.ToArray();
-		}
-
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			GameObject go = new GameObject(type.ToString());
-			go.AddComponent<MeshRenderer>();
-			return go;
 		}
 
 		internal override void DestroyNow()

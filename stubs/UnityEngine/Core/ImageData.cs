@@ -1,5 +1,5 @@
-// Part of the Unity engine stand-in (no Unity counterpart): reads and writes PNG images and
-// reads a JPEG's size, for Texture2D.LoadImage and EncodeToPNG.
+// Part of the Unity engine stand-in (no Unity counterpart): reads PNG images and a JPEG's size,
+// for Texture2D.LoadImage.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -148,72 +148,6 @@ namespace UnityEngine
 				pos += 2 + len;
 			}
 			return false;
-		}
-
-		internal static byte[] EncodePng(Color[] pixels, int width, int height)
-		{
-			MemoryStream raw = new MemoryStream();
-			for (int y = height - 1; y >= 0; y--)
-			{
-				raw.WriteByte(0);
-				for (int x = 0; x < width; x++)
-				{
-					Color32 c = pixels[y * width + x];
-					raw.WriteByte(c.r); raw.WriteByte(c.g); raw.WriteByte(c.b); raw.WriteByte(c.a);
-				}
-			}
-			MemoryStream z = new MemoryStream();
-			using (ZLibStream zs = new ZLibStream(z, CompressionLevel.Optimal, true))
-			{
-				raw.Position = 0;
-				raw.CopyTo(zs);
-			}
-			MemoryStream png = new MemoryStream();
-			png.Write(PngSignature, 0, 8);
-			byte[] ihdr = new byte[13];
-			PutBE32(ihdr, 0, width); PutBE32(ihdr, 4, height);
-			ihdr[8] = 8; ihdr[9] = 6;
-			WriteChunk(png, "IHDR", ihdr);
-			WriteChunk(png, "IDAT", z.ToArray());
-			WriteChunk(png, "IEND", new byte[0]);
-			return png.ToArray();
-		}
-
-		private static void PutBE32(byte[] d, int o, int v) { d[o] = (byte)(v >> 24); d[o + 1] = (byte)(v >> 16); d[o + 2] = (byte)(v >> 8); d[o + 3] = (byte)v; }
-
-		private static void WriteChunk(Stream s, string type, byte[] body)
-		{
-			byte[] len = new byte[4];
-			PutBE32(len, 0, body.Length);
-			s.Write(len, 0, 4);
-			byte[] t = System.Text.Encoding.ASCII.GetBytes(type);
-			s.Write(t, 0, 4);
-			s.Write(body, 0, body.Length);
-			uint crc = Crc(t, 0xFFFFFFFFu);
-			crc = Crc(body, crc) ^ 0xFFFFFFFFu;
-			byte[] c = new byte[4];
-			PutBE32(c, 0, (int)crc);
-			s.Write(c, 0, 4);
-		}
-
-		private static uint[] s_CrcTable;
-
-		private static uint Crc(byte[] data, uint crc)
-		{
-			if (s_CrcTable == null)
-			{
-				uint[] table = new uint[256];
-				for (uint n = 0; n < 256; n++)
-				{
-					uint c = n;
-					for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320u ^ (c >> 1) : c >> 1;
-					table[n] = c;
-				}
-				s_CrcTable = table;
-			}
-			foreach (byte b in data)
-				crc = s_CrcTable[(crc ^ b) & 0xFF] ^ (crc >> 8);
-			return crc;
 		}
 	}
 }

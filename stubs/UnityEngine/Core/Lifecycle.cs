@@ -158,7 +158,6 @@ namespace UnityEngine
 			if ((object)mb != null)
 			{
 				mb.StopAllCoroutines();
-				mb.m_Invokes.Clear();
 				EngineLoop.Unregister(mb);
 			}
 			c.m_Destroyed = true;

@@ -1,11 +1,14 @@
-// Stand-in for UnityEngine.Material (Unity engine): a shader and the values set on it.
+// Stand-in for UnityEngine.Material (Unity engine): a shader, its enabled keywords and the
+// colours and textures set on it.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public class Material : Object
 	{
-		private readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
+		private readonly Dictionary<string, Color> m_Colors = new Dictionary<string, Color>();
+		private readonly Dictionary<string, Texture> m_Textures = new Dictionary<string, Texture>();
+		private readonly HashSet<string> m_Keywords = new HashSet<string>();
 
 		public Material(Shader shader)
 		{
@@ -17,38 +20,31 @@ namespace UnityEngine
 		{
 			shader = source.shader;
 			name = source.name;
-			m_Values = new Dictionary<string, object>(source.m_Values);
-			renderQueue = source.renderQueue;
+			m_Colors = new Dictionary<string, Color>(source.m_Colors);
+			m_Textures = new Dictionary<string, Texture>(source.m_Textures);
+			m_Keywords = new HashSet<string>(source.m_Keywords);
 		}
 
 		public Shader shader { get; set; }
-		public int renderQueue { get; set; } = -1;
-		public string[] shaderKeywords { get; set; } = new string[0];
 
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
-		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-		public Vector2 mainTextureOffset { get { return GetVector("_MainTex_ST_Offset"); } set { SetVector("_MainTex_ST_Offset", value); } }
-		public Vector2 mainTextureScale { get { object v; return m_Values.TryGetValue("_MainTex_ST_Scale", out v) ? (Vector2)(Vector4)v : Vector2.one; } set { SetVector("_MainTex_ST_Scale", value); } }
+		public void SetColor(string name, Color value) { m_Colors[name] = value; }
 
-		private T Get<T>(string name, T fallback)
+		public Color GetColor(string name)
 		{
-			object v;
-			return m_Values.TryGetValue(name, out v) && v is T ? (T)v : fallback;
+			Color c;
+			return m_Colors.TryGetValue(name, out c) ? c : Color.white;
 		}
 
-		public bool HasProperty(string name) { return m_Values.ContainsKey(name); }
-		public void SetColor(string name, Color value) { m_Values[name] = value; }
-		public Color GetColor(string name) { return Get(name, Color.white); }
-		public void SetFloat(string name, float value) { m_Values[name] = value; }
-		public float GetFloat(string name) { return Get(name, 0f); }
-		public void SetInt(string name, int value) { m_Values[name] = (float)value; }
-		public int GetInt(string name) { return (int)Get(name, 0f); }
-		public void SetVector(string name, Vector4 value) { m_Values[name] = value; }
-		public Vector4 GetVector(string name) { return Get(name, Vector4.zero); }
-		public void SetTexture(string name, Texture value) { m_Values[name] = value; }
-		public Texture GetTexture(string name) { return Get<Texture>(name, null); }
-		public void EnableKeyword(string keyword) { }
-		public void DisableKeyword(string keyword) { }
-		public void CopyPropertiesFromMaterial(Material mat) { foreach (var kv in mat.m_Values) m_Values[kv.Key] = kv.Value; }
+		public void SetTexture(string name, Texture value) { m_Textures[name] = value; }
+
+		public Texture GetTexture(string name)
+		{
+			Texture t;
+			return m_Textures.TryGetValue(name, out t) ? t : null;
+		}
+
+		public void EnableKeyword(string keyword) { m_Keywords.Add(keyword); }
+		public void DisableKeyword(string keyword) { m_Keywords.Remove(keyword); }
+		public bool IsKeywordEnabled(string keyword) { return m_Keywords.Contains(keyword); }
 	}
 }

@@ -39,11 +39,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		internal static bool Has(MonoBehaviour b, string name)
-		{
-			return FindMethod(b.GetType(), name) != null;
-		}
-
 		/// Calls the message if the script has it; exceptions are logged, as Unity does. A
 		/// message that returns IEnumerator (Start, for one) runs as a coroutine.
 		internal static bool Call(MonoBehaviour b, string name, object arg = null)
@@ -54,7 +49,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void Invoke(MonoBehaviour b, MethodInfo m, object arg)
+		private static void Invoke(MonoBehaviour b, MethodInfo m, object arg)
 		{
 			object result;
 			try
@@ -63,30 +58,17 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Debug.LogException(e.InnerException ?? e, b);
+				Debug.LogException(e.InnerException ?? e);
 				return;
 			}
 			catch (ArgumentException e)
 			{
-				Debug.LogException(e, b);
+				Debug.LogException(e);
 				return;
 			}
 			IEnumerator routine = result as IEnumerator;
 			if (routine != null && !b.m_Destroyed && b.gameObject.activeInHierarchy)
-				Coroutines.Start(b, routine, null);
-		}
-
-		/// SendMessage: calls the method on every script of the object.
-		internal static bool Send(GameObject go, string name, object arg)
-		{
-			bool received = false;
-			foreach (Component c in go.m_Components.ToArray())
-			{
-				MonoBehaviour b = c as MonoBehaviour;
-				if ((object)b == null || b.m_Destroyed) continue;
-				if (Call(b, name, arg)) received = true;
-			}
-			return received;
+				Coroutines.Start(b, routine);
 		}
 	}
 }

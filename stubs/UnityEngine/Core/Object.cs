@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Object (Unity engine): the base of every engine object. A destroyed
 // object equals null (== and the bool conversion), as in Unity.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -24,10 +23,6 @@ namespace UnityEngine
 			get { return m_Name; }
 			set { m_Name = value ?? ""; }
 		}
-
-		public HideFlags hideFlags { get; set; }
-
-		public int GetInstanceID() { return m_InstanceID; }
 
 		/// A field-for-field copy with an instance id of its own (Instantiate of an asset).
 		internal Object MemberwiseCopy()
@@ -67,23 +62,15 @@ namespace UnityEngine
 			return (m_Destroyed ? "null" : name) + " (" + GetType().FullName + ")";
 		}
 
-		// --- destruction ---
-
-		public static void Destroy(Object obj) { Destroy(obj, 0f); }
-
-		public static void Destroy(Object obj, float t)
+		/// Destroys the object at the end of the frame.
+		public static void Destroy(Object obj)
 		{
 			if ((object)obj == null || obj.m_Destroyed)
 				return;
-			if (t > 0f)
-				EngineLoop.ScheduleDestroy(obj, Time.time + t);
-			else
-				EngineLoop.ScheduleDestroy(obj, -1f);
+			EngineLoop.ScheduleDestroy(obj);
 		}
 
-		public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
+		public static void DestroyImmediate(Object obj)
 		{
 			if ((object)obj == null || obj.m_Destroyed)
 				return;
@@ -96,92 +83,27 @@ namespace UnityEngine
 			m_Destroyed = true;
 		}
 
+		/// Keeps the object's root when a scene is loaded again.
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject;
 			if ((object)go == null && target is Component)
 				go = ((Component)target).gameObject;
-			if ((object)go != null)
-				go.transform.root.gameObject.m_DontDestroyOnLoad = true;
+			if ((object)go == null)
+				return;
+			Transform t = go.transform;
+			while ((object)t.m_Parent != null) t = t.m_Parent;
+			t.gameObject.m_DontDestroyOnLoad = true;
 		}
-
-		// --- finding ---
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			return (T)FindObjectOfType(typeof(T));
-		}
-
-		public static Object FindObjectOfType(Type type)
-		{
-			foreach (Object o in SceneRegistry.AllObjectsOfType(type, false))
-				return o;
-			return null;
-		}
-
-		public static T[] FindObjectsOfType<T>() where T : Object
-		{
-			List<T> list = new List<T>();
-			foreach (Object o in SceneRegistry.AllObjectsOfType(typeof(T), false))
-				list.Add((T)o);
-			return list.ToArray();
-		}
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			return new List<Object>(SceneRegistry.AllObjectsOfType(type, false)).ToArray();
-		}
-
-		// --- instantiation ---
 
 		public static Object Instantiate(Object original)
 		{
-			return Cloner.Instantiate(original, null, false, null, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Cloner.Instantiate(original, parent, false, null, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.Instantiate(original, null, true, position, rotation);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			return Cloner.Instantiate(original, parent, true, position, rotation);
+			return Cloner.Instantiate(original);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Cloner.Instantiate(original, null, false, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, parent, false, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, parent, worldPositionStays, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, null, true, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Cloner.Instantiate(original, parent, true, position, rotation);
+			return (T)Cloner.Instantiate(original);
 		}
 	}
 }

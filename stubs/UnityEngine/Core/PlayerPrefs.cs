@@ -8,11 +8,6 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public class PlayerPrefsException : Exception
-	{
-		public PlayerPrefsException(string error) : base(error) { }
-	}
-
 	public class PlayerPrefs
 	{
 		private static readonly object s_Lock = new object();
@@ -148,15 +143,6 @@ namespace UnityEngine
 			{
 				if (Values.Remove(key))
 					Write();
-			}
-		}
-
-		public static void DeleteAll()
-		{
-			lock (s_Lock)
-			{
-				Values.Clear();
-				Write();
 			}
 		}
 

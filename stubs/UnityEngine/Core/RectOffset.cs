@@ -26,12 +26,5 @@ namespace UnityEngine
 		public int right { get { return m_Right; } set { m_Right = value; } }
 		public int top { get { return m_Top; } set { m_Top = value; } }
 		public int bottom { get { return m_Bottom; } set { m_Bottom = value; } }
-		public int horizontal { get { return m_Left + m_Right; } }
-		public int vertical { get { return m_Top + m_Bottom; } }
-
-		public Rect Add(Rect rect) { return new Rect(rect.x - m_Left, rect.y - m_Top, rect.width + horizontal, rect.height + vertical); }
-		public Rect Remove(Rect rect) { return new Rect(rect.x + m_Left, rect.y + m_Top, rect.width - horizontal, rect.height - vertical); }
-
-		public override string ToString() { return string.Format("RectOffset (l:{0} r:{1} t:{2} b:{3})", m_Left, m_Right, m_Top, m_Bottom); }
 	}
 }

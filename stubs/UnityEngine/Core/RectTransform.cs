@@ -7,23 +7,12 @@ namespace UnityEngine
 {
 	public sealed class RectTransform : Transform
 	{
-		public enum Edge { Left = 0, Right = 1, Top = 2, Bottom = 3 }
-		public enum Axis { Horizontal = 0, Vertical = 1 }
-
-		public delegate void ReapplyDrivenProperties(RectTransform driven);
-		public static event ReapplyDrivenProperties reapplyDrivenProperties;
-
 		private Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
 		private Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
 		private Vector2 m_AnchoredPosition = Vector2.zero;
 		private Vector2 m_SizeDelta = new Vector2(100f, 100f);
 		private Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
 		private float m_LocalZ;
-
-		internal static void RaiseReapply(RectTransform rt)
-		{
-			if (reapplyDrivenProperties != null) reapplyDrivenProperties(rt);
-		}
 
 		private RectTransform ParentRect { get { return m_Parent as RectTransform; } }
 
@@ -61,7 +50,6 @@ namespace UnityEngine
 				Vector2 r = AnchorReference;
 				m_AnchoredPosition = new Vector2(value.x - r.x, value.y - r.y);
 				m_LocalZ = value.z;
-				hasChanged = true;
 			}
 		}
 
@@ -77,12 +65,12 @@ namespace UnityEngine
 
 		public Vector2 anchorMin { get { return m_AnchorMin; } set { m_AnchorMin = value; } }
 		public Vector2 anchorMax { get { return m_AnchorMax; } set { m_AnchorMax = value; } }
-		public Vector2 anchoredPosition { get { return m_AnchoredPosition; } set { m_AnchoredPosition = value; hasChanged = true; } }
+		public Vector2 anchoredPosition { get { return m_AnchoredPosition; } set { m_AnchoredPosition = value; } }
 
 		public Vector3 anchoredPosition3D
 		{
 			get { return new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_LocalZ); }
-			set { m_AnchoredPosition = new Vector2(value.x, value.y); m_LocalZ = value.z; hasChanged = true; }
+			set { m_AnchoredPosition = new Vector2(value.x, value.y); m_LocalZ = value.z; }
 		}
 
 		public Vector2 sizeDelta { get { return m_SizeDelta; } set { m_SizeDelta = value; } }
@@ -110,53 +98,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetSizeWithCurrentAnchors(Axis axis, float size)
-		{
-			int i = (int)axis;
-			Vector2 sd = m_SizeDelta;
-			sd[i] = size - ParentSize[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
-			m_SizeDelta = sd;
-		}
-
-		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-		{
-			int axis = (edge == Edge.Top || edge == Edge.Bottom) ? 1 : 0;
-			bool end = edge == Edge.Top || edge == Edge.Right;
-			float anchor = end ? 1f : 0f;
-			Vector2 v = m_AnchorMin; v[axis] = anchor; m_AnchorMin = v;
-			v = m_AnchorMax; v[axis] = anchor; m_AnchorMax = v;
-			Vector2 sd = m_SizeDelta; sd[axis] = size; m_SizeDelta = sd;
-			Vector2 ap = m_AnchoredPosition;
-			ap[axis] = end ? -inset - size * (1f - m_Pivot[axis]) : inset + size * m_Pivot[axis];
-			m_AnchoredPosition = ap;
-		}
-
-		public void GetLocalCorners(Vector3[] fourCornersArray)
-		{
-			if (fourCornersArray == null || fourCornersArray.Length < 4)
-			{
-				Debug.LogError("Calling GetLocalCorners with an array that is null or has less than 4 elements.");
-				return;
-			}
-			Rect r = rect;
-			fourCornersArray[0] = new Vector3(r.xMin, r.yMin, 0f);
-			fourCornersArray[1] = new Vector3(r.xMin, r.yMax, 0f);
-			fourCornersArray[2] = new Vector3(r.xMax, r.yMax, 0f);
-			fourCornersArray[3] = new Vector3(r.xMax, r.yMin, 0f);
-		}
-
-		public void GetWorldCorners(Vector3[] fourCornersArray)
-		{
-			if (fourCornersArray == null || fourCornersArray.Length < 4)
-			{
-				Debug.LogError("Calling GetWorldCorners with an array that is null or has less than 4 elements.");
-				return;
-			}
-			GetLocalCorners(fourCornersArray);
-			for (int i = 0; i < 4; i++)
-				fourCornersArray[i] = TransformPoint(fourCornersArray[i]);
-		}
-
 		internal override void CopyPlacement(Transform src)
 		{
 			base.CopyPlacement(src);
@@ -168,10 +109,6 @@ namespace UnityEngine
 			m_SizeDelta = r.m_SizeDelta;
 			m_Pivot = r.m_Pivot;
 			m_LocalZ = r.m_LocalZ;
-		}
-
-		public void ForceUpdateRectTransforms()
-		{
 		}
 	}
 }

@@ -44,59 +44,11 @@ namespace UnityEngine
 			return made;
 		}
 
-		public static T[] LoadAll<T>(string path) where T : Object
-		{
-			return new T[0];
-		}
-
-		public static Object[] LoadAll(string path)
-		{
-			return new Object[0];
-		}
-
-		public static Object[] LoadAll(string path, Type systemTypeInstance)
-		{
-			return (Object[])Array.CreateInstance(systemTypeInstance, 0);
-		}
-
-		public static ResourceRequest LoadAsync(string path)
-		{
-			return LoadAsync(path, typeof(Object));
-		}
-
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object
-		{
-			return LoadAsync(path, typeof(T));
-		}
-
-		public static ResourceRequest LoadAsync(string path, Type type)
-		{
-			ResourceRequest r = new ResourceRequest();
-			r.m_Asset = Load(path, type);
-			r.Complete();
-			return r;
-		}
-
-		public static void UnloadAsset(Object assetToUnload)
-		{
-			foreach (KeyValuePair<string, Object> kv in new List<KeyValuePair<string, Object>>(s_Loaded))
-				if ((object)kv.Value == assetToUnload)
-					s_Loaded.Remove(kv.Key);
-		}
-
 		public static AsyncOperation UnloadUnusedAssets()
 		{
 			AsyncOperation op = new AsyncOperation();
-			op.Complete();
+			op.m_IsDone = true;
 			return op;
-		}
-
-		public static T[] FindObjectsOfTypeAll<T>() where T : Object
-		{
-			List<T> list = new List<T>();
-			foreach (Object o in FindObjectsOfTypeAll(typeof(T)))
-				list.Add((T)o);
-			return list.ToArray();
 		}
 
 		/// Every live object of the type: in the scene (active or not) and among loaded assets.
@@ -119,8 +71,9 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		/// The kind of asset an untyped Load finds at the path: the file's, if one is shipped,
-		/// else what the folders name (audio, materials, fonts, textures), else a prefab.
+		/// The kind of asset an untyped Load finds at the path: the file's, if an image, sound,
+		/// font or material is shipped, else what the folders name (audio, materials, fonts,
+		/// textures), else a prefab (whose sheet may be shipped as <path>.txt).
 		private static Type GuessType(string path)
 		{
 			string p = path.Replace('\\', '/').Trim('/');
@@ -133,7 +86,6 @@ namespace UnityEngine
 					case ".wav": case ".mp3": case ".ogg": return typeof(AudioClip);
 					case ".ttf": case ".otf": return typeof(Font);
 					case ".mat": return typeof(Material);
-					case ".txt": case ".bytes": case ".json": case ".xml": case ".csv": return typeof(TextAsset);
 				}
 			}
 			foreach (string part in p.ToLowerInvariant().Split('/'))
@@ -173,7 +125,7 @@ namespace UnityEngine
 			{
 				o = file == null ? new TextAsset(new byte[0]) : new TextAsset(File.ReadAllBytes(file));
 			}
-			else if (type == typeof(Texture2D) || type == typeof(Texture))
+			else if (type == typeof(Texture2D))
 				o = LoadTexture(file);
 			else if (type == typeof(Sprite))
 			{
@@ -187,14 +139,6 @@ namespace UnityEngine
 				o = new Material(Shader.Find("UI/Default"));
 			else if (type == typeof(Font))
 				o = new Font(leaf);
-			else if (type == typeof(Shader))
-				o = Shader.Find(leaf);
-			else if (typeof(ScriptableObject).IsAssignableFrom(type) && !type.IsAbstract)
-				o = ScriptableObject.CreateInstance(type);
-			else if (type == typeof(AnimationClip))
-				o = new AnimationClip();
-			else if (type == typeof(RuntimeAnimatorController))
-				o = new RuntimeAnimatorController();
 			else
 				return null;
 			o.name = leaf;
@@ -203,16 +147,10 @@ namespace UnityEngine
 
 		private static Texture2D LoadTexture(string file)
 		{
-			Texture2D tex = new Texture2D(32, 32);
+			Texture2D tex = new Texture2D(32, 32, TextureFormat.RGBA32, false);
 			if (file != null)
 				tex.LoadImage(File.ReadAllBytes(file));
 			return tex;
 		}
-	}
-
-	public class ResourceRequest : AsyncOperation
-	{
-		internal Object m_Asset;
-		public Object asset { get { return m_Asset; } }
 	}
 }

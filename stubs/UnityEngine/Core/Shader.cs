@@ -3,7 +3,7 @@ namespace UnityEngine
 {
 	public sealed class Shader : Object
 	{
-		internal Shader(string name)
+		private Shader(string name)
 		{
 			this.name = name;
 		}
@@ -12,13 +12,5 @@ namespace UnityEngine
 		{
 			return new Shader(name);
 		}
-
-		public static int PropertyToID(string name)
-		{
-			return name.GetHashCode();
-		}
-
-		public int maximumLOD { get; set; }
-		public bool isSupported { get { return true; } }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.TextAsset (Unity engine): a text or binary file loaded by Resources.
+// Stand-in for UnityEngine.TextAsset (Unity engine): a file loaded by Resources, as bytes or text.
 using System.Text;
 
 namespace UnityEngine
@@ -7,23 +7,12 @@ namespace UnityEngine
 	{
 		private readonly byte[] m_Bytes;
 
-		public TextAsset() : this("")
-		{
-		}
-
-		public TextAsset(string text)
-		{
-			m_Bytes = Encoding.UTF8.GetBytes(text ?? "");
-		}
-
 		internal TextAsset(byte[] bytes)
 		{
-			m_Bytes = bytes ?? new byte[0];
+			m_Bytes = bytes;
 		}
 
 		public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
 		public byte[] bytes { get { return (byte[])m_Bytes.Clone(); } }
-
-		public override string ToString() { return text; }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Texture (Unity engine): an image's size and sampling settings.
+// Stand-in for UnityEngine.Texture (Unity engine): an image's size and filtering.
 namespace UnityEngine
 {
 	public class Texture : Object
@@ -6,11 +6,8 @@ namespace UnityEngine
 		internal int m_Width;
 		internal int m_Height;
 
-		public virtual int width { get { return m_Width; } set { m_Width = value; } }
-		public virtual int height { get { return m_Height; } set { m_Height = value; } }
+		public int width { get { return m_Width; } }
+		public int height { get { return m_Height; } }
 		public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-		public TextureWrapMode wrapMode { get; set; }
-		public int anisoLevel { get; set; } = 1;
-		public float mipMapBias { get; set; }
 	}
 }

@@ -20,7 +20,6 @@ namespace UnityEngine
 		private byte[] m_Bytes = new byte[0];
 		private string m_Error;
 		private Encoding m_Encoding = Encoding.UTF8;
-		private Dictionary<string, string> m_ResponseHeaders = new Dictionary<string, string>();
 
 		public WWW(string url) : this(url, null, null)
 		{
@@ -30,11 +29,7 @@ namespace UnityEngine
 		{
 		}
 
-		public WWW(string url, byte[] postData) : this(url, postData, null)
-		{
-		}
-
-		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		private WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
 			m_Url = url;
 			HttpRequestMessage request;
@@ -71,12 +66,6 @@ namespace UnityEngine
 				using (HttpResponseMessage response = await s_Client.SendAsync(request, m_Cancel.Token).ConfigureAwait(false))
 				{
 					byte[] body = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-					Dictionary<string, string> headers = new Dictionary<string, string>();
-					headers["STATUS"] = "HTTP/" + response.Version + " " + (int)response.StatusCode + " " + response.ReasonPhrase;
-					foreach (KeyValuePair<string, IEnumerable<string>> h in response.Headers)
-						headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
-					foreach (KeyValuePair<string, IEnumerable<string>> h in response.Content.Headers)
-						headers[h.Key.ToUpperInvariant()] = string.Join(", ", h.Value);
 					MediaTypeHeaderValue type = response.Content.Headers.ContentType;
 					if (type != null && !string.IsNullOrEmpty(type.CharSet))
 					{
@@ -84,7 +73,6 @@ namespace UnityEngine
 						catch (ArgumentException) { }
 					}
 					m_Bytes = body;
-					m_ResponseHeaders = headers;
 					if ((int)response.StatusCode >= 400)
 						m_Error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
@@ -112,9 +100,6 @@ namespace UnityEngine
 		public override bool keepWaiting { get { return !m_Done; } }
 
 		public bool isDone { get { return m_Done; } }
-		public float progress { get { return m_Done ? 1f : 0f; } }
-		public float uploadProgress { get { return m_Done ? 1f : 0f; } }
-		public int bytesDownloaded { get { return m_Done ? m_Bytes.Length : 0; } }
 		public string url { get { return m_Url; } }
 
 		private void CheckDone()
@@ -137,18 +122,17 @@ namespace UnityEngine
 			}
 		}
 
-		public Dictionary<string, string> responseHeaders { get { return m_Done ? new Dictionary<string, string>(m_ResponseHeaders) : new Dictionary<string, string>(); } }
 
 		public Texture2D texture
 		{
 			get
 			{
 				CheckDone();
-				Texture2D t = new Texture2D(2, 2);
+				Texture2D t = new Texture2D(2, 2, TextureFormat.RGBA32, false);
 				if (!t.LoadImage(m_Bytes))
 				{
 					// Unity answers an 8x8 "?" image for data that is no image.
-					t = new Texture2D(8, 8);
+					t = new Texture2D(8, 8, TextureFormat.RGBA32, false);
 					Color[] px = new Color[64];
 					for (int i = 0; i < px.Length; i++) px[i] = Color.red;
 					t.SetPixels(px);
@@ -157,7 +141,6 @@ namespace UnityEngine
 			}
 		}
 
-		public Texture2D textureNonReadable { get { return texture; } }
 
 		public void LoadImageIntoTexture(Texture2D tex)
 		{
@@ -172,16 +155,13 @@ namespace UnityEngine
 				m_Cancel.Cancel();
 		}
 
-		public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
-
-		/// Form-style escaping, as Unity's: a space becomes '+', every byte that is not a letter,
-		/// a digit or one of "-_." becomes %xx (lower-case hex).
-		public static string EscapeURL(string s, Encoding e)
+		/// Form-style escaping, as Unity's: a space becomes '+', every UTF-8 byte that is not a
+		/// letter, a digit or one of "-_." becomes %xx (lower-case hex).
+		public static string EscapeURL(string s)
 		{
 			if (s == null) return null;
-			if (s.Length == 0) return "";
 			StringBuilder sb = new StringBuilder();
-			foreach (byte b in e.GetBytes(s))
+			foreach (byte b in Encoding.UTF8.GetBytes(s))
 			{
 				char c = (char)b;
 				if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.')
@@ -192,14 +172,6 @@ namespace UnityEngine
 					sb.Append('%').Append(b.ToString("x2"));
 			}
 			return sb.ToString();
-		}
-
-		public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-
-		public static string UnEscapeURL(string s, Encoding e)
-		{
-			if (s == null) return null;
-			return System.Web.HttpUtility.UrlDecode(s, e);
 		}
 	}
 }

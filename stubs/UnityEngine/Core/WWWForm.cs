@@ -21,31 +21,23 @@ namespace UnityEngine
 			m_Boundary = Encoding.ASCII.GetBytes(Guid.NewGuid().ToString("N"));
 		}
 
-		public void AddField(string fieldName, string value) { AddField(fieldName, value, Encoding.UTF8); }
-
-		public void AddField(string fieldName, string value, Encoding e)
+		public void AddField(string fieldName, string value)
 		{
 			m_Names.Add(fieldName);
-			m_Values.Add(e.GetBytes(value ?? ""));
+			m_Values.Add(Encoding.UTF8.GetBytes(value ?? ""));
 			m_FileNames.Add(null);
-			m_Types.Add("text/plain; charset=\"" + e.WebName + "\"");
+			m_Types.Add("text/plain; charset=\"utf-8\"");
 		}
 
-		public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
-
-		public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
-
-		public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
+		/// Binary data makes the form multipart; a PNG is sent as image/png.
+		public void AddBinaryData(string fieldName, byte[] contents)
 		{
 			m_Multipart = true;
 			bool isPng = contents.Length > 8 && contents[0] == 0x89 && contents[1] == 0x50;
-			if (fileName == null) fileName = fieldName + (isPng ? ".png" : ".dat");
-			if (mimeType == null) mimeType = isPng ? "image/png" : "application/octet-stream";
 			m_Names.Add(fieldName);
 			m_Values.Add(contents);
-			m_FileNames.Add(fileName);
-			m_Types.Add(mimeType);
+			m_FileNames.Add(fieldName + (isPng ? ".png" : ".dat"));
+			m_Types.Add(isPng ? "image/png" : "application/octet-stream");
 		}
 
 		public Dictionary<string, string> headers
@@ -97,7 +89,7 @@ namespace UnityEngine
 					for (int i = 0; i < m_Names.Count; i++)
 					{
 						if (i > 0) s.WriteByte((byte)'&');
-						byte[] n = Encoding.ASCII.GetBytes(Uri.EscapeDataString(m_Names[i]));
+						byte[] n = Encoding.ASCII.GetBytes(WWW.EscapeURL(m_Names[i]));
 						byte[] v = Encoding.ASCII.GetBytes(WWW.EscapeURL(Encoding.UTF8.GetString(m_Values[i])));
 						s.Write(n, 0, n.Length);
 						s.WriteByte((byte)'=');

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's yield instructions (UnityEngine namespace): what a coroutine
-// may yield to wait (a frame, seconds, the end of the frame, a condition, another coroutine).
+// may yield to wait (seconds, the end of the frame, another coroutine, a custom condition).
 using System;
 using System.Collections;
 
@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour m_Owner;
 		internal IEnumerator m_Root;
-		internal string m_MethodName;
 		internal readonly System.Collections.Generic.List<IEnumerator> m_Stack = new System.Collections.Generic.List<IEnumerator>();
 		internal bool m_Done;
 		internal bool m_Running;
@@ -39,10 +38,6 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction
-	{
-	}
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
@@ -51,59 +46,12 @@ namespace UnityEngine
 
 		public bool MoveNext() { return keepWaiting; }
 
-		public virtual void Reset() { }
-	}
-
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		private float m_WaitUntil = -1f;
-
-		public float waitTime { get; set; }
-
-		public WaitForSecondsRealtime(float time) { waitTime = time; }
-
-		public override bool keepWaiting
-		{
-			get
-			{
-				if (m_WaitUntil < 0f)
-					m_WaitUntil = Time.realtimeSinceStartup + waitTime;
-				bool wait = Time.realtimeSinceStartup < m_WaitUntil;
-				if (!wait) m_WaitUntil = -1f;
-				return wait;
-			}
-		}
-
-		public override void Reset() { m_WaitUntil = -1f; }
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-		public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-		public override bool keepWaiting { get { return !m_Predicate(); } }
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-		public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-		public override bool keepWaiting { get { return m_Predicate(); } }
+		public void Reset() { }
 	}
 
 	public class AsyncOperation : YieldInstruction
 	{
 		internal bool m_IsDone;
 		public bool isDone { get { return m_IsDone; } }
-		public float progress { get { return m_IsDone ? 1f : 0f; } }
-		public bool allowSceneActivation { get; set; }
-		public int priority { get; set; }
-		public event Action<AsyncOperation> completed;
-
-		internal void Complete()
-		{
-			m_IsDone = true;
-			if (completed != null) completed(this);
-		}
 	}
 }

@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using com.selmeren.client.data;
 using com.selmeren.util.support;
-using JDate = com.selmeren.util.support.JavaDate;
-using Num = com.selmeren.util.support.Number;
 using System.Text;
 
 namespace com.selmeren.client.data.achiev {

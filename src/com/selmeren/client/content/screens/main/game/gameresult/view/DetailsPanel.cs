@@ -5,7 +5,6 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 	using com.selmeren.client.gui.ugui;
 	using com.selmeren.client.nio.cmd;
 	using Rect = com.selmeren.util.geom.Rectangle;
-	using StringUtils = com.selmeren.util.support.StringUtils;
 	using UnityEngine;
 	using UnityEngine.UI;
 	using Transform = UnityEngine.Transform;
