@@ -19,9 +19,10 @@ namespace UnityEngine
 			{
 				c = (Component)Activator.CreateInstance(type, true);
 			}
-			catch (System.Reflection.TargetInvocationException e)
+			catch (System.Reflection.TargetInvocationException e) when (e.InnerException != null)
 			{
-				throw e.InnerException ?? e;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
 			}
 			finally
 			{

@@ -1,0 +1,125 @@
+// Part of the game's server stand-in (no counterpart in the game): the accounts, kept in memory
+// for the server's run. Guests get a generated name and password; Facebook users get an account
+// named after their Facebook name on their first login.
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
+
+namespace GameServer
+{
+	public class Account
+	{
+		public int Id;
+		public string Name;
+		public string Password;
+		public bool Guest;
+		public string FacebookId;
+		public long Balance;
+		public int Experience;
+		public int Level = 1;
+	}
+
+	public static class Accounts
+	{
+		private static readonly Dictionary<string, Account> byName = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
+		private static readonly Dictionary<string, Account> byFacebook = new Dictionary<string, Account>();
+		private static int nextId = 1000;
+		private const long StartBalance = 10000;
+
+		public static Account Find(string name)
+		{
+			lock (byName)
+			{
+				Account a;
+				return name != null && byName.TryGetValue(name, out a) ? a : null;
+			}
+		}
+
+		/// The account when the name and the password match, else null.
+		public static Account Login(string name, string password)
+		{
+			Account a = Find(name);
+			return a != null && a.Password == password ? a : null;
+		}
+
+		/// Whether the name can be taken: 3 to 16 letters, digits or _ and not in use.
+		public static bool NameFree(string name)
+		{
+			if (string.IsNullOrEmpty(name) || name.Length < 3 || name.Length > 16)
+				return false;
+			foreach (char c in name)
+				if (!char.IsLetterOrDigit(c) && c != '_')
+					return false;
+			return Find(name) == null;
+		}
+
+		public static Account Create(string name, string password, bool guest)
+		{
+			lock (byName)
+			{
+				if (byName.ContainsKey(name))
+					return null;
+				var a = new Account { Id = nextId++, Name = name, Password = password, Guest = guest, Balance = StartBalance };
+				byName[name] = a;
+				Program.Log("account " + a.Id + " " + name + (guest ? " (guest)" : ""));
+				return a;
+			}
+		}
+
+		/// A new guest; the name asked for when it is free, else "Guest" and a number.
+		public static Account CreateGuest(string wanted)
+		{
+			lock (byName)
+			{
+				string name = !string.IsNullOrEmpty(wanted) && NameFree(wanted) ? wanted : null;
+				while (name == null)
+				{
+					string n = "Guest" + RandomNumberGenerator.GetInt32(10000, 99999);
+					if (!byName.ContainsKey(n))
+						name = n;
+				}
+				return Create(name, NewPassword(), true);
+			}
+		}
+
+		public static Account Facebook(string facebookId, string facebookName)
+		{
+			lock (byName)
+			{
+				Account a;
+				if (byFacebook.TryGetValue(facebookId, out a))
+					return a;
+				string name = (facebookName ?? "").Replace(" ", "");
+				if (!NameFree(name))
+					name = "FB" + facebookId;
+				while (!NameFree(name))
+					name += RandomNumberGenerator.GetInt32(0, 10);
+				a = Create(name, NewPassword(), false);
+				a.FacebookId = facebookId;
+				byFacebook[facebookId] = a;
+				return a;
+			}
+		}
+
+		public static void Rename(Account a, string name)
+		{
+			lock (byName)
+			{
+				byName.Remove(a.Name);
+				a.Name = name;
+				byName[name] = a;
+			}
+		}
+
+		/// The "encrypted" password the client keeps: a random token that stands for it.
+		public static string NewPassword()
+		{
+			byte[] b = RandomNumberGenerator.GetBytes(12);
+			var sb = new StringBuilder();
+			foreach (byte x in b)
+				sb.Append(x.ToString("x2"));
+			return sb.ToString();
+		}
+	}
+}

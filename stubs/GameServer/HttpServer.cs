@@ -1,0 +1,155 @@
+// Part of the game's server stand-in (no counterpart in the game): the HTTP side that the
+// settings point the client at. /elritec answers the Elritec calls (the server's SElritecCall
+// URLs and the client's own version check) with the <actions> XML that the client reads;
+// /scripts/checkname answers the name check ("1" or "0:message:suggestions"); /avatars serves a
+// small picture for every player and takes uploads; anything else is 404.
+using System;
+using System.Collections.Specialized;
+using System.IO;
+using System.Net;
+using System.Security;
+using System.Text;
+using System.Threading;
+using System.Web;
+
+namespace GameServer
+{
+	public class HttpServer
+	{
+		private readonly HttpListener listener = new HttpListener();
+
+		// A 1x1 PNG, the picture of every avatar.
+		private static readonly byte[] Avatar = Convert.FromBase64String(
+			"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
+
+		public HttpServer(string host, int port)
+		{
+			listener.Prefixes.Add("http://" + host + ":" + port + "/");
+		}
+
+		public void Start()
+		{
+			listener.Start();
+			var t = new Thread(delegate ()
+			{
+				while (listener.IsListening)
+				{
+					HttpListenerContext ctx;
+					try
+					{
+						ctx = listener.GetContext();
+					}
+					catch (Exception)
+					{
+						break;
+					}
+					ThreadPool.QueueUserWorkItem(delegate { Serve(ctx); });
+				}
+			});
+			t.IsBackground = true;
+			t.Start();
+		}
+
+		private void Serve(HttpListenerContext ctx)
+		{
+			string path = ctx.Request.Url.AbsolutePath;
+			NameValueCollection q = HttpUtility.ParseQueryString(ctx.Request.Url.Query);
+			int status = 200;
+			byte[] body;
+			string type = "text/plain; charset=utf-8";
+			try
+			{
+				if (path == "/elritec")
+				{
+					body = Encoding.UTF8.GetBytes(Elritec(q));
+					type = "text/xml; charset=utf-8";
+				}
+				else if (path == "/scripts/checkname")
+				{
+					string name = q["name"];
+					body = Encoding.UTF8.GetBytes(Accounts.NameFree(name) ? "1" : "0:" + name + ":" + Suggest(name));
+				}
+				else if (path == "/avatars/upload")
+				{
+					body = Encoding.UTF8.GetBytes("1");
+				}
+				else if (path.StartsWith("/avatars/") || path.StartsWith("/achievs/"))
+				{
+					body = Avatar;
+					type = "image/png";
+				}
+				else
+				{
+					status = 404;
+					body = Encoding.UTF8.GetBytes("not found");
+				}
+			}
+			catch (Exception e)
+			{
+				status = 500;
+				body = Encoding.UTF8.GetBytes(e.Message);
+			}
+			if (!Program.Quiet)
+				Program.Log("http " + status + " " + ctx.Request.Url.PathAndQuery);
+			try
+			{
+				ctx.Response.StatusCode = status;
+				ctx.Response.ContentType = type;
+				ctx.Response.ContentLength64 = body.Length;
+				ctx.Response.OutputStream.Write(body, 0, body.Length);
+				ctx.Response.OutputStream.Close();
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		private static string Suggest(string name)
+		{
+			string b = string.IsNullOrEmpty(name) ? "Player" : name;
+			for (int i = 1; ; i++)
+				if (Accounts.NameFree(b + i))
+					return b + i;
+		}
+
+		/// The actions for one Elritec call, by its action parameter.
+		private static string Elritec(NameValueCollection q)
+		{
+			var x = new StringBuilder("<actions>");
+			switch (q["action"])
+			{
+				case "iosCheckVersion":
+					// Any result but "0" and "1" lets loading go on.
+					Action(x, "checkVersionResult", "result", "2");
+					break;
+				case "createGuest":
+				{
+					Account a = Accounts.CreateGuest(q["name"]);
+					Action(x, "createGuestResult", "result", "1", "name", a.Name, "encryptedPassword", a.Password);
+					break;
+				}
+				case "login":
+				{
+					Account a = Accounts.Login(q["name"], q["password"]);
+					if (a != null)
+						Action(x, "loginResult", "result", "1", "encryptedPassword", a.Password);
+					else
+						Action(x, "loginResult", "result", "0", "message", "Wrong name or password");
+					break;
+				}
+				default:
+					Action(x, "debug", "message", "unknown action " + q["action"]);
+					break;
+			}
+			return x.Append("</actions>").ToString();
+		}
+
+		private static void Action(StringBuilder x, string type, params string[] fields)
+		{
+			x.Append("<action><type>").Append(type).Append("</type>");
+			for (int i = 0; i + 1 < fields.Length; i += 2)
+				x.Append('<').Append(fields[i]).Append('>').Append(SecurityElement.Escape(fields[i + 1] ?? "")).Append("</").Append(fields[i]).Append('>');
+			x.Append("</action>");
+		}
+	}
+}

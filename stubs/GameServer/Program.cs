@@ -1,0 +1,86 @@
+// The game's server stand-in (no counterpart in the program: it stands in for the game's server):
+// a console program on 127.0.0.1 that speaks the program's own nio protocol with the program's own
+// message classes, with only the logic that lets the program run. It also serves, on its HTTP
+// port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
+//
+// Usage: GameServer [--port 7777] [--http 7778] [--irc 6667] [--data DIR] [--quiet]
+// Environment: GAME_PORT, GAME_HTTP_PORT, GAME_IRC_PORT (the same as the options).
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace GameServer
+{
+	public static class Program
+	{
+		public const string Host = "127.0.0.1";
+		public static int Port = 7777;
+		public static int HttpPort = 7778;
+		public static int IrcPort = 6667;
+		public static string DataDir;
+		public static bool Quiet;
+
+		public static int Main(string[] args)
+		{
+			Port = EnvInt("GAME_PORT", Port);
+			HttpPort = EnvInt("GAME_HTTP_PORT", Port + 1);
+			IrcPort = EnvInt("GAME_IRC_PORT", IrcPort);
+			DataDir = Path.Combine(AppContext.BaseDirectory, "data");
+			bool httpGiven = Environment.GetEnvironmentVariable("GAME_HTTP_PORT") != null;
+			for (int i = 0; i < args.Length; i++)
+			{
+				switch (args[i])
+				{
+					case "--port": Port = int.Parse(args[++i]); break;
+					case "--http": HttpPort = int.Parse(args[++i]); httpGiven = true; break;
+					case "--irc": IrcPort = int.Parse(args[++i]); break;
+					case "--data": DataDir = args[++i]; break;
+					case "--quiet": Quiet = true; break;
+					default:
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--irc 6667] [--data DIR] [--quiet]");
+						return 2;
+				}
+			}
+			if (!httpGiven)
+				HttpPort = Port + 1;
+
+			Tournaments.Load(Path.Combine(DataDir, "tournaments.txt"));
+			var http = new HttpServer(Host, HttpPort);
+			http.Start();
+
+			var listener = new TcpListener(IPAddress.Parse(Host), Port);
+			listener.Start();
+			Log("game server on " + Host + ":" + Port + ", http on " + HttpPort + ", irc port given to clients " + IrcPort);
+			while (true)
+			{
+				TcpClient client = listener.AcceptTcpClient();
+				client.NoDelay = true;
+				var session = new Session(client);
+				var thread = new Thread(session.Run);
+				thread.IsBackground = true;
+				thread.Name = "session-" + session.Id;
+				thread.Start();
+			}
+		}
+
+		private static int EnvInt(string name, int def)
+		{
+			string v = Environment.GetEnvironmentVariable(name);
+			int n;
+			return v != null && int.TryParse(v, out n) ? n : def;
+		}
+
+		private static readonly object logLock = new object();
+
+		public static void Log(string line)
+		{
+			lock (logLock)
+			{
+				Console.Out.WriteLine(DateTime.UtcNow.ToString("HH:mm:ss.fff") + " " + line);
+				Console.Out.Flush();
+			}
+		}
+	}
+}

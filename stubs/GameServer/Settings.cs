@@ -1,0 +1,69 @@
+// Part of the game's server stand-in (no counterpart in the game): the settings (S_PARAMS) that
+// the client asks for after connecting, sent as the program reads them: "key \u0001 value" pairs,
+// gzipped, in chunks. Every URL points at the stand-in's own HTTP port on 127.0.0.1.
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using com.selmeren.client.nio.cmd;
+using ICSharpCode.SharpZipLib.GZip;
+
+namespace GameServer
+{
+	public static class Settings
+	{
+		private const int ChunkSize = 32 * 1024;
+
+		public static Dictionary<string, string> For(string platform, string language)
+		{
+			string http = "http://" + Program.Host + ":" + Program.HttpPort;
+			return new Dictionary<string, string>
+			{
+				{ "URL_ELRITEC", http + "/elritec?" },
+				{ "MOBILE_BASE_URL", http },
+				{ "WEB_SCRIPTS_PATH", "/scripts/" },
+				{ "URL_CHECK_PLAYER_NAME", "checkname?name=<name>&lang=<lang>" },
+				{ "SQUARE_PHOTO_URL", http + "/avatars/<size>/<name>.png" },
+				{ "VIP_FOTOS_PATH", http + "/avatars/<size>/<name>.png" },
+				{ "URL_AVATAR_UPLOAD_PATH", http + "/avatars/upload" },
+				{ "ACHIEVS_ICONS_PATH", http + "/achievs/<size>/" },
+				{ "SELMEREN_API_URL", http + "/api/" },
+				{ "CHAT_IRC_PORT", Program.IrcPort.ToString() },
+				{ "CHAT_IRC_CHANNEL", "#lobby" },
+				{ "CHAT_IRC_PASSWORD", "" },
+			};
+		}
+
+		/// The settings as the S_PARAMS chunks that carry them.
+		public static List<SParams> Pack(Dictionary<string, string> settings)
+		{
+			var sb = new StringBuilder();
+			bool first = true;
+			foreach (KeyValuePair<string, string> kv in settings)
+			{
+				if (!first)
+					sb.Append('\u0001');
+				first = false;
+				sb.Append(kv.Key).Append('\u0001').Append(kv.Value);
+			}
+			var mem = new MemoryStream();
+			using (var gz = new GZipOutputStream(mem))
+			{
+				gz.IsStreamOwner = false;
+				byte[] text = Encoding.UTF8.GetBytes(sb.ToString());
+				gz.Write(text, 0, text.Length);
+			}
+			byte[] all = mem.ToArray();
+			var chunks = new List<SParams>();
+			for (int off = 0; off < all.Length || off == 0; off += ChunkSize)
+			{
+				int n = System.Math.Min(ChunkSize, all.Length - off);
+				byte[] part = new byte[n];
+				System.Array.Copy(all, off, part, 0, n);
+				chunks.Add(new SParams(off + n >= all.Length, part));
+				if (off + n >= all.Length)
+					break;
+			}
+			return chunks;
+		}
+	}
+}
