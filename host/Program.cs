@@ -11,7 +11,9 @@ using System.Diagnostics;
 using System.Threading;
 using com.selmeren.bingotournament.client;
 using com.selmeren.client;
+using com.selmeren.client.gui.ugui;
 using games.renranex.client;
+using Plugins.Facebook;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -98,6 +100,10 @@ namespace Host
 
 			var eventSystem = new GameObject("EventSystem");
 			eventSystem.AddComponent<EventSystem>();
+
+			// The scene's managers that the code reaches through their static instance.
+			new GameObject("SpriteManager").AddComponent<SpriteManager>();
+			new GameObject("FacebookConnector").AddComponent<FacebookConnector>();
 
 			var game = new GameObject(dice ? "PDClient" : "BTClient");
 			game.SetActive(false);

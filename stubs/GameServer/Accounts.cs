@@ -83,19 +83,22 @@ namespace GameServer
 			}
 		}
 
-		public static Account Facebook(string facebookId, string facebookName)
+		public static Account FindFacebook(string facebookId)
 		{
 			lock (byName)
 			{
 				Account a;
-				if (byFacebook.TryGetValue(facebookId, out a))
-					return a;
-				string name = (facebookName ?? "").Replace(" ", "");
-				if (!NameFree(name))
-					name = "FB" + facebookId;
-				while (!NameFree(name))
-					name += RandomNumberGenerator.GetInt32(0, 10);
-				a = Create(name, NewPassword(), false);
+				return byFacebook.TryGetValue(facebookId, out a) ? a : null;
+			}
+		}
+
+		public static Account RegisterFacebook(string facebookId, string name)
+		{
+			lock (byName)
+			{
+				Account a = Create(name, NewPassword(), false);
+				if (a == null)
+					return null;
 				a.FacebookId = facebookId;
 				byFacebook[facebookId] = a;
 				return a;

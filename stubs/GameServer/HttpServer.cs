@@ -128,15 +128,6 @@ namespace GameServer
 					Action(x, "createGuestResult", "result", "1", "name", a.Name, "encryptedPassword", a.Password);
 					break;
 				}
-				case "login":
-				{
-					Account a = Accounts.Login(q["name"], q["password"]);
-					if (a != null)
-						Action(x, "loginResult", "result", "1", "encryptedPassword", a.Password);
-					else
-						Action(x, "loginResult", "result", "0", "message", "Wrong name or password");
-					break;
-				}
 				default:
 					Action(x, "debug", "message", "unknown action " + q["action"]);
 					break;

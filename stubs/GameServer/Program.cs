@@ -3,8 +3,10 @@
 // message classes, with only the logic that lets the program run. It also serves, on its HTTP
 // port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
 //
-// Usage: GameServer [--port 7777] [--http 7778] [--irc 6667] [--data DIR] [--quiet]
-// Environment: GAME_PORT, GAME_HTTP_PORT, GAME_IRC_PORT (the same as the options).
+// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]
+// Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT (as the options).
+// As the game's rooms do, each game has its own port: the bingo tournaments (game 42) on --port,
+// the dice game (game 33) on --dice-port.
 using System;
 using System.IO;
 using System.Net;
@@ -19,6 +21,7 @@ namespace GameServer
 		public static int Port = 7777;
 		public static int HttpPort = 7778;
 		public static int IrcPort = 6667;
+		public static int DicePort;
 		public static string DataDir;
 		public static bool Quiet;
 
@@ -29,40 +32,60 @@ namespace GameServer
 			IrcPort = EnvInt("GAME_IRC_PORT", IrcPort);
 			DataDir = Path.Combine(AppContext.BaseDirectory, "data");
 			bool httpGiven = Environment.GetEnvironmentVariable("GAME_HTTP_PORT") != null;
+			bool diceGiven = Environment.GetEnvironmentVariable("GAME_DICE_PORT") != null;
+			DicePort = EnvInt("GAME_DICE_PORT", 0);
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
 				{
 					case "--port": Port = int.Parse(args[++i]); break;
 					case "--http": HttpPort = int.Parse(args[++i]); httpGiven = true; break;
+					case "--dice-port": DicePort = int.Parse(args[++i]); diceGiven = true; break;
 					case "--irc": IrcPort = int.Parse(args[++i]); break;
 					case "--data": DataDir = args[++i]; break;
 					case "--quiet": Quiet = true; break;
 					default:
-						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--irc 6667] [--data DIR] [--quiet]");
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]");
 						return 2;
 				}
 			}
 			if (!httpGiven)
 				HttpPort = Port + 1;
+			if (!diceGiven)
+				DicePort = Port + 2;
 
 			Tournaments.Load(Path.Combine(DataDir, "tournaments.txt"));
 			var http = new HttpServer(Host, HttpPort);
 			http.Start();
 
-			var listener = new TcpListener(IPAddress.Parse(Host), Port);
+			Listen(DicePort, com.selmeren.client.nio.Protocol.GAME_ID_YATHZEE);
+			Log("game server on " + Host + ":" + Port + " (bingo), " + DicePort + " (dice), http on " + HttpPort
+				+ ", irc port given to clients " + IrcPort);
+			Listen(Port, com.selmeren.client.nio.Protocol.GAME_ID_BINGO_TOURNAMENT).Join();
+			return 0;
+		}
+
+		/// Takes the clients of one game's port, each on its own thread.
+		private static Thread Listen(int port, int gameId)
+		{
+			var listener = new TcpListener(IPAddress.Parse(Host), port);
 			listener.Start();
-			Log("game server on " + Host + ":" + Port + ", http on " + HttpPort + ", irc port given to clients " + IrcPort);
-			while (true)
+			var t = new Thread(delegate ()
 			{
-				TcpClient client = listener.AcceptTcpClient();
-				client.NoDelay = true;
-				var session = new Session(client);
-				var thread = new Thread(session.Run);
-				thread.IsBackground = true;
-				thread.Name = "session-" + session.Id;
-				thread.Start();
-			}
+				while (true)
+				{
+					TcpClient client = listener.AcceptTcpClient();
+					client.NoDelay = true;
+					var session = new Session(client, gameId);
+					var thread = new Thread(session.Run);
+					thread.IsBackground = true;
+					thread.Name = "session-" + session.Id;
+					thread.Start();
+				}
+			});
+			t.IsBackground = true;
+			t.Start();
+			return t;
 		}
 
 		private static int EnvInt(string name, int def)

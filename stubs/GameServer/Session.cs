@@ -19,9 +19,12 @@ namespace GameServer
 		public int GameId;
 		private bool loaded;
 		private Timer pinger;
+		private string facebookId;
+		private string facebookToken;
 
-		public Session(TcpClient socket)
+		public Session(TcpClient socket, int gameId)
 		{
+			GameId = gameId;
 			Id = Interlocked.Increment(ref nextId);
 			Wire = new Wire(socket, "[" + Id + "]");
 		}
@@ -36,7 +39,7 @@ namespace GameServer
 				Msg m;
 				while ((m = Wire.Read()) != null)
 				{
-					if (!Program.Quiet && m.getId() != Protocol.C_PING)
+					if (!Program.Quiet && m.getId() != Protocol.C_PING && m.getId() != Protocol.C_PONG)
 						Program.Log("[" + Id + "] < " + Wire.Describe(m));
 					try
 					{
@@ -87,13 +90,44 @@ namespace GameServer
 				case Protocol.C_INGAME_LOGIN:
 				{
 					var c = (CIngameLogin) m;
-					Send(new SElritecCall((short) Protocol.C_INGAME_LOGIN, "action=login&name=" + Uri.EscapeDataString(c.login ?? "") + "&password=" + Uri.EscapeDataString(c.password ?? ""), false));
+					Account a = Accounts.Login(c.login, c.password);
+					Send(new SIngameLoginResult(a != null, a != null ? a.Password : null, a != null ? null : "Wrong name or password"));
+					if (a != null)
+						LoggedIn(a);
 					break;
 				}
 				case Protocol.C_FACEBOOK_LOGIN:
 				{
 					var c = (CFacebookLogin) m;
-					Send(new SElritecCall((short) Protocol.C_FACEBOOK_LOGIN, "action=facebookLogin&id=" + Uri.EscapeDataString(c.facebookUserId ?? "") + "&token=" + Uri.EscapeDataString(c.accessToken ?? ""), false));
+					if (string.IsNullOrEmpty(c.facebookUserId) || string.IsNullOrEmpty(c.accessToken))
+					{
+						Send(new SSSOLoginResult(false, null, null, true));
+						break;
+					}
+					facebookId = c.facebookUserId;
+					facebookToken = c.accessToken;
+					Account a = Accounts.FindFacebook(c.facebookUserId);
+					if (a == null)
+					{
+						// Not yet registered: the client checks a name and registers it.
+						Send(new SSSOLoginResult(false, null, null, false));
+						break;
+					}
+					Send(new SSSOLoginResult(true, a.Name, a.Password, false));
+					LoggedIn(a);
+					break;
+				}
+				case Protocol.C_FACEBOOK_REGISTER:
+				{
+					var c = (CFacebookRegister) m;
+					if (facebookId == null || c.accessToken != facebookToken || !Accounts.NameFree(c.newPlayerName))
+					{
+						Send(new SSSORegisterResult(false, null, facebookId == null));
+						break;
+					}
+					Account a = Accounts.RegisterFacebook(facebookId, c.newPlayerName);
+					Send(new SSSORegisterResult(true, a.Password, false));
+					LoggedIn(a);
 					break;
 				}
 				case Protocol.C_LOADED:
@@ -118,6 +152,15 @@ namespace GameServer
 			}
 		}
 
+		/// After a login by name or Facebook during loading: the bank is asked for the balance,
+		/// then the login is confirmed.
+		private void LoggedIn(Account a)
+		{
+			Account = a;
+			Send(new SWaitingForBankAnswer(a.Id, GameId, a.Name));
+			Send(new SLoginOK(a.Id, GameId, a.Name));
+		}
+
 		private void Login(CLogin m)
 		{
 			Account a = Accounts.Login(m.user, m.password);
@@ -127,7 +170,8 @@ namespace GameServer
 				return;
 			}
 			Account = a;
-			GameId = m.gameId;
+			if (m.gameId > 0)
+				GameId = m.gameId;
 			Send(new SLoginOK(a.Id, m.gameId, a.Name));
 		}
 

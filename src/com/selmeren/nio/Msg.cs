@@ -535,8 +535,8 @@ namespace com.selmeren.nio
 				Type sc = ((SerializedBy) getAnnotation(field, typeof (SerializedBy))).Serializator;
 				if (typeof (Serializator).IsAssignableFrom(sc))
 				{
-					PropertyInfo p = sc.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static);
-					((Serializator) p.GetValue(null, null)).write(Out, value);
+					FieldInfo p = sc.GetField("INSTANCE", BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly);
+					((Serializator) p.GetValue(null)).write(Out, value);
 				}
 				else
 				{
@@ -664,8 +664,8 @@ namespace com.selmeren.nio
 				Type sc = ((SerializedBy) getAnnotation(type, typeof (SerializedBy))).Serializator;
 				if (typeof (Serializator).IsAssignableFrom(sc))
 				{
-					PropertyInfo f = sc.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static);
-					((Serializator) f.GetValue(null, null)).write(Out, value);
+					FieldInfo f = sc.GetField("INSTANCE", BindingFlags.Static | BindingFlags.Public | BindingFlags.DeclaredOnly);
+					((Serializator) f.GetValue(null)).write(Out, value);
 				}
 				else
 				{

@@ -1,0 +1,95 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using com.selmeren.client.content.chat.irc;
+using Xunit;
+
+namespace Tests
+{
+	/// The chat's IRC lines: parsing what the server sends, and the line reader/writer on the socket.
+	public class IrcTests
+	{
+		[Theory]
+		[InlineData(":nick!u@h PRIVMSG #room :hello there", "nick!u@h", "PRIVMSG", "#room|hello there")]
+		[InlineData("PING :irc.local", "", "PING", "irc.local")]
+		[InlineData(":srv 319 me you :#a #b", "srv", "319", "me|you|#a #b")]
+		[InlineData(":srv 376 me :End of MOTD", "srv", "376", "me|End of MOTD")]
+		[InlineData("JOIN #x", "", "JOIN", "#x")]
+		[InlineData("NOTICE me :", "", "NOTICE", "me|")]
+		public void ParsesPrefixCommandAndParameters(string line, string prefix, string command, string parameters)
+		{
+			var m = new IRCMessage(line);
+			Assert.Equal(prefix, m.getPrefix());
+			Assert.Equal(command, m.getCommand());
+			Assert.Equal(parameters.Split('|'), m.getParameters());
+		}
+
+		[Theory]
+		[InlineData("")]
+		[InlineData(": PING x")]
+		[InlineData(":srv")]
+		[InlineData("QUIT")]
+		public void RejectsLinesWithoutCommandOrParameters(string line)
+		{
+			Assert.ThrowsAny<Exception>(() => new IRCMessage(line));
+		}
+
+		[Fact]
+		public void WritesLastParameterAfterColonAndReadsItBack()
+		{
+			var m = new IRCMessage("PRIVMSG", "#room", "hi there");
+			Assert.Equal("PRIVMSG #room :hi there\r\n", m.ToString());
+			Assert.Equal(new[] { "#room", "hi there" }, new IRCMessage(m.ToString().TrimEnd()).getParameters());
+		}
+
+		class Conn : IRCConnection
+		{
+			public Conn(TcpClient c) : base(c, null) { }
+			public string[] Lines()
+			{
+				var r = incomingQueue.Select(m => m.getCommand() + " " + string.Join("|", m.getParameters())).ToArray();
+				incomingQueue.Clear();
+				return r;
+			}
+		}
+
+		[Fact]
+		public void ConnectionSplitsLinesAtCrLfAcrossReadsAndSendsQueuedLines()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			try
+			{
+				var client = new TcpClient();
+				client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+				using var server = listener.AcceptTcpClient();
+				var ns = server.GetStream();
+				var conn = new Conn(client);
+
+				string longText = new string('x', 600);
+				byte[] bytes = Encoding.UTF8.GetBytes("PING :a\r\n\r\nPRIVMSG #r :Grüße " + longText + "\nNOTICE me :hal");
+				ns.Write(bytes);
+				Thread.Sleep(150);
+				conn.readIncomingMessages();
+				Assert.Equal(new[] { "PING a", "PRIVMSG #r|Grüße " + longText }, conn.Lines());
+
+				ns.Write(Encoding.UTF8.GetBytes("f\r\n"));
+				Thread.Sleep(150);
+				conn.readIncomingMessages();
+				Assert.Equal(new[] { "NOTICE me|half" }, conn.Lines());
+
+				conn.send(new IRCMessage("PONG", "a"));
+				conn.send(new IRCMessage("PRIVMSG", "#r", "Grüße"));
+				conn.sendOutgoingMessages();
+				var buf = new byte[256];
+				Thread.Sleep(150);
+				int n = ns.Read(buf, 0, buf.Length);
+				Assert.Equal("PONG :a\r\nPRIVMSG #r :Grüße\r\n", Encoding.UTF8.GetString(buf, 0, n));
+			}
+			finally
+			{
+				listener.Stop();
+			}
+		}
+	}
+}
