@@ -45,8 +45,14 @@ namespace Tests
 		class Conn : IRCConnection
 		{
 			public Conn(TcpClient c) : base(c, null) { }
-			public string[] Lines()
+			/// Reads the socket until the lines have come in (at most 5 s).
+			public string[] Lines(int count)
 			{
+				for (int i = 0; i < 500 && incomingQueue.Count < count; i++)
+				{
+					Thread.Sleep(10);
+					readIncomingMessages();
+				}
 				var r = incomingQueue.Select(m => m.getCommand() + " " + string.Join("|", m.getParameters())).ToArray();
 				incomingQueue.Clear();
 				return r;
@@ -69,22 +75,21 @@ namespace Tests
 				string longText = new string('x', 600);
 				byte[] bytes = Encoding.UTF8.GetBytes("PING :a\r\n\r\nPRIVMSG #r :Grüße " + longText + "\nNOTICE me :hal");
 				ns.Write(bytes);
-				Thread.Sleep(150);
-				conn.readIncomingMessages();
-				Assert.Equal(new[] { "PING a", "PRIVMSG #r|Grüße " + longText }, conn.Lines());
+				Assert.Equal(new[] { "PING a", "PRIVMSG #r|Grüße " + longText }, conn.Lines(2));
 
 				ns.Write(Encoding.UTF8.GetBytes("f\r\n"));
-				Thread.Sleep(150);
-				conn.readIncomingMessages();
-				Assert.Equal(new[] { "NOTICE me|half" }, conn.Lines());
+				Assert.Equal(new[] { "NOTICE me|half" }, conn.Lines(1));
 
 				conn.send(new IRCMessage("PONG", "a"));
 				conn.send(new IRCMessage("PRIVMSG", "#r", "Grüße"));
 				conn.sendOutgoingMessages();
+				string expected = "PONG :a\r\nPRIVMSG #r :Grüße\r\n";
 				var buf = new byte[256];
-				Thread.Sleep(150);
-				int n = ns.Read(buf, 0, buf.Length);
-				Assert.Equal("PONG :a\r\nPRIVMSG #r :Grüße\r\n", Encoding.UTF8.GetString(buf, 0, n));
+				int n = 0;
+				ns.ReadTimeout = 5000;
+				while (n < Encoding.UTF8.GetByteCount(expected))
+					n += ns.Read(buf, n, buf.Length - n);
+				Assert.Equal(expected, Encoding.UTF8.GetString(buf, 0, n));
 			}
 			finally
 			{

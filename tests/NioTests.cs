@@ -221,8 +221,14 @@ namespace Tests
 				Assert.Equal("hello", ((Msg.Str)got).Value);
 
 				ns.Write(new byte[] { 0, 7, 0x7f, 0, 0, 0 }, 0, 6);
-				Thread.Sleep(100);
-				Assert.Throws<IOException>(() => { conn.read(); conn.read(); });
+				Assert.Throws<IOException>(() =>
+				{
+					for (int i = 0; i < 500; i++)
+					{
+						conn.read();
+						Thread.Sleep(10);
+					}
+				});
 			}
 			finally
 			{

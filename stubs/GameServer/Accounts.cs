@@ -18,6 +18,8 @@ namespace GameServer
 		public long Balance;
 		public int Experience;
 		public int Level = 1;
+		public int Played;
+		public int Won;
 	}
 
 	public static class Accounts
@@ -25,7 +27,24 @@ namespace GameServer
 		private static readonly Dictionary<string, Account> byName = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
 		private static readonly Dictionary<string, Account> byFacebook = new Dictionary<string, Account>();
 		private static int nextId = 1000;
-		private const long StartBalance = 10000;
+		/// Money counts in ten-thousandths of a coin (the client shows 10000 as 1): 10000 coins.
+		private const long StartBalance = 100000000;
+
+		/// The accounts of data/accounts.txt ("name password" a line), for logging in by name.
+		public static void Load(string path)
+		{
+			if (!System.IO.File.Exists(path))
+				return;
+			foreach (string raw in System.IO.File.ReadAllLines(path))
+			{
+				string line = raw.Trim();
+				if (line.Length == 0 || line.StartsWith("#"))
+					continue;
+				string[] f = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+				if (f.Length >= 2)
+					Create(f[0], f[1], false);
+			}
+		}
 
 		public static Account Find(string name)
 		{

@@ -1,29 +1,242 @@
-// Part of the game's server stand-in (no counterpart in the game): what a session does in the
-// games; the bingo tournaments and the dice table fill this in.
+// Part of the game's server stand-in (no counterpart in the game): what a session does after the
+// login: the player's data, balance and statistics, the lobby of the game of its port, and the
+// bingo tournaments (the dice table is in DiceTable.cs).
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using com.selmeren.bingotournament.client.data;
+using com.selmeren.bingotournament.client.nio;
+using com.selmeren.bingotournament.client.nio.cmd;
+using com.selmeren.client.nio;
+using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
 
 namespace GameServer
 {
 	public partial class Session
 	{
+		private static readonly FieldInfo versionField = typeof(Msg).GetField("version", BindingFlags.NonPublic | BindingFlags.Instance);
+		private BingoRound round;
+
+		/// The message's layout version (the readers of some messages read by it).
+		public static T Versioned<T>(T m, int version) where T : Msg
+		{
+			versionField.SetValue(m, (sbyte) version);
+			return m;
+		}
+
+		private static readonly Dictionary<int, int> playing = new Dictionary<int, int>();
+
+		private void SendMe()
+		{
+			Account a = Account;
+			Send(Versioned(new SAddPlayer(a.Id, Protocol.STATUS_FREE, a.Name, 0, a.Balance, false)
+			{
+				icon = "", guest = a.Guest, game = GameId, exp = a.Experience, personalStatusMsg = "", showcase = "",
+				avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
+			}, 2));
+		}
+
 		private void SendLobby()
 		{
+			if (GameId == Protocol.GAME_ID_BINGO_TOURNAMENT)
+			{
+				var s = new SSettings();
+				s.settings.AddRange(Tournaments.Settings);
+				Send(s);
+				SendTournaments();
+				SendActivePlayers();
+			}
+			else
+				DiceLobby();
+		}
+
+		private void SendTournaments()
+		{
+			var t = new STournaments();
+			t.tournaments.AddRange(Tournaments.Running(Account));
+			Send(t);
+		}
+
+		private void SendActivePlayers()
+		{
+			var m = new SActivePlayers();
+			lock (playing)
+				foreach (TournamentSettings s in Tournaments.Settings)
+				{
+					int n;
+					m.players[s.id] = (short) (playing.TryGetValue(s.id, out n) ? n : 0);
+				}
+			Send(m);
+		}
+
+		private void SendBalance()
+		{
+			if (Account == null)
+				return;
+			Send(Versioned(new SUpdatePlayerRating(Account.Id, 0, Account.Balance, Account.Experience, 0, 0, 0, 0), 2));
+		}
+
+		private void SendStatistics(int uid)
+		{
+			Account a = Account != null && Account.Id == uid ? Account : null;
+			var m = new SStatistics(uid, true, "");
+			m.stats = new Dictionary<int, string>();
+			if (a != null)
+			{
+				m.stats[Protocol.STAT_BALANCE] = a.Balance.ToString();
+				m.stats[Protocol.STAT_EXPERIENCE] = a.Experience.ToString();
+				m.stats[Protocol.STAT_LEVEL] = a.Level.ToString();
+				m.stats[Protocol.STAT_PLAYED_ROUNDS] = a.Played.ToString();
+				m.stats[Protocol.STAT_WON_ROUNDS] = a.Won.ToString();
+				m.stats[Protocol.STAT_LOST_ROUNDS] = (a.Played - a.Won).ToString();
+			}
+			Send(m);
 		}
 
 		private bool HandleGame(Msg m)
 		{
-			return false;
+			switch (m.getId())
+			{
+				case Protocol.C_STATISTICS:
+					SendStatistics(((Msg.Int) m).Value);
+					return true;
+				case Protocol.C_SET_USER_VALUE:
+					return true;
+				case Protocol.C_LEAVE_GAME:
+				case Protocol.C_QUIT:
+					LeaveGame();
+					return true;
+			}
+			if (GameId == Protocol.GAME_ID_YATHZEE)
+				return HandleDice(m);
+			switch (m.getId())
+			{
+				case BTProtocol.C_START_TOURNAMENT:
+					StartTournament(((Msg.Int) m).Value);
+					return true;
+				case BTProtocol.C_CONTINUE_TOURNAMENT:
+					ContinueTournament(((Msg.LongM) m).Value);
+					return true;
+				case BTProtocol.C_ABANDON_TOURNAMENT:
+				{
+					long id = ((Msg.LongM) m).Value;
+					if (round != null && round.TournamentId == id)
+						round.Abandon();
+					Tournaments.Remove(Account, id);
+					SendTournaments();
+					return true;
+				}
+				case BTProtocol.C_CLAIM:
+					if (round != null)
+						round.PlayerClaim(((Msg.Int) m).Value);
+					return true;
+				case BTProtocol.C_MARKED_CELLS:
+					if (round != null)
+						round.Marked(((Msg.Int) m).Value);
+					return true;
+				default:
+					return false;
+			}
+		}
+
+		private void StartTournament(int settingsId)
+		{
+			TournamentSettings s = Tournaments.Find(settingsId);
+			int reason = -1;
+			Tournament t = null;
+			if (Account == null || round != null)
+				reason = 4; // server error: not logged in, or already playing
+			else if (s == null)
+				reason = 0;
+			else if (s.status != TournamentSettings.Status.active || s.phases.Count == 0)
+				reason = 1;
+			else if (Account.Balance < s.stake)
+				reason = 2;
+			else if ((t = Tournaments.Start(Account, s)) == null)
+				reason = 3;
+			if (reason >= 0)
+			{
+				Send(new Msg.Int(BTProtocol.S_START_TOURNAMENT_FAILED, reason));
+				return;
+			}
+			Account.Balance -= s.stake;
+			Send(new SStartTournament { tournament = t });
+			SendBalance();
+			PlayStage(t, s);
+		}
+
+		private void ContinueTournament(long id)
+		{
+			Tournament t = Account == null ? null : Tournaments.Get(Account, id);
+			TournamentSettings s = t == null ? null : Tournaments.Find(t.settingsId);
+			if (t == null || s == null || round != null)
+			{
+				Send(new Msg.Int(BTProtocol.S_START_TOURNAMENT_FAILED, t == null ? 5 : 4));
+				return;
+			}
+			PlayStage(t, s);
+		}
+
+		private void PlayStage(Tournament t, TournamentSettings s)
+		{
+			t.lastTimePlayed = Tournaments.Now();
+			round = new BingoRound(this, t, s);
+			lock (playing)
+			{
+				int n;
+				playing[s.id] = (playing.TryGetValue(s.id, out n) ? n : 0) + 1;
+			}
+			Program.Log("[" + Id + "] " + Account.Name + " plays stage " + (t.currentStage + 1) + " of tournament " + t.id);
+			round.Start();
+		}
+
+		/// The stage's result: the tournament moves on a stage, pays out, or ends; then the game
+		/// is over (S_GAME_FINISHED) and the player is free again.
+		public void BingoStageOver(BingoRound r, Tournament t, TournamentSettings s, int winner, SRoundData.PlayerInfo opponent)
+		{
+			if (round != r)
+				return;
+			round = null;
+			lock (playing)
+				playing[s.id] = Math.Max(0, playing[s.id] - 1);
+			Account a = Account;
+			var stage = new Tournament.Stage(t.currentStage, t.id, opponent.uid, t.lastTimePlayed);
+			stage.opponentName = opponent.name;
+			stage.opponentExp = opponent.exp;
+			t.history.Add(stage);
+			bool finished;
+			if (winner == a.Id)
+			{
+				long payout;
+				if (s.payouts.TryGetValue((byte) (t.currentStage + 1), out payout))
+					a.Balance += payout;
+				a.Won++;
+				a.Experience += 50;
+				finished = t.currentStage + 1 >= s.stages;
+				t.currentStage++;
+			}
+			else
+			{
+				// A lost stage ends the tournament; a draw is played again.
+				finished = winner != -1;
+			}
+			a.Played++;
+			a.Experience += 10;
+			a.Level = 1 + a.Experience / 500;
+			if (finished)
+				Tournaments.Remove(a, t.id);
+			Program.Log("[" + Id + "] tournament " + t.id + " stage " + (stage.id + 1) + ": winner " + winner + (finished ? ", tournament over" : ""));
+			Send(new SStageFinished { tournamentId = t.id, stage = stage, winner = winner, tournamentFinished = finished });
+			Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_NORMAL));
+			SendBalance();
 		}
 
 		private void LeaveGame()
 		{
-		}
-	}
-
-	public static class Tournaments
-	{
-		public static void Load(string path)
-		{
+			if (round != null)
+				round.Abandon();
+			LeaveDice();
 		}
 	}
 }

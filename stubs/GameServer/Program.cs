@@ -55,6 +55,7 @@ namespace GameServer
 				DicePort = Port + 2;
 
 			Tournaments.Load(Path.Combine(DataDir, "tournaments.txt"));
+			Accounts.Load(Path.Combine(DataDir, "accounts.txt"));
 			var http = new HttpServer(Host, HttpPort);
 			http.Start();
 

@@ -136,6 +136,8 @@ namespace GameServer
 				case Protocol.C_PING:
 				case Protocol.C_PONG:
 				case Protocol.C_CONTINUE_LOADING:
+				case Protocol.C_MOBILE_PAYMENT_DEBUG_DATA:
+				case Protocol.C_PERSONAL_STATUS_MSG:
 					break;
 				case Protocol.C_REQ_BANK_BALANCE:
 					SendBalance();
@@ -180,13 +182,11 @@ namespace GameServer
 			if (Account == null || loaded)
 				return;
 			loaded = true;
-			SendBalance();
-			SendLobby();
+			// During loading the client takes the players; the lobby's data goes to the free
+			// state that S_LOADED starts.
+			SendMe();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
-		}
-
-		private void SendBalance()
-		{
+			SendLobby();
 		}
 
 		private void Left()

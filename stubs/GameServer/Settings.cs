@@ -13,7 +13,26 @@ namespace GameServer
 	{
 		private const int ChunkSize = 32 * 1024;
 
+		/// The settings of data/settings.txt, then the stand-in's own URLs and ports.
 		public static Dictionary<string, string> For(string platform, string language)
+		{
+			var all = new Dictionary<string, string>();
+			string file = Path.Combine(Program.DataDir, "settings.txt");
+			if (File.Exists(file))
+				foreach (string raw in File.ReadAllLines(file))
+				{
+					string line = raw.Trim();
+					int eq = line.IndexOf('=');
+					if (line.Length == 0 || line.StartsWith("#") || eq <= 0)
+						continue;
+					all[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+				}
+			foreach (KeyValuePair<string, string> kv in Own())
+				all[kv.Key] = kv.Value;
+			return all;
+		}
+
+		private static Dictionary<string, string> Own()
 		{
 			string http = "http://" + Program.Host + ":" + Program.HttpPort;
 			return new Dictionary<string, string>

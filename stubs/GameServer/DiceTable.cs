@@ -1,0 +1,442 @@
+// Part of the game's server stand-in (no counterpart in the game): the dice game's table (game 33).
+// A player who queues (C_ENQUEUE) is seated at a new table with robot players; the join is paid,
+// and when the player is ready the game starts: each in turn rolls the dice (the server rolls
+// them) up to three times, holding some (the holds are echoed), then writes a move on the card,
+// scored by the program's own YACard; when every card is full the round's result is sent, the
+// pot going to the highest score, and the game is over.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using com.selmeren.client.nio;
+using com.selmeren.client.nio.cmd;
+using com.selmeren.nio;
+using games.renranex.common;
+using games.renranex.common.cmd;
+
+namespace GameServer
+{
+	/// A message whose body the server writes itself, where the program's reader expects a layout
+	/// that the reflective writer does not give (the ASCII strings of S_ADD_GAME).
+	public class RawMsg : Msg
+	{
+		private readonly Action<BinaryWriter> body;
+
+		public RawMsg(short id, Action<BinaryWriter> body) : base(id)
+		{
+			this.body = body;
+		}
+
+		protected override void writeImpl(BinaryWriter Out)
+		{
+			body(Out);
+		}
+	}
+
+	public class DiceTable
+	{
+		private const int Dice = YAProtocol.DICE_COUNT;
+		private const int MoveSeconds = 60;
+		private static int nextGameId = 100;
+		private static readonly Random random = new Random();
+
+		private class Seat
+		{
+			public int Uid;
+			public string Name;
+			public bool Robot;
+			public YACard Card;
+		}
+
+		private readonly object sync = new object();
+		private readonly Session session;
+		private readonly List<Seat> seats = new List<Seat>();
+		public readonly int GameId;
+		private readonly int mode;
+		private readonly int bet;
+		private int turn;
+		private int rollsLeft;
+		private int[] dice = new int[Dice];
+		private readonly bool[] held = new bool[Dice];
+		private bool paid;
+		private bool started;
+		private volatile bool over;
+
+		public DiceTable(Session session, int mode, int bet, int players)
+		{
+			this.session = session;
+			this.mode = mode;
+			this.bet = bet;
+			GameId = Interlocked.Increment(ref nextGameId);
+			seats.Add(new Seat { Uid = session.Account.Id, Name = session.Account.Name, Card = new YACard(1, mode) });
+			var names = new List<string>(Tournaments.Robots);
+			names.Remove(session.Account.Name);
+			for (int i = 1; i < Math.Max(2, Math.Min(players, 4)); i++)
+			{
+				string name = names.Count > 0 ? names[random.Next(names.Count)] : "Robot" + i;
+				names.Remove(name);
+				seats.Add(new Seat { Uid = -(GameId * 10 + i), Name = name, Robot = true, Card = new YACard(1, mode) });
+			}
+		}
+
+		public bool Over { get { return over; } }
+
+		/// The table and the seat: S_ADD_GAME, then S_JOIN_SUCCESSFUL.
+		public void Open()
+		{
+			string[] players = new string[seats.Count];
+			for (int i = 0; i < seats.Count; i++)
+				players[i] = i + ":" + seats[i].Uid + ":" + Protocol.JOIN_STATUS_READY;
+			string creator = session.Account.Name;
+			long settings = SAddGame.VISIBLE | SAddGame.QUEUE_MODE;
+			session.Send(new RawMsg((short) Protocol.S_ADD_GAME, w =>
+			{
+				w.Write(GameId);
+				w.Write(seats.Count);
+				w.Write(Protocol.GAME_NOT_STARTED);
+				w.Write(mode);
+				Msg.writeString(w, creator);
+				w.Write((long) GameId);
+				w.Write(settings);
+				w.Write(players.Length);
+				foreach (string p in players)
+					Msg.writeStringASCII(w, p);
+				w.Write(mode);
+				w.Write(bet);
+				w.Write(0); // turn by turn
+			}));
+			session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, seats.Count));
+		}
+
+		/// C_PAY_TRANSACTION: the bet is taken (or the join refused for want of money).
+		public void Pay()
+		{
+			Account a = session.Account;
+			if (paid)
+				return;
+			if (a.Balance < bet)
+			{
+				session.Send(new SPayTransaction(Protocol.TRANSACTION_FAILED_NOT_ENOUGH_MONEY, a.Balance));
+				return;
+			}
+			paid = true;
+			a.Balance -= bet;
+			session.Send(new SPayTransaction(Protocol.TRANSACTION_SUCCESSFUL, a.Balance));
+		}
+
+		/// C_READY: the game starts with its first round.
+		public void Ready()
+		{
+			lock (sync)
+			{
+				if (!paid || started)
+					return;
+				started = true;
+				session.Send(new Msg.Str((short) Protocol.S_GAME_STARTED, "normal"));
+				var round = new SYANewRoundMsg
+				{
+					mode = (sbyte) mode,
+					gsid = GameId,
+					moveTime = MoveSeconds,
+					jackpot = 0,
+					pot = (long) bet * seats.Count,
+					players = new YAPlayerItem[seats.Count],
+					winnings = new long[seats.Count],
+					cups = new int[seats.Count],
+					dice = new int[seats.Count],
+				};
+				for (int i = 0; i < seats.Count; i++)
+					round.players[i] = new YAPlayerItem(seats[i].Uid, seats[i].Name, 0);
+				session.Send(round);
+				Program.Log("dice " + GameId + ": " + session.Account.Name + " against " + (seats.Count - 1) + " robot(s), bet " + bet);
+				turn = 0;
+				StartTurn();
+			}
+		}
+
+		private Seat Current { get { return seats[turn]; } }
+
+		private void StartTurn()
+		{
+			rollsLeft = YACard.MAX_DROP_COUNT;
+			Array.Clear(held, 0, Dice);
+			dice = new int[Dice];
+			if (Current.Robot)
+			{
+				session.Send(new Msg.Int((short) Protocol.S_OPP_MAKE_MOVE, Current.Uid));
+				var t = new Thread(RobotTurn);
+				t.IsBackground = true;
+				t.Start(Current);
+			}
+			else
+				session.Send(new Msg((short) Protocol.S_YOU_MAKE_MOVE));
+		}
+
+		private void Roll(Seat s)
+		{
+			for (int i = 0; i < Dice; i++)
+				if (!held[i] || rollsLeft == YACard.MAX_DROP_COUNT)
+					dice[i] = random.Next(1, 7);
+			rollsLeft--;
+			s.Card.initDies(dice);
+			session.Send(new SYARollMsg { playerId = s.Uid, dice = (int[]) dice.Clone() });
+		}
+
+		/// C_DIES_REQUEST from the player.
+		public void PlayerRoll()
+		{
+			lock (sync)
+			{
+				if (over || !started || Current.Robot || rollsLeft <= 0)
+					return;
+				Roll(Current);
+			}
+		}
+
+		/// C_HOLD from the player: echoed to the table.
+		public void PlayerHold(int die, bool hold)
+		{
+			lock (sync)
+			{
+				if (over || Current.Robot || die < 0 || die >= Dice || rollsLeft == YACard.MAX_DROP_COUNT)
+					return;
+				held[die] = hold;
+				session.Send(new SYAHoldMsg(die, hold));
+			}
+		}
+
+		/// C_MOVE from the player: the cell is written when the dice allow it there.
+		public void PlayerMove(int col, int row)
+		{
+			lock (sync)
+			{
+				if (over || Current.Robot || rollsLeft == YACard.MAX_DROP_COUNT)
+					return;
+				if (col < 0 || col >= Current.Card.getColCount() || row < 0 || row >= YACard.ROW_COUNT || Current.Card.getPoints(col, row) < 0)
+				{
+					Program.Log("dice " + GameId + ": refused move " + col + "/" + row);
+					return;
+				}
+				Move(Current, col, row);
+			}
+		}
+
+		private void Move(Seat s, int col, int row)
+		{
+			s.Card.move(col, row, true);
+			session.Send(new SYAMoveMsg(s.Uid, col, row));
+			NextTurn();
+		}
+
+		private void NextTurn()
+		{
+			bool full = true;
+			foreach (Seat s in seats)
+				full &= s.Card.getMovesLeft() == 0;
+			if (full)
+			{
+				Finish();
+				return;
+			}
+			turn = (turn + 1) % seats.Count;
+			StartTurn();
+		}
+
+		/// A robot's turn: up to three rolls, holding the dice of its most frequent value, then
+		/// the cell that scores the most (or, if none scores, the first that takes a zero).
+		private void RobotTurn(object o)
+		{
+			var s = (Seat) o;
+			try
+			{
+				Thread.Sleep(1200);
+				for (int roll = 0; roll < YACard.MAX_DROP_COUNT; roll++)
+				{
+					lock (sync)
+					{
+						if (over || Current != s)
+							return;
+						if (roll > 0 && BestCell(s, out int _) >= 25)
+							break;
+						if (roll > 0)
+						{
+							int keep = MostFrequent();
+							for (int i = 0; i < Dice; i++)
+							{
+								bool h = dice[i] == keep;
+								if (held[i] != h)
+								{
+									held[i] = h;
+									session.Send(new SYAHoldMsg(i, h));
+								}
+							}
+						}
+						Roll(s);
+					}
+					Thread.Sleep(1500);
+				}
+				lock (sync)
+				{
+					if (over || Current != s)
+						return;
+					BestCell(s, out int row);
+					Move(s, 0, row);
+				}
+			}
+			catch (Exception e)
+			{
+				Program.Log("dice robot failed: " + e);
+			}
+		}
+
+		private int MostFrequent()
+		{
+			int[] count = new int[7];
+			foreach (int d in dice)
+				count[d]++;
+			int best = 1;
+			for (int v = 2; v <= 6; v++)
+				if (count[v] >= count[best])
+					best = v;
+			return best;
+		}
+
+		/// The points of the best free cell for the dice, and its row.
+		private int BestCell(Seat s, out int row)
+		{
+			int best = -1;
+			row = -1;
+			for (int r = 0; r < YACard.ROW_COUNT; r++)
+			{
+				int p = s.Card.getPoints(0, r);
+				if (p > best)
+				{
+					best = p;
+					row = r;
+				}
+			}
+			return best;
+		}
+
+		private void Finish()
+		{
+			over = true;
+			var order = new List<Seat>(seats);
+			order.Sort((x, y) => y.Card.getTotalPoints() - x.Card.getTotalPoints());
+			long pot = (long) bet * seats.Count;
+			int top = order[0].Card.getTotalPoints();
+			int winners = order.FindAll(x => x.Card.getTotalPoints() == top).Count;
+			var result = Session.Versioned(new SYARoundResult(5, 0, GameId, false, GameId, pot), 1);
+			result.roundTime = 0;
+			Account a = session.Account;
+			for (int i = 0; i < order.Count; i++)
+			{
+				Seat s = order[i];
+				int points = s.Card.getTotalPoints();
+				long gain = points == top ? pot / winners : 0;
+				int place = 1 + order.FindIndex(x => x.Card.getTotalPoints() == points);
+				if (!s.Robot)
+				{
+					a.Balance += gain;
+					a.Played++;
+					if (place == 1)
+						a.Won++;
+					a.Experience += place == 1 ? 50 : 10;
+					a.Level = 1 + a.Experience / 500;
+				}
+				result.add(place, s.Name, s.Robot ? 0 : a.Experience, place == 1 ? 50 : 10, 0, gain, false);
+				result.entryHash[s.Name] = new YAResultEntry(s.Name, (short) points, (short) s.Card.getYathzeBonusCountTotal(), 0,
+					(short) s.Card.getTotalTopPoints(), (short) s.Card.getTotalBottomPoints());
+			}
+			Program.Log("dice " + GameId + ": over, " + order[0].Name + " first with " + top);
+			session.Send(result);
+			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_NORMAL));
+			session.DiceOver(this);
+		}
+
+		/// The player left the table: the game is over for the player.
+		public void Leave()
+		{
+			lock (sync)
+			{
+				if (over)
+					return;
+				over = true;
+				session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+			}
+		}
+	}
+
+	public partial class Session
+	{
+		private DiceTable table;
+
+		private void DiceLobby()
+		{
+		}
+
+		private bool HandleDice(Msg m)
+		{
+			if (GameId != Protocol.GAME_ID_YATHZEE)
+				return false;
+			switch (m.getId())
+			{
+				case Protocol.C_ENQUEUE:
+				{
+					var c = (CEnqueue) m;
+					if (table != null && !table.Over)
+						table.Leave();
+					table = new DiceTable(this, c.mode, c.bet, c.players);
+					table.Open();
+					return true;
+				}
+				case Protocol.C_UNQUEUE:
+					LeaveDice();
+					Send(new SUnqueue());
+					return true;
+				case Protocol.C_PAY_TRANSACTION:
+					if (table != null)
+						table.Pay();
+					return true;
+				case Protocol.C_READY:
+					if (table != null)
+						table.Ready();
+					return true;
+				case YAProtocol.C_DIES_REQUEST:
+					if (table != null)
+						table.PlayerRoll();
+					return true;
+				case YAProtocol.C_HOLD:
+				{
+					var c = (CYAHoldMsg) m;
+					if (table != null)
+						table.PlayerHold(c.dieIndex, c.hold);
+					return true;
+				}
+				case YAProtocol.C_MOVE:
+				{
+					var c = (CYAMoveMsg) m;
+					if (table != null)
+						table.PlayerMove(c.col, c.row);
+					return true;
+				}
+				default:
+					return false;
+			}
+		}
+
+		public void DiceOver(DiceTable t)
+		{
+			if (table == t)
+				table = null;
+			SendBalance();
+		}
+
+		private void LeaveDice()
+		{
+			if (table != null)
+				table.Leave();
+			table = null;
+		}
+	}
+}

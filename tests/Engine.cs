@@ -1,0 +1,115 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using com.selmeren.bingotournament.client;
+using com.selmeren.client;
+using games.renranex.client;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	[CollectionDefinition("engine", DisableParallelization = true)]
+	public class EngineCollection { }
+
+	/// The engine's part for a test, as host/ does it: the scene's own objects and the game's
+	/// behaviour, frames run until the screen shows what the test waits for; the scene is emptied
+	/// afterwards.
+	public sealed class Engine : IDisposable
+	{
+		private readonly bool dice;
+		private readonly int port;
+
+		public Engine(bool dice, int port)
+		{
+			Clear();
+			this.dice = dice;
+			this.port = port;
+			EngineLoop.ApplicationIdentifier = dice ? "games.renranex" : "com.selmeren.bingotournament";
+			EngineLoop.SceneBuilder = delegate { BuildScene(); };
+			BuildScene();
+		}
+
+		/// The scene's own objects, as host/ builds them.
+		private void BuildScene()
+		{
+			var camera = new GameObject("Main Camera");
+			camera.AddComponent<Camera>();
+			var canvas = new GameObject("Main Canvas");
+			canvas.AddComponent<Canvas>();
+			canvas.AddComponent<MyCanvasScaler>();
+			new GameObject("JRootPane").transform.SetParent(canvas.transform, false);
+			new GameObject("Listeners");
+			new GameObject("EventSystem").AddComponent<EventSystem>();
+			var game = new GameObject(dice ? "PDClient" : "BTClient");
+			game.SetActive(false);
+			ClientBehaviour behaviour = dice ? (ClientBehaviour)game.AddComponent<PDBehaviour>() : game.AddComponent<BTBehaviour>();
+			behaviour.Server = "127.0.0.1";
+			behaviour.Port = port.ToString();
+			game.SetActive(true);
+		}
+
+		/// Runs frames (about 60 a second) until the printed screen satisfies the condition; the
+		/// last screen is returned. Fails after the timeout with the screen in the message.
+		public string RunUntil(Func<string, bool> done, double seconds = 30)
+		{
+			var clock = Stopwatch.StartNew();
+			string screen = "";
+			while (clock.Elapsed.TotalSeconds < seconds)
+			{
+				EngineLoop.RunFrame();
+				screen = ScreenText.Print();
+				if (done(screen))
+					return screen;
+				Thread.Sleep(15);
+			}
+			Assert.Fail("timed out after " + seconds + " s; the screen:\n" + screen);
+			return screen;
+		}
+
+		public string RunUntil(string text, double seconds = 30)
+		{
+			return RunUntil(s => s.Contains(text), seconds);
+		}
+
+		public void Frames(int n)
+		{
+			for (int i = 0; i < n; i++)
+			{
+				EngineLoop.RunFrame();
+				Thread.Sleep(15);
+			}
+		}
+
+		public static int FreePort()
+		{
+			var l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			int port = ((IPEndPoint)l.LocalEndpoint).Port;
+			l.Stop();
+			return port;
+		}
+
+		public void Dispose()
+		{
+			Clear();
+		}
+
+		static void Clear()
+		{
+			EngineLoop.SceneBuilder = null;
+			foreach (GameObject go in Resources.FindObjectsOfTypeAll(typeof(GameObject)).OfType<GameObject>().ToArray())
+				if (go != null && go.transform.parent == null)
+					UnityEngine.Object.DestroyImmediate(go);
+			EngineLoop.RunFrame();
+			// a fresh start of the app on a fresh device
+			typeof(Application).GetField("s_QuitRequested", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, false);
+			typeof(EngineLoop).GetField("s_QuitMessagesSent", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, false);
+			com.selmeren.client.Env.INSTANCE = null;
+			foreach (string key in new[] { "User", "Pass", "PassEncrypted", "isFacebook", "server", "port", "RDRoomServer", "RDRoomPort" })
+				PlayerPrefs.DeleteKey(key);
+		}
+	}
+}
