@@ -4,7 +4,6 @@
 // punished as the tournament says; the stage ends when a player has the prizes that the win type
 // asks for, or when the balls run out (the one with more prizes wins, else a draw).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using com.selmeren.bingotournament.client.data;

@@ -371,10 +371,6 @@ namespace GameServer
 	{
 		private DiceTable table;
 
-		private void DiceLobby()
-		{
-		}
-
 		private bool HandleDice(Msg m)
 		{
 			if (GameId != Protocol.GAME_ID_YATHZEE)

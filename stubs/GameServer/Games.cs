@@ -39,16 +39,13 @@ namespace GameServer
 
 		private void SendLobby()
 		{
-			if (GameId == Protocol.GAME_ID_BINGO_TOURNAMENT)
-			{
-				var s = new SSettings();
-				s.settings.AddRange(Tournaments.Settings);
-				Send(s);
-				SendTournaments();
-				SendActivePlayers();
-			}
-			else
-				DiceLobby();
+			if (GameId != Protocol.GAME_ID_BINGO_TOURNAMENT)
+				return;
+			var s = new SSettings();
+			s.settings.AddRange(Tournaments.Settings);
+			Send(s);
+			SendTournaments();
+			SendActivePlayers();
 		}
 
 		private void SendTournaments()

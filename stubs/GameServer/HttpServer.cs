@@ -5,7 +5,6 @@
 // small picture for every player and takes uploads; anything else is 404.
 using System;
 using System.Collections.Specialized;
-using System.IO;
 using System.Net;
 using System.Security;
 using System.Text;

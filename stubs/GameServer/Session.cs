@@ -1,7 +1,6 @@
 // Part of the game's server stand-in (no counterpart in the game): one connected client, from the
 // first S_QUERY_LOGIN through the login and loading to the lobby, and its games.
 using System;
-using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading;
 using com.selmeren.client.nio;
@@ -110,7 +109,9 @@ namespace GameServer
 					if (a == null)
 					{
 						// Not yet registered: the client checks a name and registers it.
-						Send(new SSSOLoginResult(false, null, null, false));
+						var r = new SSSOLoginResult(false, null, null, false);
+						r.avatarUrl = "http://" + Program.Host + ":" + Program.HttpPort + "/avatars/128x128/fb" + c.facebookUserId + ".png";
+						Send(r);
 						break;
 					}
 					Send(new SSSOLoginResult(true, a.Name, a.Password, false));
@@ -154,8 +155,8 @@ namespace GameServer
 			}
 		}
 
-		/// After a login by name or Facebook during loading: the bank is asked for the balance,
-		/// then the login is confirmed.
+		/// After a login (C_LOGIN, by name in game, or by Facebook) during loading: the bank is
+		/// asked for the balance, then the login is confirmed.
 		private void LoggedIn(Account a)
 		{
 			Account = a;
@@ -171,10 +172,9 @@ namespace GameServer
 				Send(new SLoginFailed(Protocol.LOGIN_FAILED_ACCESS_DENIED));
 				return;
 			}
-			Account = a;
 			if (m.gameId > 0)
 				GameId = m.gameId;
-			Send(new SLoginOK(a.Id, m.gameId, a.Name));
+			LoggedIn(a);
 		}
 
 		private void Loaded()

@@ -4,7 +4,6 @@
 using System;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using com.selmeren.nio;
 
 namespace GameServer
