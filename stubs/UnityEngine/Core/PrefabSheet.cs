@@ -1,6 +1,29 @@
 // Part of the Unity engine stand-in (no Unity counterpart): a prefab sheet, the file
-// Resources/<path>.txt beside the running program, that gives the lengths of a placeholder
-// prefab's arrays and lists of components, one "field count" line each.
+// Resources/<path>.txt beside the running program (src/Resources/<path given to Resources.Load>.txt),
+// that gives what a placeholder prefab holds where the code needs more than blank parts. One
+// line each; "#" starts a comment line. Field names apply to the fields of every component
+// within the prefab.
+//   field count               an array or list of components (or of plain serializable objects)
+//                             has that many entries
+//   field Type                the field holds that component type, a subclass of the field's
+//   field count Type          type (a field of an abstract type; a Selectable that is a Toggle)
+//   field at a/b/c            the field refers to the object at that path below the object
+//                             holding the component ("." is that object itself: an Animator on
+//                             the object of the script that drives it)
+//   component Type            the prefab holds a Type: asked for a base class of Type (field or
+//                             GetComponent), its objects make a Type, as a prefab made for a
+//                             subclass answers
+//   field[i].member value     a member of entry i of an array of plain serializable objects
+//                             (inspector data): an enum name, a number, true/false or a word
+//   object a/b/c Type f=v ..  the prefab holds at that path below its root an object with a
+//                             Type whose fields have those values (made with the prefab, in the
+//                             order of the lines: the rows the code finds among children)
+//   event object param func   the Animator on the object of that name, given the parameter (a
+//                             trigger, a bool set true, an int set to non-zero), plays a clip
+//                             whose animation event calls func on the object's scripts
+//   exit object param Type    the state that the parameter leads to has a StateMachineBehaviour
+//                             of that Type, which gets OnStateExit when the clip ends
+// (see Placeholders and Animator).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,6 +33,22 @@ namespace UnityEngine
 	internal sealed class PrefabSheet
 	{
 		private readonly Dictionary<string, int> m_Counts = new Dictionary<string, int>();
+		private readonly Dictionary<string, string> m_Types = new Dictionary<string, string>();
+		private readonly Dictionary<string, string> m_Paths = new Dictionary<string, string>();
+		private readonly List<string> m_Components = new List<string>();
+		private readonly List<AnimatorLine> m_Animators = new List<AnimatorLine>();
+		private readonly List<string[]> m_Objects = new List<string[]>();
+		private readonly Dictionary<string, SortedDictionary<int, Dictionary<string, string>>> m_Entries = new Dictionary<string, SortedDictionary<int, Dictionary<string, string>>>();
+		private static readonly System.Text.RegularExpressions.Regex s_Entry = new System.Text.RegularExpressions.Regex(@"^(\w+)\[(\d+)\]\.(\w+)$");
+
+		/// An "event" or "exit" line.
+		internal sealed class AnimatorLine
+		{
+			internal bool IsExit;
+			internal string Object;
+			internal string Parameter;
+			internal string Target;
+		}
 
 		internal static string ResourcesFolder { get { return Path.Combine(AppContext.BaseDirectory, "Resources"); } }
 
@@ -27,6 +66,33 @@ namespace UnityEngine
 				int n;
 				if (parts.Length == 2 && int.TryParse(parts[1], out n))
 					sheet.m_Counts[parts[0]] = n;
+				else if (parts.Length >= 3 && parts[0] == "object")
+					sheet.m_Objects.Add(parts);
+				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit"))
+					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", Object = parts[1], Parameter = parts[2], Target = parts[3] });
+				else if (parts.Length == 2 && s_Entry.IsMatch(parts[0]))
+				{
+					var m = s_Entry.Match(parts[0]);
+					SortedDictionary<int, Dictionary<string, string>> entries;
+					if (!sheet.m_Entries.TryGetValue(m.Groups[1].Value, out entries))
+						sheet.m_Entries[m.Groups[1].Value] = entries = new SortedDictionary<int, Dictionary<string, string>>();
+					int i = int.Parse(m.Groups[2].Value);
+					Dictionary<string, string> members;
+					if (!entries.TryGetValue(i, out members))
+						entries[i] = members = new Dictionary<string, string>();
+					members[m.Groups[3].Value] = parts[1];
+				}
+				else if (parts.Length == 2 && parts[0] == "component")
+					sheet.m_Components.Add(parts[1]);
+				else if (parts.Length == 2)
+					sheet.m_Types[parts[0]] = parts[1];
+				else if (parts.Length == 3 && parts[1] == "at")
+					sheet.m_Paths[parts[0]] = parts[2];
+				else if (parts.Length == 3 && int.TryParse(parts[1], out n))
+				{
+					sheet.m_Counts[parts[0]] = n;
+					sheet.m_Types[parts[0]] = parts[2];
+				}
 				else
 					Debug.LogWarning("Prefab sheet " + file + ": line not understood: " + raw);
 			}
@@ -37,6 +103,43 @@ namespace UnityEngine
 		{
 			int n;
 			return m_Counts.TryGetValue(field, out n) ? n : 0;
+		}
+
+		/// The "event" and "exit" lines of the animator on the object of that name.
+		internal List<AnimatorLine> AnimatorLines(string objectName)
+		{
+			List<AnimatorLine> lines = new List<AnimatorLine>();
+			foreach (AnimatorLine l in m_Animators)
+				if (l.Object == objectName)
+					lines.Add(l);
+			return lines;
+		}
+
+		/// The entries given for an array of plain objects: index to member values; null if none.
+		internal SortedDictionary<int, Dictionary<string, string>> Entries(string field)
+		{
+			SortedDictionary<int, Dictionary<string, string>> e;
+			return m_Entries.TryGetValue(field, out e) ? e : null;
+		}
+
+		/// The "object" lines, split into words.
+		internal List<string[]> Objects { get { return m_Objects; } }
+
+		/// The names of the component types that the prefab holds.
+		internal List<string> Components { get { return m_Components; } }
+
+		/// The path that the field refers to, or null.
+		internal string PathOf(string field)
+		{
+			string p;
+			return m_Paths.TryGetValue(field, out p) ? p : null;
+		}
+
+		/// The component type named for the field, or null.
+		internal string TypeName(string field)
+		{
+			string t;
+			return m_Types.TryGetValue(field, out t) ? t : null;
 		}
 	}
 }

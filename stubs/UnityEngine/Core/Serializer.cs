@@ -62,7 +62,7 @@ namespace UnityEngine
 			return t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 		}
 
-		private static bool IsSerializableClass(Type t)
+		internal static bool IsSerializableClass(Type t)
 		{
 			if (!t.IsClass || t.IsAbstract || t.ContainsGenericParameters || typeof(Delegate).IsAssignableFrom(t))
 				return false;

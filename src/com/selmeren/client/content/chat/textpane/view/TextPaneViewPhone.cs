@@ -28,6 +28,7 @@ namespace com.selmeren.client.content.chat.textpane.view
 		{
 			T view = GameObjectUtils.CreateWithComponent<T>();
 			view.presenter = presenter;
+			view.width = presenter.CHAT_SIZE;
 			view.RectTransform.pivot = Pivot2.TopLeft;
 			view.gameObject.AddComponent<CanvasGroup>();
 			view.InitLayout(view.gameObject.AddComponent<VerticalLayoutGroup>());
