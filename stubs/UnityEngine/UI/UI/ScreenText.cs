@@ -181,7 +181,8 @@ namespace UnityEngine.UI
                         sb.Append(" [dropdown ").Append(d.value).Append(' ').Append(Quote(option)).Append(state).Append(']');
                     }
                 }
-                else if (c is IPointerClickHandler || c is IPointerDownHandler || c is IPointerUpHandler)
+                else if (c is IPointerClickHandler || c is IPointerDownHandler || c is IPointerUpHandler
+                    || (c is MonoBehaviour && Messages.FindMethod(c.GetType(), "OnMouseDown") != null))
                     tappable = true;
             }
             if (tappable && !selectable)
@@ -344,7 +345,22 @@ namespace UnityEngine.UI
             ExecuteEvents.ExecuteHierarchy(pointer.pointerEnter, pointer, ExecuteEvents.pointerExitHandler);
             pointer.pointerEnter = null;
 
-            return pressed != null || clicked;
+            // A script with OnMouseDown stands on a collider: Unity sends it the press and the
+            // release of a touch that no UI element takes.
+            if (pressed == null && !clicked)
+            {
+                bool mouse = false;
+                foreach (MonoBehaviour b in go.GetComponents<MonoBehaviour>())
+                    if (Messages.FindMethod(b.GetType(), "OnMouseDown") != null)
+                    {
+                        Messages.Call(b, "OnMouseDown");
+                        Messages.Call(b, "OnMouseUp");
+                        Messages.Call(b, "OnMouseUpAsButton");
+                        mouse = true;
+                    }
+                return mouse;
+            }
+            return true;
         }
 
         /// <summary>The screen point at the centre of the object's rectangle.</summary>
