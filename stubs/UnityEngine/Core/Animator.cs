@@ -2,9 +2,9 @@
 // runs; what a prefab's controller does that the code waits for is given by its prefab sheet
 // (see PrefabSheet): when the animator is given a parameter (a trigger, a bool set true, an int
 // set to non-zero) that an "event" or "exit" line names for its object, the clip "plays" until
-// the next frame in which the animator is active and enabled; then the animation event is sent
-// to the scripts on the animator's object, and the StateMachineBehaviours of the state get
-// OnStateExit.
+// the next frame; then the animation event is sent to the scripts on the animator's object, and
+// the StateMachineBehaviours of the state get OnStateExit. An animator that is not active and
+// enabled by then drops the clip, as a disabled animator resets its controller.
 using System;
 using System.Collections.Generic;
 
@@ -118,7 +118,16 @@ namespace UnityEngine
 					s_Playing.Remove(a);
 					continue;
 				}
-				if (!a.isActiveAndEnabled || a.m_PlayedFrame >= Time.frameCount)
+				if (!a.isActiveAndEnabled)
+				{
+					// A disabled animator resets its controller: what it was playing and the
+					// triggers it was given are gone.
+					s_Playing.Remove(a);
+					a.m_Playing.Clear();
+					a.m_Triggers.Clear();
+					continue;
+				}
+				if (a.m_PlayedFrame >= Time.frameCount)
 					continue;
 				s_Playing.Remove(a);
 				PrefabSheet.AnimatorLine[] ended = a.m_Playing.ToArray();
