@@ -64,7 +64,6 @@ namespace Tests
 
 		static BTGameScreen StartedScreen(Engine e)
 		{
-			Sheets.Ensure();
 			e.RunUntil("LB_ERROR_NO_SERVER_TITLE");
 			Env.INSTANCE.setMe(new BasicPlayer(1));
 			Env.Put(BTKeySet.SHOW_CAN_CLAIM_ANIMATION, true);

@@ -43,6 +43,8 @@ namespace Tests
 			new GameObject("JRootPane").transform.SetParent(canvas.transform, false);
 			new GameObject("Listeners");
 			new GameObject("EventSystem").AddComponent<EventSystem>();
+			new GameObject("SpriteManager").AddComponent<com.selmeren.client.gui.ugui.SpriteManager>();
+			new GameObject("FacebookConnector").AddComponent<Plugins.Facebook.FacebookConnector>();
 			var game = new GameObject(dice ? "PDClient" : "BTClient");
 			game.SetActive(false);
 			ClientBehaviour behaviour = dice ? (ClientBehaviour)game.AddComponent<PDBehaviour>() : game.AddComponent<BTBehaviour>();

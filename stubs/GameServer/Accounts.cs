@@ -14,6 +14,7 @@ namespace GameServer
 		public string Name;
 		public string Password;
 		public bool Guest;
+		public bool Robot;
 		public string FacebookId;
 		public long Balance;
 		public int Experience;
@@ -59,7 +60,7 @@ namespace GameServer
 		public static Account Login(string name, string password)
 		{
 			Account a = Find(name);
-			return a != null && a.Password == password ? a : null;
+			return a != null && !a.Robot && a.Password == password ? a : null;
 		}
 
 		/// Whether the name can be taken: 3 to 16 letters, digits or _ and not in use.
@@ -99,6 +100,22 @@ namespace GameServer
 						name = n;
 				}
 				return Create(name, NewPassword(), true);
+			}
+		}
+
+		/// The robot player of the name, made on its first seat at a table: an account like any
+		/// other (its id is the uid that the clients know it by), that no one can log in to.
+		public static Account Robot(string name)
+		{
+			lock (byName)
+			{
+				Account a = Find(name);
+				if (a == null)
+				{
+					a = Create(name, NewPassword(), false);
+					a.Robot = true;
+				}
+				return a;
 			}
 		}
 

@@ -1,9 +1,10 @@
 // Part of the game's server stand-in (no counterpart in the game): the dice game's table (game 33).
-// A player who queues (C_ENQUEUE) is seated at a new table with robot players; the join is paid,
-// and when the player is ready the game starts: each in turn rolls the dice (the server rolls
+// A player who queues (C_ENQUEUE) is seated at a new table with robot players (announced to the
+// client as players of the room); the join is paid, and when the player is ready the game starts: each in turn rolls the dice (the server rolls
 // them) up to three times, holding some (the holds are echoed), then writes a move on the card,
 // scored by the program's own YACard; when every card is full the round's result is sent, the
-// pot going to the highest score, and the game is over.
+// pot going to the highest score, and a few seconds later (or when the player leaves) the game is
+// over and the table leaves the room.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -61,6 +62,10 @@ namespace GameServer
 		private bool paid;
 		private bool started;
 		private volatile bool over;
+		private bool closed;
+		/// How long the round's result is shown at the table before the game is over (the
+		/// result's nextRoundDelay).
+		private const int ResultSeconds = 5;
 
 		public DiceTable(Session session, int mode, int bet, int players)
 		{
@@ -70,20 +75,33 @@ namespace GameServer
 			GameId = Interlocked.Increment(ref nextGameId);
 			seats.Add(new Seat { Uid = session.Account.Id, Name = session.Account.Name, Card = new YACard(1, mode) });
 			var names = new List<string>(Tournaments.Robots);
-			names.Remove(session.Account.Name);
+			names.RemoveAll(n => { Account a = Accounts.Find(n); return a != null && !a.Robot; });
 			for (int i = 1; i < Math.Max(2, Math.Min(players, 4)); i++)
 			{
 				string name = names.Count > 0 ? names[random.Next(names.Count)] : "Robot" + i;
 				names.Remove(name);
-				seats.Add(new Seat { Uid = -(GameId * 10 + i), Name = name, Robot = true, Card = new YACard(1, mode) });
+				Account robot = Accounts.Robot(name);
+				seats.Add(new Seat { Uid = robot.Id, Name = robot.Name, Robot = true, Card = new YACard(1, mode) });
 			}
 		}
 
-		public bool Over { get { return over; } }
-
-		/// The table and the seat: S_ADD_GAME, then S_JOIN_SUCCESSFUL.
+		/// The table and the seat: the robots seated at it as players of the room (SAddPlayer, as
+		/// the client knows the players of a game by their uid and name; a robot the client
+		/// knows already gets its new game and status), S_ADD_GAME, then S_JOIN_SUCCESSFUL.
 		public void Open()
 		{
+			foreach (Seat s in seats)
+				if (s.Robot)
+				{
+					Account r = Accounts.Find(s.Name);
+					session.Send(Session.Versioned(new SAddPlayer(r.Id, Protocol.STATUS_PLAYING, r.Name, 0, r.Balance, false)
+					{
+						icon = "", guest = false, game = GameId, exp = r.Experience, personalStatusMsg = "", showcase = "",
+						avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
+					}, 2));
+					session.Send(new SUpdatePlayerGame(r.Id, GameId));
+					session.Send(new SUpdatePlayerStatus(r.Id, Protocol.STATUS_PLAYING, 0));
+				}
 			string[] players = new string[seats.Count];
 			for (int i = 0; i < seats.Count; i++)
 				players[i] = i + ":" + seats[i].Uid + ":" + Protocol.JOIN_STATUS_READY;
@@ -326,7 +344,7 @@ namespace GameServer
 			long pot = (long) bet * seats.Count;
 			int top = order[0].Card.getTotalPoints();
 			int winners = order.FindAll(x => x.Card.getTotalPoints() == top).Count;
-			var result = Session.Versioned(new SYARoundResult(5, 0, GameId, false, GameId, pot), 1);
+			var result = Session.Versioned(new SYARoundResult(ResultSeconds, 0, GameId, false, GameId, pot), 1);
 			result.roundTime = 0;
 			Account a = session.Account;
 			for (int i = 0; i < order.Count; i++)
@@ -334,35 +352,79 @@ namespace GameServer
 				Seat s = order[i];
 				int points = s.Card.getTotalPoints();
 				long gain = points == top ? pot / winners : 0;
-				int place = 1 + order.FindIndex(x => x.Card.getTotalPoints() == points);
+				// Places count from 0 (the client shows place + 1); equal scores share a place.
+				int place = order.FindIndex(x => x.Card.getTotalPoints() == points);
 				if (!s.Robot)
 				{
 					a.Balance += gain;
 					a.Played++;
-					if (place == 1)
+					if (place == 0)
 						a.Won++;
-					a.Experience += place == 1 ? 50 : 10;
+					a.Experience += place == 0 ? 50 : 10;
 					a.Level = 1 + a.Experience / 500;
 				}
-				result.add(place, s.Name, s.Robot ? 0 : a.Experience, place == 1 ? 50 : 10, 0, gain, false);
+				result.add(place, s.Name, s.Robot ? 0 : a.Experience, place == 0 ? 50 : 10, 0, gain, false);
 				result.entryHash[s.Name] = new YAResultEntry(s.Name, (short) points, (short) s.Card.getYathzeBonusCountTotal(), 0,
 					(short) s.Card.getTotalTopPoints(), (short) s.Card.getTotalBottomPoints());
 			}
 			Program.Log("dice " + GameId + ": over, " + order[0].Name + " first with " + top);
 			session.Send(result);
+			// The player sees the result at the table (the round's end); then the game is over.
+			var end = new Thread(delegate ()
+			{
+				Thread.Sleep(ResultSeconds * 1000);
+				lock (sync)
+					End();
+			});
+			end.IsBackground = true;
+			end.Start();
+		}
+
+		/// After the result: the game is over (S_GAME_FINISHED) and the table closes.
+		private void End()
+		{
+			if (closed)
+				return;
 			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_NORMAL));
+			Close();
 			session.DiceOver(this);
 		}
 
-		/// The player left the table: the game is over for the player.
-		public void Leave()
+		/// The table leaves the room: its players are free again (no table) and the game is
+		/// removed from the room's list.
+		private void Close()
+		{
+			closed = true;
+			foreach (Seat s in seats)
+			{
+				session.Send(new SUpdatePlayerGame(s.Uid, -1));
+				if (s.Robot)
+					session.Send(new SUpdatePlayerStatus(s.Uid, Protocol.STATUS_FREE, 0));
+			}
+			session.Send(new Msg.Int((short) Protocol.S_REMOVE_GAME, GameId));
+		}
+
+		/// The player left the table: the game is over for the player, who is set free unless
+		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers).
+		public void Leave(bool setFree = true)
 		{
 			lock (sync)
 			{
-				if (over)
+				if (closed)
 					return;
+				if (over)
+				{
+					// The result is shown: the game ends now.
+					End();
+					return;
+				}
 				over = true;
-				session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+				// Waiting at the table the client takes the game's end; playing, it is set free.
+				if (!started)
+					session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+				if (setFree)
+					session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+				Close();
 			}
 		}
 	}
@@ -380,14 +442,14 @@ namespace GameServer
 				case Protocol.C_ENQUEUE:
 				{
 					var c = (CEnqueue) m;
-					if (table != null && !table.Over)
+					if (table != null)
 						table.Leave();
 					table = new DiceTable(this, c.mode, c.bet, c.players);
 					table.Open();
 					return true;
 				}
 				case Protocol.C_UNQUEUE:
-					LeaveDice();
+					LeaveDice(false);
 					Send(new SUnqueue());
 					return true;
 				case Protocol.C_PAY_TRANSACTION:
@@ -428,10 +490,10 @@ namespace GameServer
 			SendBalance();
 		}
 
-		private void LeaveDice()
+		private void LeaveDice(bool setFree = true)
 		{
 			if (table != null)
-				table.Leave();
+				table.Leave(setFree);
 			table = null;
 		}
 	}

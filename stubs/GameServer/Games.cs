@@ -3,6 +3,7 @@
 // bingo tournaments (the dice table is in DiceTable.cs).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using com.selmeren.bingotournament.client.data;
 using com.selmeren.bingotournament.client.nio;
@@ -27,14 +28,61 @@ namespace GameServer
 
 		private static readonly Dictionary<int, int> playing = new Dictionary<int, int>();
 
+		/// The player as the room knows it; game is the table the player sits at, -1 for none.
 		private void SendMe()
 		{
 			Account a = Account;
 			Send(Versioned(new SAddPlayer(a.Id, Protocol.STATUS_FREE, a.Name, 0, a.Balance, false)
 			{
-				icon = "", guest = a.Guest, game = GameId, exp = a.Experience, personalStatusMsg = "", showcase = "",
+				icon = "", guest = a.Guest, game = -1, exp = a.Experience, personalStatusMsg = "", showcase = "",
 				avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
 			}, 2));
+		}
+
+		/// The players of each game's room (the sessions that have loaded on its port).
+		private static readonly Dictionary<int, int> inRoom = new Dictionary<int, int>();
+
+		/// The room list (S_UPDATE_ROOM_LIST, the whole list): the one room of the session's game,
+		/// keyed by its port, written in the order that SUpdateRoomList's reader takes (version 3).
+		private void SendRoomList()
+		{
+			bool dice = GameId == Protocol.GAME_ID_YATHZEE;
+			short port = (short) (dice ? Program.DicePort : Program.Port);
+			string name = dice ? "Dice" : "Bingo Tournament";
+			short players;
+			lock (inRoom)
+				players = (short) (inRoom.TryGetValue(GameId, out int n) ? n : 0);
+			Action<BinaryWriter, Action<BinaryWriter>> one = (w, value) =>
+			{
+				w.Write(1);
+				w.Write(port);
+				value(w);
+			};
+			Action<BinaryWriter> none = w => w.Write(-1);
+			Send(Versioned(new RawMsg((short) Protocol.S_UPDATE_ROOM_LIST, w =>
+			{
+				one(w, v => Msg.writeStringASCII(v, Program.Host));   // address
+				one(w, v => v.Write((sbyte) GameId));                 // gameId
+				one(w, v => Msg.writeStringASCII(v, "1"));            // serverVersion
+				one(w, v => Msg.writeString(v, name));                // name
+				one(w, v => Msg.writeString(v, name));                // shortName
+				one(w, v => Msg.writeStringASCII(v, "en"));           // lang
+				none(w);                                              // themeId
+				none(w);                                              // joinPrice
+				none(w);                                              // type
+				none(w);                                              // jackpot
+				none(w);                                              // jackpotLimit
+				one(w, v => v.Write(players));                        // players
+				one(w, v => Msg.writeBoolean(v, true));               // visible
+				one(w, v => Msg.writeBoolean(v, false));              // maintenance
+				none(w);                                              // deleted
+				Msg.writeBoolean(w, true);                            // full
+				none(w);                                              // maxPlayers
+				none(w);                                              // startTime
+				none(w);                                              // settings
+				none(w);                                              // minBalance
+				none(w);                                              // minLevel
+			}), 3));
 		}
 
 		private void SendLobby()

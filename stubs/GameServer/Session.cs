@@ -71,8 +71,7 @@ namespace GameServer
 			{
 				case Protocol.C_QUERY_PARAMS:
 				{
-					var q = (CQueryParams) m;
-					foreach (SParams chunk in Settings.Pack(Settings.For(q.platform, q.language)))
+					foreach (SParams chunk in Settings.Pack(Settings.For(GameId)))
 						Send(chunk);
 					Send(new Msg((short) Protocol.S_END_PARAMS));
 					break;
@@ -182,8 +181,11 @@ namespace GameServer
 			if (Account == null || loaded)
 				return;
 			loaded = true;
-			// During loading the client takes the players; the lobby's data goes to the free
-			// state that S_LOADED starts.
+			lock (inRoom)
+				inRoom[GameId] = (inRoom.TryGetValue(GameId, out int n) ? n : 0) + 1;
+			// During loading the client takes the room list and the players; the lobby's data
+			// goes to the free state that S_LOADED starts.
+			SendRoomList();
 			SendMe();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
@@ -192,6 +194,9 @@ namespace GameServer
 		private void Left()
 		{
 			LeaveGame();
+			if (loaded)
+				lock (inRoom)
+					inRoom[GameId]--;
 		}
 	}
 }

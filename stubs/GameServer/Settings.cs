@@ -1,6 +1,8 @@
 // Part of the game's server stand-in (no counterpart in the game): the settings (S_PARAMS) that
 // the client asks for after connecting, sent as the program reads them: "key \u0001 value" pairs,
-// gzipped, in chunks. Every URL points at the stand-in's own HTTP port on 127.0.0.1.
+// gzipped, in chunks. Every URL points at the stand-in's own HTTP port on 127.0.0.1. As the game's
+// rooms do, each game has its own settings besides the common ones: data/settings.txt, then
+// data/settings-<game id>.txt (42 the bingo tournaments, 33 the dice game).
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -13,23 +15,30 @@ namespace GameServer
 	{
 		private const int ChunkSize = 32 * 1024;
 
-		/// The settings of data/settings.txt, then the stand-in's own URLs and ports.
-		public static Dictionary<string, string> For(string platform, string language)
+		/// The settings of data/settings.txt, then those of the game's own file, then the
+		/// stand-in's own URLs and ports.
+		public static Dictionary<string, string> For(int gameId)
 		{
 			var all = new Dictionary<string, string>();
-			string file = Path.Combine(Program.DataDir, "settings.txt");
-			if (File.Exists(file))
-				foreach (string raw in File.ReadAllLines(file))
-				{
-					string line = raw.Trim();
-					int eq = line.IndexOf('=');
-					if (line.Length == 0 || line.StartsWith("#") || eq <= 0)
-						continue;
-					all[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
-				}
+			Read(Path.Combine(Program.DataDir, "settings.txt"), all);
+			Read(Path.Combine(Program.DataDir, "settings-" + gameId + ".txt"), all);
 			foreach (KeyValuePair<string, string> kv in Own())
 				all[kv.Key] = kv.Value;
 			return all;
+		}
+
+		private static void Read(string file, Dictionary<string, string> all)
+		{
+			if (!File.Exists(file))
+				return;
+			foreach (string raw in File.ReadAllLines(file))
+			{
+				string line = raw.Trim();
+				int eq = line.IndexOf('=');
+				if (line.Length == 0 || line.StartsWith("#") || eq <= 0)
+					continue;
+				all[line.Substring(0, eq).Trim()] = line.Substring(eq + 1).Trim();
+			}
 		}
 
 		private static Dictionary<string, string> Own()

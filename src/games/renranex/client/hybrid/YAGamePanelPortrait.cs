@@ -287,7 +287,14 @@ namespace games.renranex.client.hybrid
             // The card is rebuilt only when it does not exist yet or the game mode changed since
             // the last build; a repeat call in the same mode keeps the current card.
             if (yaCard != null && engine.getGameMode() == prevGameMode)
+            {
+                // The kept card is set up again for this game's players.
+                yaCard.SetPlayerCount(array.Length);
+                cardPart.Init(engine, array, myPlayerIndex);
+                yaCard.SetAvatarColors(array);
+                cardPart.update();
                 return;
+            }
             if (yaCard != null)
                 yaCard.DestroyAndReset();
 
