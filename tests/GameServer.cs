@@ -9,9 +9,12 @@ namespace Tests
 	{
 		static GameServer instance;
 		readonly Process process;
+		readonly string dll;
+		readonly string data;
 		readonly StringBuilder log = new StringBuilder();
 
-		/// The bingo game's port; the dice game's is two above it.
+		/// The bingo game's port; the dice game's is two above it (the chat's, given to the
+		/// clients, three).
 		public readonly int Port;
 		public int DicePort { get { return Port + 2; } }
 
@@ -35,10 +38,10 @@ namespace Tests
 			var dir = output;
 			while (dir != null && !File.Exists(Path.Combine(dir.FullName, "stubs", "GameServer", "GameServer.csproj")))
 				dir = dir.Parent;
-			string dll = Path.Combine(dir.FullName, "stubs", "GameServer", "bin", output.Parent.Name, output.Name, "GameServer.dll");
+			dll = Path.Combine(dir.FullName, "stubs", "GameServer", "bin", output.Parent.Name, output.Name, "GameServer.dll");
 
-			Port = FreePorts(3);
-			string data = FastData(Path.Combine(Path.GetDirectoryName(dll), "data"));
+			Port = FreePorts(4);
+			data = FastData(Path.Combine(Path.GetDirectoryName(dll), "data"));
 			var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
 			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data })
 				psi.ArgumentList.Add(a);
@@ -93,6 +96,8 @@ namespace Tests
 			{
 				if (!process.HasExited)
 					process.Kill();
+				process.WaitForExit(5000);
+				Directory.Delete(data, true);
 			}
 			catch (Exception)
 			{

@@ -1,10 +1,10 @@
 // Part of the game's server stand-in (no counterpart in the game): the dice game's table (game 33).
 // A player who queues (C_ENQUEUE) is seated at a new table with robot players (announced to the
-// client as players of the room); the join is paid, and when the player is ready the game starts: each in turn rolls the dice (the server rolls
-// them) up to three times, holding some (the holds are echoed), then writes a move on the card,
-// scored by the program's own YACard; when every card is full the round's result is sent, the
-// pot going to the highest score, and a few seconds later (or when the player leaves) the game is
-// over and the table leaves the room.
+// client as players of the room); the join is paid, and when the player is ready the game starts:
+// each in turn rolls the dice (the server rolls them) up to three times, holding some (the holds
+// are echoed), then writes a move on the card, scored by the program's own YACard; when every card
+// is full the round's result is sent, the pot going to the highest score, and a few seconds later
+// (or when the player leaves) the game is over and the table leaves the room.
 using System;
 using System.Collections.Generic;
 using System.IO;

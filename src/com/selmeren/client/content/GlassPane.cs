@@ -11,13 +11,31 @@ namespace com.selmeren.client.content
     /// </summary>
     public class GlassPane
     {
-        private readonly GlassPaneView view;
+        private readonly Client client;
+        private GlassPaneView view;
         private readonly List<IInternalDialog> dialogs = new List<IInternalDialog>();
 
         public GlassPane(Client client)
         {
-            view = GlassPaneView.Create(client);
-            view.GetGlassButton().onClick.AddListener(onGlassClicked);
+            this.client = client;
+        }
+
+        /// <summary>
+        /// The view lies under the main canvas, which a scene reload destroys with the dialogs on
+        /// it; the pane that the next Env takes over then builds its view anew (and update drops
+        /// the destroyed dialogs).
+        /// </summary>
+        private GlassPaneView View
+        {
+            get
+            {
+                if (view == null)
+                {
+                    view = GlassPaneView.Create(client);
+                    view.GetGlassButton().onClick.AddListener(onGlassClicked);
+                }
+                return view;
+            }
         }
 
         /// <summary>
@@ -59,7 +77,7 @@ namespace com.selmeren.client.content
                 }
                 dialogs.Remove(dialog);
                 dialogs.Add(dialog);
-                view.Add(dialog);
+                View.Add(dialog);
                 update();
                 return;
             }
@@ -85,7 +103,7 @@ namespace com.selmeren.client.content
             dialog.PrepareToHide();
             if (!dialog.IsNullOrDestroyed())
             {
-                view.Remove(dialog);
+                View.Remove(dialog);
             }
             update();
         }
@@ -118,7 +136,7 @@ namespace com.selmeren.client.content
         {
             dialog.prepareToShow();
             dialogs.Add(dialog);
-            view.Add(dialog);
+            View.Add(dialog);
             update();
         }
 
@@ -136,15 +154,15 @@ namespace com.selmeren.client.content
             dialogs.RemoveAll(d => d.IsNullOrDestroyed());
             if (dialogs.Count == 0)
             {
-                view.Reset();
-                view.SetFullScreen(false);
-                view.SetVisible(false);
+                View.Reset();
+                View.SetFullScreen(false);
+                View.SetVisible(false);
                 return;
             }
             IInternalDialog top = dialogs[dialogs.Count - 1];
-            view.SetVisible(true);
-            view.SetAfterComponent(top);
-            view.SetFullScreen(top.IsFullScreen());
+            View.SetVisible(true);
+            View.SetAfterComponent(top);
+            View.SetFullScreen(top.IsFullScreen());
         }
     }
 }
