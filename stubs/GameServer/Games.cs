@@ -31,12 +31,50 @@ namespace GameServer
 		/// The player as the room knows it; game is the table the player sits at, -1 for none.
 		private void SendMe()
 		{
+			Send(Player());
+		}
+
+		private SAddPlayer Player()
+		{
 			Account a = Account;
-			Send(Versioned(new SAddPlayer(a.Id, Protocol.STATUS_FREE, a.Name, 0, a.Balance, false)
+			return Versioned(new SAddPlayer(a.Id, Protocol.STATUS_FREE, a.Name, 0, a.Balance, false)
 			{
 				icon = "", guest = a.Guest, game = -1, exp = a.Experience, personalStatusMsg = "", showcase = "",
 				avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
-			}, 2));
+			}, 2);
+		}
+
+		/// The loaded sessions; those of a game's room know each other as its players (the chat
+		/// shows the lobby lines of the room's players only).
+		private static readonly List<Session> loadedSessions = new List<Session>();
+
+		/// The sessions of the room's other players (another account, the same game).
+		private List<Session> RoomOthers()
+		{
+			lock (loadedSessions)
+				return loadedSessions.FindAll(s => s != this && s.GameId == GameId && s.Account != null && s.Account.Id != Account.Id);
+		}
+
+		/// The newcomer takes the room's players (S_ADD_PLAYER) and they take the newcomer.
+		private void EnterRoom()
+		{
+			foreach (Session s in RoomOthers())
+			{
+				Send(s.Player());
+				s.Send(Player());
+			}
+			lock (loadedSessions)
+				loadedSessions.Add(this);
+		}
+
+		/// The room's other players are told that the player left (S_REMOVE_PLAYER).
+		private void LeaveRoom()
+		{
+			lock (loadedSessions)
+				loadedSessions.Remove(this);
+			if (Account != null)
+				foreach (Session s in RoomOthers())
+					s.Send(new Msg.Int((short) Protocol.S_REMOVE_PLAYER, Account.Id));
 		}
 
 		/// The players of each game's room (the sessions that have loaded on its port).

@@ -187,6 +187,7 @@ namespace GameServer
 			// goes to the free state that S_LOADED starts.
 			SendRoomList();
 			SendMe();
+			EnterRoom();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
 		}
@@ -195,8 +196,11 @@ namespace GameServer
 		{
 			LeaveGame();
 			if (loaded)
+			{
+				LeaveRoom();
 				lock (inRoom)
 					inRoom[GameId]--;
+			}
 		}
 	}
 }

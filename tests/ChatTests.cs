@@ -1,0 +1,184 @@
+using System.Diagnostics;
+using System.Net.Sockets;
+using System.Text;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	/// The lobby's chat against Debian's ngircd on the port that the server stand-in gives the
+	/// client (its --irc port), with a plain IRC client in the lobby's channel.
+	[Collection("engine")]
+	public class ChatTests
+	{
+		/// ngircd with stubs/GameServer/ngircd.conf on the port, run in the foreground; the test
+		/// fails when it is not installed or does not start.
+		static Process StartIrcServer(int port, string dir)
+		{
+			string ngircd = (Environment.GetEnvironmentVariable("PATH") ?? "").Split(Path.PathSeparator).Concat(new[] { "/usr/sbin", "/usr/local/sbin" })
+				.Where(d => d.Length > 0).Select(d => Path.Combine(d, "ngircd")).FirstOrDefault(File.Exists);
+			Assert.True(ngircd != null, "ngircd is missing: apt-get install ngircd");
+			string root = AppContext.BaseDirectory;
+			while (!File.Exists(Path.Combine(root, "stubs", "GameServer", "ngircd.conf")))
+				root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+			string conf = Path.Combine(dir, "ngircd.conf");
+			File.WriteAllLines(conf, File.ReadAllLines(Path.Combine(root, "stubs", "GameServer", "ngircd.conf"))
+				.Select(l => l.StartsWith("\tPorts = ") ? "\tPorts = " + port : l));
+			var psi = new ProcessStartInfo(ngircd) { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+			foreach (string a in new[] { "-n", "-f", conf })
+				psi.ArgumentList.Add(a);
+			var p = Process.Start(psi);
+			var log = new StringBuilder();
+			p.OutputDataReceived += (s, a) => { lock (log) log.AppendLine(a.Data); };
+			p.ErrorDataReceived += (s, a) => { lock (log) log.AppendLine(a.Data); };
+			p.BeginOutputReadLine();
+			p.BeginErrorReadLine();
+			var clock = Stopwatch.StartNew();
+			while (!p.HasExited && clock.Elapsed.TotalSeconds < 10)
+			{
+				try
+				{
+					using (new TcpClient("127.0.0.1", port))
+						return p;
+				}
+				catch (SocketException)
+				{
+					Thread.Sleep(100);
+				}
+			}
+			try
+			{
+				p.Kill();
+			}
+			catch (Exception)
+			{
+			}
+			lock (log)
+				Assert.Fail("ngircd did not take connections on port " + port + ":\n" + log);
+			return p;
+		}
+
+		/// A plain IRC client: lines are read on a thread of their own.
+		sealed class Irc : IDisposable
+		{
+			readonly TcpClient socket;
+			readonly StreamWriter writer;
+			readonly List<string> lines = new List<string>();
+
+			public Irc(int port, string nick)
+			{
+				socket = new TcpClient("127.0.0.1", port);
+				var stream = socket.GetStream();
+				writer = new StreamWriter(stream, new UTF8Encoding(false)) { NewLine = "\r\n", AutoFlush = true };
+				var reader = new StreamReader(stream, Encoding.UTF8);
+				new Thread(() =>
+				{
+					try
+					{
+						string line;
+						while ((line = reader.ReadLine()) != null)
+						{
+							if (line.StartsWith("PING "))
+								Send("PONG " + line.Substring(5));
+							lock (lines) lines.Add(line);
+						}
+					}
+					catch (Exception)
+					{
+					}
+				}) { IsBackground = true }.Start();
+				Send("NICK " + nick);
+				Send("USER " + nick + " 0 * :" + nick);
+			}
+
+			public void Send(string line)
+			{
+				lock (writer) writer.WriteLine(line);
+			}
+
+			public string Text
+			{
+				get { lock (lines) return string.Join("\n", lines); }
+			}
+
+			public void Dispose()
+			{
+				socket.Dispose();
+			}
+		}
+
+		/// Another player of the room: logged in to the game server (registered through the
+		/// Facebook sign-in stand-in) and loaded, so that the room knows it.
+		static TcpClient RoomPlayer(int port, string name)
+		{
+			var socket = new TcpClient("127.0.0.1", port);
+			var stream = socket.GetStream();
+			new Thread(() =>
+			{
+				var buf = new byte[4096];
+				try
+				{
+					while (stream.Read(buf, 0, buf.Length) > 0)
+					{
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}) { IsBackground = true }.Start();
+			var wire = new com.selmeren.nio.Connection(socket, null);
+			wire.send(new com.selmeren.client.nio.cmd.CFacebookLogin("fb" + name, "token" + name), true);
+			wire.send(new com.selmeren.client.nio.cmd.CFacebookRegister(name, "token" + name, false, 30), true);
+			wire.send(new com.selmeren.nio.Msg((short) com.selmeren.client.nio.Protocol.C_LOADED), true);
+			return socket;
+		}
+
+		[Fact]
+		public void ALineTypedInTheLobbyReachesTheChannelAndARoomPlayersLineShowsInTheLobby()
+		{
+			var server = GameServer.Instance;
+			string channel = "#lobby." + server.Port;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string dir = Directory.CreateTempSubdirectory("chat-test").FullName;
+			var ngircd = StartIrcServer(server.Port + 3, dir);
+			try
+			{
+				using var pal = RoomPlayer(server.Port, name);
+				using var irc = new Irc(server.Port + 3, name);
+				irc.Send("JOIN " + channel);
+				var clock = Stopwatch.StartNew();
+				while (!irc.Text.Contains(" 366 ") && clock.Elapsed.TotalSeconds < 10)
+					Thread.Sleep(50);
+				Assert.True(irc.Text.Contains(" 366 "), "the IRC client did not join " + channel + ":\n" + irc.Text);
+
+				using var e = new Engine(false, server.Port);
+				e.RunUntil("LoginView(Clone)", 60);
+				Assert.True(ScreenText.Type("LoginView(Clone)/login", "demo"));
+				Assert.True(ScreenText.Type("LoginView(Clone)/pass", "demo1234"));
+				Assert.True(ScreenText.Tap("LoginView(Clone)/play"));
+				e.RunUntil("chat(Clone)", 60);
+				e.RunUntil(s => irc.Text.Contains(":demo!"), 30);
+
+				// the lobby's line: typed, then sent with the chat's send button
+				Assert.True(ScreenText.Type("chat(Clone)/inputField", "hello from the lobby"));
+				Assert.True(ScreenText.Tap("chat(Clone)/chat"));
+				e.RunUntil(s => irc.Text.Contains("PRIVMSG " + channel + " :hello from the lobby"), 20);
+
+				irc.Send("PRIVMSG " + channel + " :hello from IRC");
+				e.RunUntil(s => s.Contains("PlayerSegment \"" + name + "\"") && s.Contains("\"hello from IRC\""), 20);
+			}
+			finally
+			{
+				try
+				{
+					ngircd.Kill();
+					ngircd.WaitForExit(5000);
+				}
+				catch (Exception)
+				{
+				}
+				Directory.Delete(dir, true);
+			}
+		}
+	}
+}
