@@ -155,7 +155,7 @@ namespace GameServer
 				{
 					mode = (sbyte) mode,
 					gsid = GameId,
-					moveTime = MoveSeconds,
+					moveTime = MoveSeconds * 1000,
 					jackpot = 0,
 					pot = (long) bet * seats.Count,
 					players = new YAPlayerItem[seats.Count],

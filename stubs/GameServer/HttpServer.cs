@@ -5,6 +5,7 @@
 // small picture for every player and takes uploads; anything else is 404.
 using System;
 using System.Collections.Specialized;
+using System.IO;
 using System.Net;
 using System.Security;
 using System.Text;
@@ -67,6 +68,12 @@ namespace GameServer
 				{
 					string name = q["name"];
 					body = Encoding.UTF8.GetBytes(Accounts.NameFree(name) ? "1" : "0:" + name + ":" + Suggest(name));
+				}
+				else if (path == "/products.xml")
+				{
+					// The coin packages of the shop, from the data folder.
+					body = File.ReadAllBytes(Path.Combine(Program.DataDir, "products.xml"));
+					type = "text/xml; charset=utf-8";
 				}
 				else if (path == "/avatars/upload")
 				{

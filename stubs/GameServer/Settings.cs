@@ -55,6 +55,7 @@ namespace GameServer
 				{ "URL_AVATAR_UPLOAD_PATH", http + "/avatars/upload" },
 				{ "ACHIEVS_ICONS_PATH", http + "/achievs/<size>/" },
 				{ "SELMEREN_API_URL", http + "/api/" },
+				{ "PRODUCT_URL", http + "/products.xml" },
 				{ "CHAT_IRC_PORT", Program.IrcPort.ToString() },
 				{ "CHAT_IRC_CHANNEL", "#lobby" },
 				{ "CHAT_IRC_PASSWORD", "" },
