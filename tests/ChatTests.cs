@@ -152,10 +152,7 @@ namespace Tests
 				Assert.True(irc.Text.Contains(" 366 "), "the IRC client did not join " + channel + ":\n" + irc.Text);
 
 				using var e = new Engine(false, server.Port);
-				e.RunUntil("LoginView(Clone)", 60);
-				Assert.True(ScreenText.Type("LoginView(Clone)/login", "demo"));
-				Assert.True(ScreenText.Type("LoginView(Clone)/pass", "demo1234"));
-				Assert.True(ScreenText.Tap("LoginView(Clone)/play"));
+				e.LogIn();
 				e.RunUntil("chat(Clone)", 60);
 				e.RunUntil(s => irc.Text.Contains(":demo!"), 30);
 

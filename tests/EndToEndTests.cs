@@ -7,14 +7,6 @@ namespace Tests
 	[Collection("engine")]
 	public class EndToEndTests
 	{
-		static void LogIn(Engine e)
-		{
-			e.RunUntil("LoginView(Clone)", 60);
-			Assert.True(ScreenText.Type("LoginView(Clone)/login", "demo"));
-			Assert.True(ScreenText.Type("LoginView(Clone)/pass", "demo1234"));
-			Assert.True(ScreenText.Tap("LoginView(Clone)/play"));
-		}
-
 		/// The lines of the screen (or of a part of it) under the first line that is the node.
 		static List<string> Under(IEnumerable<string> lines, string node)
 		{
@@ -44,7 +36,7 @@ namespace Tests
 		{
 			var server = GameServer.Instance;
 			using var e = new Engine(false, server.Port);
-			LogIn(e);
+			e.LogIn();
 			// the account's balance (the demo account starts with 10,000 and pays the stakes)
 			string lobby = e.RunUntil(s => s.Contains("Bronze Cup") && System.Text.RegularExpressions.Regex.IsMatch(s, "balance \"[1-9][0-9,]*\""), 60);
 			Assert.Contains("name \"Gold Cup\"", lobby);
@@ -58,7 +50,7 @@ namespace Tests
 		{
 			var server = GameServer.Instance;
 			using var e = new Engine(false, server.Port);
-			LogIn(e);
+			e.LogIn();
 			e.RunUntil("Bronze Cup", 60);
 			Assert.True(ScreenText.Tap("tournament_card(Clone)[0]/enter"));
 			e.RunUntil("buttonStart");
@@ -96,7 +88,7 @@ namespace Tests
 		{
 			var server = GameServer.Instance;
 			using var e = new Engine(true, server.DicePort);
-			LogIn(e);
+			e.LogIn();
 			e.RunUntil(s => s.Contains("normalBtn [button]") && s.Contains("TopBar(Clone)") && !s.Contains("PreloadPanel"), 60);
 			e.RunUntil(s => s.Contains("acceptText") || !ScreenText.Tap("panel_classics(Clone)/normalBtn") && false, 10);
 			Assert.True(ScreenText.Tap("YACreateGameDialogSimple/accept"));

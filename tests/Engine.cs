@@ -85,6 +85,15 @@ namespace Tests
 			}
 		}
 
+		/// Logs in by name and password from the login screen that the start shows.
+		public void LogIn(string name = "demo", string password = "demo1234")
+		{
+			RunUntil("LoginView(Clone)", 60);
+			Assert.True(ScreenText.Type("LoginView(Clone)/login", name));
+			Assert.True(ScreenText.Type("LoginView(Clone)/pass", password));
+			Assert.True(ScreenText.Tap("LoginView(Clone)/play"));
+		}
+
 		public static int FreePort()
 		{
 			var l = new TcpListener(IPAddress.Loopback, 0);

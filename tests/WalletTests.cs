@@ -18,10 +18,7 @@ namespace Tests
 		{
 			var server = GameServer.Instance;
 			using var e = new Engine(false, server.Port);
-			e.RunUntil("LoginView(Clone)", 60);
-			Assert.True(ScreenText.Type("LoginView(Clone)/login", "demo"));
-			Assert.True(ScreenText.Type("LoginView(Clone)/pass", "demo1234"));
-			Assert.True(ScreenText.Tap("LoginView(Clone)/play"));
+			e.LogIn();
 
 			var balance = new Regex("\n\\s*balance \"([1-9][0-9,]*)\"");
 			string amount = balance.Match(e.RunUntil(s => s.Contains("Bronze Cup") && s.Contains("buyCoins [button]") && balance.IsMatch(s), 60)).Groups[1].Value;
