@@ -43,7 +43,7 @@ namespace com.selmeren.bingotournament.client
             base.installDefaults();
 
             var stateCommon = new BTStateCommon();
-            var stateGameCommon = new BasicStateGameCommon(stateCommon);
+            var stateGameCommon = new BTStateGameCommon(stateCommon);
 
             // Round start and round end share one common game-state object, so they see the same
             // round data.
@@ -129,17 +129,15 @@ namespace com.selmeren.bingotournament.client
         {
         }
 
+        /// <summary>
+        /// The bingo game offers no watching of other games, so neither takes any action.
+        /// </summary>
         public override void snoopMove(Msg m)
         {
         }
 
-        /// <summary>
-        /// The game screen shows only the player's own round, so watching another game is left at
-        /// once.
-        /// </summary>
         public override void snoopOk(Msg m)
         {
-            addMsg(com.selmeren.client.nio.Protocol.MC_DESNOOP);
         }
 
         private static void ShowFeedbackDialogIfNeeded()

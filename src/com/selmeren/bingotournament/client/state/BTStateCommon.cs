@@ -8,8 +8,9 @@ namespace com.selmeren.bingotournament.client.state
 {
 	/// <summary>
 	/// Tournament data that may come in any state: the tournament types, the player's
-	/// tournaments, the active player counts and a newly started tournament. Everything else goes
-	/// to BasicStateCommon.
+	/// tournaments, the active player counts and a newly started tournament; and the player's
+	/// requests to start, continue or abandon a tournament (from the lobby or a stage's result).
+	/// Everything else goes to BasicStateCommon.
 	/// </summary>
 	public sealed class BTStateCommon : BasicStateCommon
 	{
@@ -31,6 +32,18 @@ namespace com.selmeren.bingotournament.client.state
 
 				case BTProtocol.S_ACTIVE_PLAYERS:
 					TournamentSettingsManager.Instance.UpdateActivePlayers(((SActivePlayers)m).players);
+					break;
+
+				case BTProtocol.C_START_TOURNAMENT:
+				case BTProtocol.C_CONTINUE_TOURNAMENT:
+					// The queue state is entered before the request goes out, so the server's
+					// answer (the round, or a failure) already finds it.
+					setState(State.GAME_QUEUE);
+					sendMsg(m);
+					break;
+
+				case BTProtocol.C_ABANDON_TOURNAMENT:
+					sendMsg(m);
 					break;
 
 				case BTProtocol.S_START_TOURNAMENT:

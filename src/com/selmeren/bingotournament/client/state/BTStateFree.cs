@@ -6,9 +6,9 @@ using com.selmeren.nio;
 namespace com.selmeren.bingotournament.client.state
 {
 	/// <summary>
-	/// The player is in the lobby. Starting or continuing a tournament puts the player in the
-	/// queue for an opponent; a round the player left running is restored. Ids not listed fall
-	/// through to the base free state.
+	/// The player is in the lobby: a round the player left running is restored. Starting or
+	/// continuing a tournament is BTStateCommon's; ids not listed fall through to the base free
+	/// state.
 	/// </summary>
 	public class BTStateFree : BasicStateFree
 	{
@@ -23,18 +23,6 @@ namespace com.selmeren.bingotournament.client.state
 		{
 			switch (m.getId())
 			{
-				case BTProtocol.C_START_TOURNAMENT:
-				case BTProtocol.C_CONTINUE_TOURNAMENT:
-					// The queue state is entered before the request goes out, so the server's
-					// answer (the round, or a failure) already finds it.
-					setState(State.GAME_QUEUE);
-					sendMsg(m);
-					break;
-
-				case BTProtocol.C_ABANDON_TOURNAMENT:
-					sendMsg(m);
-					break;
-
 				case BTProtocol.S_RESTORE_ROUND:
 					// The round is already running, so it goes straight to play without the
 					// round-start step.

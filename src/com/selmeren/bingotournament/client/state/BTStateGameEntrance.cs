@@ -1,5 +1,3 @@
-using com.selmeren.bingotournament.client.nio;
-using com.selmeren.bingotournament.client.nio.cmd;
 using com.selmeren.client.nio;
 using com.selmeren.client.state;
 using com.selmeren.nio;
@@ -13,11 +11,8 @@ namespace com.selmeren.bingotournament.client.state
 	/// </summary>
 	public class BTStateGameEntrance : BasicStateGameEntrance
 	{
-		private readonly BTListener gameListener;
-
 		public BTStateGameEntrance(BasicStateGameCommon state) : base(state)
 		{
-			gameListener = (BTListener)listener;
 		}
 
 		public override void processMessage(Msg m)
@@ -27,13 +22,6 @@ namespace com.selmeren.bingotournament.client.state
 				case Protocol.S_YOU_MAKE_MOVE:
 					setState(State.GAME_YOU_MOVE);
 					listener.youMakeMove(m);
-					break;
-
-				case BTProtocol.S_STAGE_FINISHED:
-					// The stage can end before its round starts, when the opponent leaves
-					// during the intro.
-					setState(State.GAME_ROUND_END);
-					gameListener.GameFinished((SStageFinished)m);
 					break;
 
 				default:

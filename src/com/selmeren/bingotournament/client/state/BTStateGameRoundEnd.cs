@@ -19,16 +19,6 @@ namespace com.selmeren.bingotournament.client.state
 		{
 			switch (m.getId())
 			{
-				case BTProtocol.C_START_TOURNAMENT:
-				case BTProtocol.C_CONTINUE_TOURNAMENT:
-					setState(State.GAME_QUEUE);
-					sendMsg(m);
-					break;
-
-				case BTProtocol.C_ABANDON_TOURNAMENT:
-					sendMsg(m);
-					break;
-
 				// The round is decided: balls, claims and marks that crossed the result are
 				// dropped.
 				case BTProtocol.S_BINGO_MOVE:

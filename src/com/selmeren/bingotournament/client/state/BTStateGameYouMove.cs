@@ -6,14 +6,14 @@ using com.selmeren.nio;
 namespace com.selmeren.bingotournament.client.state
 {
 	/// <summary>
-	/// The round is running: balls come in, claims are sent and judged, until the stage's result.
-	/// Anything else goes to the base move states.
+	/// The round is running: balls come in, claims are sent and judged, until the stage's result
+	/// (BTStateGameCommon). Anything else goes to the base move states.
 	/// </summary>
 	public class BTStateGameYouMove : BasicStateGameYouMove
 	{
 		private readonly BTListener gameListener;
 
-		public BTStateGameYouMove() : base(new BasicStateGameMove(new BasicStateGameCommon(new BTStateCommon())))
+		public BTStateGameYouMove() : base(new BasicStateGameMove(new BTStateGameCommon(new BTStateCommon())))
 		{
 			gameListener = (BTListener)listener;
 		}
@@ -37,13 +37,6 @@ namespace com.selmeren.bingotournament.client.state
 				case BTProtocol.C_CLAIM:
 				case BTProtocol.C_MARKED_CELLS:
 					sendMsg(m);
-					break;
-
-				case BTProtocol.S_STAGE_FINISHED:
-					// The state changes first, so balls or claims still under way are dropped by
-					// the round-end state.
-					setState(State.GAME_ROUND_END);
-					gameListener.GameFinished((SStageFinished)m);
 					break;
 
 				default:
