@@ -1,9 +1,10 @@
 // Stand-in for UnityEngine.Animator (Unity engine): keeps the parameters it is given. No clip
 // runs; what a prefab's controller does that the code waits for is given by its prefab sheet
 // (see PrefabSheet): when the animator is given a parameter (a trigger, a bool set true, an int
-// set to non-zero) that an "event" or "exit" line names for its object, the clip "plays" until
-// the next frame; then the animation event is sent to the scripts on the animator's object, and
-// the StateMachineBehaviours of the state get OnStateExit. An animator that is not active and
+// set to non-zero, or an int set to the value that a line names) that an "event", "exit" or
+// "scale" line names for its object, the clip "plays" until the next frame; then the animation
+// event is sent to the scripts on the animator's object, the StateMachineBehaviours of the state
+// get OnStateExit, and the object takes the scale that the clip ends with. An animator that is not active and
 // enabled by then drops the clip, as a disabled animator resets its controller.
 using System;
 using System.Collections.Generic;
@@ -37,6 +38,7 @@ namespace UnityEngine
 		{
 			m_Ints[name] = value;
 			if (value != 0) Play(name);
+			Play(name + "=" + value);
 		}
 
 		public void SetBool(string name, bool value)
@@ -134,6 +136,12 @@ namespace UnityEngine
 				a.m_Playing.Clear();
 				foreach (PrefabSheet.AnimatorLine l in ended)
 				{
+					if (l.IsScale)
+					{
+						float s = float.Parse(l.Target, System.Globalization.CultureInfo.InvariantCulture);
+						a.transform.localScale = new Vector3(s, s, s);
+						continue;
+					}
 					if (!l.IsExit)
 					{
 						foreach (MonoBehaviour mb in a.gameObject.GetComponents<MonoBehaviour>())

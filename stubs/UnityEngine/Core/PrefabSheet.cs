@@ -15,14 +15,18 @@
 //                             subclass answers
 //   field[i].member value     a member of entry i of an array of plain serializable objects
 //                             (inspector data): an enum name, a number, true/false or a word
-//   object a/b/c Type f=v ..  the prefab holds at that path below its root an object with a
-//                             Type whose fields have those values (made with the prefab, in the
-//                             order of the lines: the rows the code finds among children)
+//   object a/b/c Type f=v ..  the prefab holds at that path below its root ("." the root) an
+//                             object with a Type whose fields have those values (made with the
+//                             prefab, in the order of the lines: the rows the code finds among
+//                             children)
 //   event object param func   the Animator on the object of that name, given the parameter (a
-//                             trigger, a bool set true, an int set to non-zero), plays a clip
-//                             whose animation event calls func on the object's scripts
+//                             trigger, a bool set true, an int set to non-zero; "param=n" an int
+//                             set to n), plays a clip whose animation event calls func on the
+//                             object's scripts
 //   exit object param Type    the state that the parameter leads to has a StateMachineBehaviour
 //                             of that Type, which gets OnStateExit when the clip ends
+//   scale object param s      the clip that the parameter plays ends with the object at the
+//                             local scale s
 // (see Placeholders and Animator).
 using System;
 using System.Collections.Generic;
@@ -45,6 +49,7 @@ namespace UnityEngine
 		internal sealed class AnimatorLine
 		{
 			internal bool IsExit;
+			internal bool IsScale;
 			internal string Object;
 			internal string Parameter;
 			internal string Target;
@@ -68,8 +73,8 @@ namespace UnityEngine
 					sheet.m_Counts[parts[0]] = n;
 				else if (parts.Length >= 3 && parts[0] == "object")
 					sheet.m_Objects.Add(parts);
-				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit"))
-					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", Object = parts[1], Parameter = parts[2], Target = parts[3] });
+				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit" || parts[0] == "scale"))
+					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", IsScale = parts[0] == "scale", Object = parts[1], Parameter = parts[2], Target = parts[3] });
 				else if (parts.Length == 2 && s_Entry.IsMatch(parts[0]))
 				{
 					var m = s_Entry.Match(parts[0]);
@@ -105,7 +110,7 @@ namespace UnityEngine
 			return m_Counts.TryGetValue(field, out n) ? n : 0;
 		}
 
-		/// The "event" and "exit" lines of the animator on the object of that name.
+		/// The "event", "exit" and "scale" lines of the animator on the object of that name.
 		internal List<AnimatorLine> AnimatorLines(string objectName)
 		{
 			List<AnimatorLine> lines = new List<AnimatorLine>();
