@@ -1,6 +1,6 @@
 // Part of the game's server stand-in (no counterpart in the game): one stage of a bingo tournament,
-// played by a player against a robot opponent. Each gets a card; the balls are drawn at the
-// speeds of the tournament's phases; a claim is checked against the balls drawn, a false one is
+// played by two players who waited for the same tournament, or by a player against a robot
+// opponent. Each gets a card; the balls are drawn at the speeds of the tournament's phases; a claim is checked against the balls drawn, a false one is
 // punished as the tournament says; the stage ends when a player has the prizes that the win type
 // asks for, or when the balls run out (the one with more prizes wins, else a draw).
 using System;
@@ -14,7 +14,7 @@ using com.selmeren.nio;
 
 namespace GameServer
 {
-	public class BingoRound
+	public partial class BingoRound
 	{
 		public const int RobotUid = Protocol.PLAYER_ROBOT_UID;
 		private const int Center = 12;
@@ -23,6 +23,11 @@ namespace GameServer
 		private class Seat
 		{
 			public SRoundData.PlayerInfo Info;
+			public Session Session; // null for the robot
+			public Account Account;
+			public Tournament Tournament;
+			public long AwayUntil = -1; // the link dropped: the end of the time kept for the player
+			public int KickVotes;
 			public int Marked;
 			public int FalseClaims;
 			public long LockedUntil;
@@ -33,32 +38,70 @@ namespace GameServer
 		private static readonly Random random = new Random();
 
 		private readonly object sync = new object();
-		private readonly Session session;
-		private readonly Tournament tournament;
 		private readonly TournamentSettings settings;
-		private readonly Seat me;
-		private readonly Seat robot;
+		private readonly Seat[] seats;
+		private readonly Seat robot; // null when two players play
 		private readonly List<byte> balls = new List<byte>();
 		private readonly List<byte> bag = new List<byte>();
 		private volatile bool over;
 		private long robotClaimAt = -1;
 
-		public BingoRound(Session session, Tournament tournament, TournamentSettings settings)
+		/// The player of session a in tournament ta against the player of session b in tournament
+		/// tb, or against a robot when b is null.
+		public BingoRound(TournamentSettings settings, Session a, Tournament ta, Session b, Tournament tb)
 		{
-			this.session = session;
-			this.tournament = tournament;
 			this.settings = settings;
-			me = new Seat { Info = NewPlayer(session.Account.Id, session.Account.Name, session.Account.Experience) };
-			string robotName = Tournaments.Robots[random.Next(Tournaments.Robots.Length)];
-			if (robotName == session.Account.Name)
-				robotName += "2";
-			robot = new Seat { Info = NewPlayer(RobotUid, robotName, 0) };
-			robot.Info.exp = random.Next(50, 1500);
-			for (byte b = 1; b <= 75; b++)
-				bag.Add(b);
+			Seat first = NewSeat(a, ta);
+			Seat second;
+			if (b != null)
+				second = NewSeat(b, tb);
+			else
+			{
+				string robotName = Tournaments.Robots[random.Next(Tournaments.Robots.Length)];
+				if (robotName == a.Account.Name)
+					robotName += "2";
+				second = robot = new Seat { Info = NewPlayer(RobotUid, robotName, 0) };
+				robot.Info.exp = random.Next(50, 1500);
+			}
+			seats = new[] { first, second };
+			for (byte bl = 1; bl <= 75; bl++)
+				bag.Add(bl);
 		}
 
-		public long TournamentId { get { return tournament.id; } }
+		private Seat NewSeat(Session s, Tournament t)
+		{
+			return new Seat { Info = NewPlayer(s.Account.Id, s.Account.Name, s.Account.Experience), Session = s, Account = s.Account, Tournament = t };
+		}
+
+		/// Whether the session's player plays the tournament in this round.
+		public bool Plays(Session s, long tournamentId)
+		{
+			Seat seat = SeatOf(s);
+			return seat != null && seat.Tournament.id == tournamentId;
+		}
+
+		private Seat SeatOf(Session s)
+		{
+			return Array.Find(seats, x => x.Session == s);
+		}
+
+		private Seat Other(Seat s)
+		{
+			return seats[0] == s ? seats[1] : seats[0];
+		}
+
+		/// To the player of the seat, while the player's link is up.
+		private static void Send(Seat s, Msg m)
+		{
+			if (s.Session != null && s.AwayUntil < 0)
+				s.Session.Send(m);
+		}
+
+		private void SendAll(Msg m)
+		{
+			foreach (Seat s in seats)
+				Send(s, m);
+		}
 
 		private SRoundData.PlayerInfo NewPlayer(int uid, string name, long exp)
 		{
@@ -186,14 +229,14 @@ namespace GameServer
 		public void Start()
 		{
 			var data = new SRoundData();
-			data.players.Add(me.Info);
-			data.players.Add(robot.Info);
+			data.players.Add(seats[0].Info);
+			data.players.Add(seats[1].Info);
 			data.settings = settings;
 			data.timeUntilRoundStart = StartDelaySeconds;
-			session.Send(data);
+			SendAll(data);
 			var t = new Thread(Run);
 			t.IsBackground = true;
-			t.Name = "bingo-" + tournament.id;
+			t.Name = "bingo-" + seats[0].Tournament.id;
 			t.Start();
 		}
 
@@ -204,13 +247,21 @@ namespace GameServer
 				Thread.Sleep(StartDelaySeconds * 1000);
 				if (over)
 					return;
-				session.Send(new Msg((short) Protocol.S_YOU_MAKE_MOVE));
+				SendAll(new Msg((short) Protocol.S_YOU_MAKE_MOVE));
 				while (!over && bag.Count > 0)
 				{
 					long next = Now() + SpeedOf(balls.Count + 1);
 					while (!over && Now() < next)
 					{
 						Thread.Sleep(20);
+						if (Held())
+						{
+							// The draw and the robot wait while a player's link is down.
+							next += 20;
+							if (robotClaimAt >= 0)
+								robotClaimAt += 20;
+							continue;
+						}
 						RobotTick();
 					}
 					if (over)
@@ -222,14 +273,17 @@ namespace GameServer
 				while (!over && Now() < end)
 				{
 					Thread.Sleep(20);
-					RobotTick();
+					if (Held())
+						end += 20;
+					else
+						RobotTick();
 				}
 				lock (sync)
 				{
 					if (over)
 						return;
-					int mine = me.Prizes.Count, its = robot.Prizes.Count;
-					Finish(mine > its ? me.Info.uid : its > mine ? RobotUid : -1);
+					int first = seats[0].Prizes.Count, second = seats[1].Prizes.Count;
+					Finish(first > second ? seats[0].Info.uid : second > first ? seats[1].Info.uid : -1);
 				}
 			}
 			catch (Exception e)
@@ -246,14 +300,18 @@ namespace GameServer
 				byte ball = bag[i];
 				bag.RemoveAt(i);
 				balls.Add(ball);
-				// The robot marks the ball when it has it (now and then one ball late).
-				int drawn = Drawn(robot);
-				if (random.Next(10) < 9)
-					robot.Marked = drawn;
-				else
-					robot.Marked |= drawn & ~CellOf(robot, ball);
-				session.Send(new STBingoMove(ball, robot.Marked));
-				if (robotClaimAt < 0 && NewPrizes(robot, robot.Marked | (1 << Center)).Count > 0)
+				if (robot != null)
+				{
+					// The robot marks the ball when it has it (now and then one ball late).
+					int drawn = Drawn(robot);
+					if (random.Next(10) < 9)
+						robot.Marked = drawn;
+					else
+						robot.Marked |= drawn & ~CellOf(robot, ball);
+				}
+				foreach (Seat s in seats)
+					Send(s, new STBingoMove(ball, Other(s).Marked));
+				if (robot != null && robotClaimAt < 0 && NewPrizes(robot, robot.Marked | (1 << Center)).Count > 0)
 					robotClaimAt = Now() + random.Next(1500, 4500);
 			}
 		}
@@ -271,7 +329,7 @@ namespace GameServer
 		{
 			lock (sync)
 			{
-				if (over || robotClaimAt < 0 || Now() < robotClaimAt)
+				if (over || robot == null || robotClaimAt < 0 || Now() < robotClaimAt)
 					return;
 				robotClaimAt = -1;
 				robot.Marked = Drawn(robot);
@@ -290,22 +348,27 @@ namespace GameServer
 		}
 
 		/// C_MARKED_CELLS: the player's marks after a ball.
-		public void Marked(int cells)
-		{
-			lock (sync)
-				me.Marked = cells;
-		}
-
-		/// C_CLAIM from the player.
-		public void PlayerClaim(int cells)
+		public void Marked(Session s, int cells)
 		{
 			lock (sync)
 			{
-				if (over)
+				Seat seat = SeatOf(s);
+				if (seat != null)
+					seat.Marked = cells;
+			}
+		}
+
+		/// C_CLAIM from the player.
+		public void PlayerClaim(Session s, int cells)
+		{
+			lock (sync)
+			{
+				Seat seat = SeatOf(s);
+				if (over || seat == null)
 					return;
-				if (Now() < me.LockedUntil)
+				if (Now() < seat.LockedUntil)
 					return; // the claim button is locked; a claim while locked changes nothing
-				Claim(me, cells);
+				Claim(seat, cells);
 			}
 		}
 
@@ -347,8 +410,8 @@ namespace GameServer
 				s.Info.activeSanction = wrong;
 				s.Info.sanctionDuration = lockMs;
 				var m = new SFalseClaim { uid = s.Info.uid, type = wrong, lockDuration = lockMs, marked = s.Marked, claimed = claimed };
-				session.Send(m);
-				Program.Log("bingo " + tournament.id + ": false claim by " + s.Info.name + " (" + wrong + "), locked " + lockMs + " ms");
+				SendAll(m);
+				Program.Log("bingo " + seats[0].Tournament.id + ": false claim by " + s.Info.name + " (" + wrong + "), locked " + lockMs + " ms");
 				return;
 			}
 
@@ -362,26 +425,32 @@ namespace GameServer
 			s.Marked = marked;
 			s.Info.card.claimed = claimed;
 			s.Info.prizes = (byte) s.Prizes.Count;
-			session.Send(new SClaimed { uid = s.Info.uid, marked = marked, claimed = claimed, prizes = won.ToArray(), prizesCollectedTotal = s.Prizes.Count });
-			Program.Log("bingo " + tournament.id + ": " + s.Info.name + " claimed " + won.Count + " prize(s), " + s.Prizes.Count + " in all");
+			SendAll(new SClaimed { uid = s.Info.uid, marked = marked, claimed = claimed, prizes = won.ToArray(), prizesCollectedTotal = s.Prizes.Count });
+			Program.Log("bingo " + seats[0].Tournament.id + ": " + s.Info.name + " claimed " + won.Count + " prize(s), " + s.Prizes.Count + " in all");
 			if (s.Prizes.Count >= PrizesToWin())
 				Finish(s.Info.uid);
 			else if (s == robot && NewPrizes(robot, robot.Marked).Count > 0)
 				robotClaimAt = Now() + random.Next(1500, 4500);
 		}
 
-		/// The player left: the stage goes to the robot.
-		public void Abandon()
+		/// The player left: the stage goes to the opponent.
+		public void Abandon(Session s)
 		{
 			lock (sync)
-				if (!over)
-					Finish(RobotUid);
+			{
+				Seat seat = SeatOf(s);
+				if (!over && seat != null)
+					Finish(Other(seat).Info.uid);
+			}
 		}
 
 		private void Finish(int winner)
 		{
 			over = true;
-			session.BingoStageOver(this, tournament, settings, winner, robot.Info);
+			Forget();
+			foreach (Seat s in seats)
+				if (s.Session != null)
+					s.Session.BingoStageOver(this, s.Account, s.Tournament, settings, winner, Other(s).Info);
 		}
 	}
 }

@@ -204,19 +204,26 @@ namespace GameServer
 				case BTProtocol.C_ABANDON_TOURNAMENT:
 				{
 					long id = ((Msg.LongM) m).Value;
-					if (round != null && round.TournamentId == id)
-						round.Abandon();
+					if (round != null && round.Plays(this, id))
+						round.Abandon(this);
 					Tournaments.Remove(Account, id);
 					SendTournaments();
 					return true;
 				}
 				case BTProtocol.C_CLAIM:
 					if (round != null)
-						round.PlayerClaim(((Msg.Int) m).Value);
+						round.PlayerClaim(this, ((Msg.Int) m).Value);
 					return true;
 				case BTProtocol.C_MARKED_CELLS:
 					if (round != null)
-						round.Marked(((Msg.Int) m).Value);
+						round.Marked(this, ((Msg.Int) m).Value);
+					return true;
+				case Protocol.C_UNQUEUE:
+					LeaveQueue();
+					return true;
+				case Protocol.C_KICK_VOTE:
+					if (round != null)
+						round.KickVote(this, ((Msg.Int) m).Value);
 					return true;
 				default:
 					return false;
@@ -228,7 +235,7 @@ namespace GameServer
 			TournamentSettings s = Tournaments.Find(settingsId);
 			int reason = -1;
 			Tournament t = null;
-			if (Account == null || round != null)
+			if (Account == null || round != null || waiting != null)
 				reason = 4; // server error: not logged in, or already playing
 			else if (s == null)
 				reason = 0;
@@ -246,44 +253,43 @@ namespace GameServer
 			Account.Balance -= s.stake;
 			Send(new SStartTournament { tournament = t });
 			SendBalance();
-			PlayStage(t, s);
+			Enqueue(t, s, s.stake);
 		}
 
 		private void ContinueTournament(long id)
 		{
 			Tournament t = Account == null ? null : Tournaments.Get(Account, id);
 			TournamentSettings s = t == null ? null : Tournaments.Find(t.settingsId);
-			if (t == null || s == null || round != null)
+			if (t == null || s == null || round != null || waiting != null)
 			{
 				Send(new Msg.Int(BTProtocol.S_START_TOURNAMENT_FAILED, t == null ? 5 : 4));
 				return;
 			}
-			PlayStage(t, s);
+			Enqueue(t, s, 0);
 		}
 
-		private void PlayStage(Tournament t, TournamentSettings s)
+		/// The player takes a seat in the round (the caller starts it).
+		private void PlayStage(BingoRound r, Tournament t, TournamentSettings s)
 		{
 			t.lastTimePlayed = Tournaments.Now();
-			round = new BingoRound(this, t, s);
+			round = r;
 			lock (playing)
 			{
 				int n;
 				playing[s.id] = (playing.TryGetValue(s.id, out n) ? n : 0) + 1;
 			}
 			Program.Log("[" + Id + "] " + Account.Name + " plays stage " + (t.currentStage + 1) + " of tournament " + t.id);
-			round.Start();
 		}
 
 		/// The stage's result: the tournament moves on a stage, pays out, or ends; then the game
-		/// is over (S_GAME_FINISHED) and the player is free again.
-		public void BingoStageOver(BingoRound r, Tournament t, TournamentSettings s, int winner, SRoundData.PlayerInfo opponent)
+		/// is over (S_GAME_FINISHED) and the player is free again. The session may be one whose
+		/// link has dropped (the player's account still takes the result).
+		public void BingoStageOver(BingoRound r, Account a, Tournament t, TournamentSettings s, int winner, SRoundData.PlayerInfo opponent)
 		{
-			if (round != r)
-				return;
-			round = null;
+			if (round == r)
+				round = null;
 			lock (playing)
 				playing[s.id] = Math.Max(0, playing[s.id] - 1);
-			Account a = Account;
 			var stage = new Tournament.Stage(t.currentStage, t.id, opponent.uid, t.lastTimePlayed);
 			stage.opponentName = opponent.name;
 			stage.opponentExp = opponent.exp;
@@ -318,7 +324,7 @@ namespace GameServer
 		private void LeaveGame()
 		{
 			if (round != null)
-				round.Abandon();
+				round.Abandon(this);
 			LeaveDice();
 		}
 	}

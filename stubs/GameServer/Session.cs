@@ -54,6 +54,7 @@ namespace GameServer
 			{
 				if (pinger != null)
 					pinger.Dispose();
+				DropOut();
 				Left();
 				Wire.Close();
 				Program.Log("[" + Id + "] disconnected");
@@ -190,6 +191,7 @@ namespace GameServer
 			EnterRoom();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
+			Rejoin();
 		}
 
 		private void Left()
