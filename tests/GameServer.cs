@@ -43,7 +43,7 @@ namespace Tests
 			Port = FreePorts(4);
 			data = FastData(Path.Combine(Path.GetDirectoryName(dll), "data"));
 			var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data })
+			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data, "--timed-gift-seconds", "3" })
 				psi.ArgumentList.Add(a);
 			process = Process.Start(psi);
 			process.OutputDataReceived += (s, a) => { lock (log) log.AppendLine(a.Data); };

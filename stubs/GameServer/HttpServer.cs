@@ -134,6 +134,9 @@ namespace GameServer
 					Action(x, "createGuestResult", "result", "1", "name", a.Name, "encryptedPassword", a.Password);
 					break;
 				}
+				case "gifts":
+					Gifts.Actions(x, q);
+					break;
 				default:
 					Action(x, "debug", "message", "unknown action " + q["action"]);
 					break;
@@ -141,7 +144,7 @@ namespace GameServer
 			return x.Append("</actions>").ToString();
 		}
 
-		private static void Action(StringBuilder x, string type, params string[] fields)
+		internal static void Action(StringBuilder x, string type, params string[] fields)
 		{
 			x.Append("<action><type>").Append(type).Append("</type>");
 			for (int i = 0; i + 1 < fields.Length; i += 2)

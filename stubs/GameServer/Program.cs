@@ -3,8 +3,9 @@
 // message classes, with only the logic that lets the program run. It also serves, on its HTTP
 // port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
 //
-// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]
-// Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT (as the options).
+// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--quiet]
+// Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT, GAME_TIMED_GIFT_SECONDS
+// (as the options).
 // As the game's rooms do, each game has its own port: the bingo tournaments (game 42) on --port,
 // the dice game (game 33) on --dice-port.
 using System;
@@ -30,6 +31,7 @@ namespace GameServer
 			Port = EnvInt("GAME_PORT", Port);
 			HttpPort = EnvInt("GAME_HTTP_PORT", Port + 1);
 			IrcPort = EnvInt("GAME_IRC_PORT", IrcPort);
+			Gifts.TimedSeconds = EnvInt("GAME_TIMED_GIFT_SECONDS", Gifts.TimedSeconds);
 			DataDir = Path.Combine(AppContext.BaseDirectory, "data");
 			bool httpGiven = Environment.GetEnvironmentVariable("GAME_HTTP_PORT") != null;
 			bool diceGiven = Environment.GetEnvironmentVariable("GAME_DICE_PORT") != null;
@@ -44,8 +46,9 @@ namespace GameServer
 					case "--irc": IrcPort = int.Parse(args[++i]); break;
 					case "--data": DataDir = args[++i]; break;
 					case "--quiet": Quiet = true; break;
+					case "--timed-gift-seconds": Gifts.TimedSeconds = int.Parse(args[++i]); break;
 					default:
-						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]");
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--quiet]");
 						return 2;
 				}
 			}

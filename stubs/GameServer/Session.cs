@@ -142,6 +142,9 @@ namespace GameServer
 				case Protocol.C_REQ_BANK_BALANCE:
 					SendBalance();
 					break;
+				case Protocol.C_CLAIM_GIFT:
+					ClaimGift();
+					break;
 				case Protocol.C_LOGOUT:
 					Left();
 					Account = null;
@@ -190,6 +193,7 @@ namespace GameServer
 			EnterRoom();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
+			GiftsOnLoad();
 		}
 
 		private void Left()
