@@ -13,7 +13,7 @@ namespace Tests
 	{
 		/// ngircd with stubs/GameServer/ngircd.conf on the port, run in the foreground; the test
 		/// fails when it is not installed or does not start.
-		static Process StartIrcServer(int port, string dir)
+		internal static Process StartIrcServer(int port, string dir)
 		{
 			string ngircd = (Environment.GetEnvironmentVariable("PATH") ?? "").Split(Path.PathSeparator).Concat(new[] { "/usr/sbin", "/usr/local/sbin" })
 				.Where(d => d.Length > 0).Select(d => Path.Combine(d, "ngircd")).FirstOrDefault(File.Exists);
@@ -59,7 +59,7 @@ namespace Tests
 		}
 
 		/// A plain IRC client: lines are read on a thread of their own.
-		sealed class Irc : IDisposable
+		internal sealed class Irc : IDisposable
 		{
 			readonly TcpClient socket;
 			readonly StreamWriter writer;
@@ -109,7 +109,7 @@ namespace Tests
 
 		/// Another player of the room: logged in to the game server (registered through the
 		/// Facebook sign-in stand-in) and loaded, so that the room knows it.
-		static TcpClient RoomPlayer(int port, string name)
+		internal static TcpClient RoomPlayer(int port, string name)
 		{
 			var socket = new TcpClient("127.0.0.1", port);
 			var stream = socket.GetStream();

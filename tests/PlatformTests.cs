@@ -23,5 +23,47 @@ namespace Tests
 			Assert.True(ScreenText.Tap("BTSubHeader(Clone)/timedGift/collect"));
 			e.RunUntil(s => s.Contains("dialogTitle \"Your gift\"") && s.Contains("balance \"10,600\""), 20);
 		}
+
+		/// The lobby's chat commands: "/me" shows the action line, a bare "/msg" its usage line,
+		/// "/msg name text" reaches the player in private and opens the private chat, and a name
+		/// that no player has is told (C_IS_PLAYER_ONLINE).
+		[Fact]
+		public void MeMsgAndTheirUsageLinesWorkInTheLobbysChat()
+		{
+			var server = GameServer.Instance;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			string dir = Directory.CreateTempSubdirectory("chat-test").FullName;
+			var ngircd = ChatTests.StartIrcServer(server.Port + 3, dir);
+			try
+			{
+				using var pal = ChatTests.RoomPlayer(server.Port, name);
+				using var irc = new ChatTests.Irc(server.Port + 3, name);
+				using var e = new Engine(false, server.Port);
+				e.LogIn();
+				e.RunUntil("chat(Clone)", 60);
+				e.RunUntil(s => irc.Text.Contains(" 001 "), 20);
+				Action<string> say = line =>
+				{
+					Assert.True(ScreenText.Type("chat(Clone)/inputField", line));
+					Assert.True(ScreenText.Tap("chat(Clone)/chat"));
+				};
+				say("/me waves");
+				e.RunUntil(s => s.Contains("PlayerSegment \"demo\"") && s.Contains("TextSegment[2] \"waves\""), 20);
+				say("/msg");
+				e.RunUntil("TextSegment \"You must specify a nickname or channel!\"", 10);
+				say("/msg " + name + " psst");
+				e.RunUntil(s => irc.Text.Contains("PRIVMSG " + name + " :psst"), 20);
+				Assert.True(ScreenText.Tap("privateChatToggle(Clone)/toggle"));
+				e.RunUntil("TextSegment[2] \"psst\"", 10);
+				say("/msg nobody" + name + " hi");
+				e.RunUntil("There is no player named nobody" + name, 10);
+			}
+			finally
+			{
+				ngircd.Kill();
+				ngircd.WaitForExit(5000);
+				Directory.Delete(dir, true);
+			}
+		}
 	}
 }

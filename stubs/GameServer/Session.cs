@@ -145,6 +145,9 @@ namespace GameServer
 				case Protocol.C_CLAIM_GIFT:
 					ClaimGift();
 					break;
+				case Protocol.C_IS_PLAYER_ONLINE:
+					IsPlayerOnline(((Msg.Str) m).value);
+					break;
 				case Protocol.C_LOGOUT:
 					Left();
 					Account = null;
