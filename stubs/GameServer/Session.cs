@@ -143,6 +143,12 @@ namespace GameServer
 				case Protocol.C_REQ_BANK_BALANCE:
 					SendBalance();
 					break;
+				case Protocol.C_CLAIM_GIFT:
+					ClaimGift();
+					break;
+				case Protocol.C_IS_PLAYER_ONLINE:
+					IsPlayerOnline(((Msg.Str) m).value);
+					break;
 				case Protocol.C_LOGOUT:
 					Left();
 					Account = null;
@@ -192,6 +198,7 @@ namespace GameServer
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
 			Rejoin();
+			GiftsOnLoad();
 		}
 
 		private void Left()
