@@ -1,4 +1,6 @@
 using System.Text.RegularExpressions;
+using com.selmeren.client;
+using com.selmeren.client.data;
 using UnityEngine.UI;
 using Xunit;
 
@@ -12,9 +14,10 @@ namespace Tests
 		/// Logged in, the lobby's buy-coins button opens the shop on its credits tab, which shows
 		/// the account's balance as the lobby's top bar does and the server's products. Buying one
 		/// fails, as the store is not paid: the payment popup says so, and OK closes the shop with
-		/// the balance unchanged.
+		/// the balance unchanged. The shop opened again, the next purchase reaches the store and
+		/// fails the same way.
 		[Fact]
-		public void TheShopShowsTheBalanceAndTheServersProductsAndAnUnpaidPurchaseFails()
+		public void TheShopShowsTheBalanceAndTheServersProductsAndEachUnpaidPurchaseFails()
 		{
 			var server = GameServer.Instance;
 			using var e = new Engine(false, server.Port);
@@ -22,20 +25,36 @@ namespace Tests
 
 			var balance = new Regex("\n\\s*balance \"([1-9][0-9,]*)\"");
 			string amount = balance.Match(e.RunUntil(s => s.Contains("Bronze Cup") && s.Contains("buyCoins [button]") && balance.IsMatch(s), 60)).Groups[1].Value;
-			Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
-			string shop = e.RunUntil("PaymentDialog(Clone)", 10);
-			Assert.Contains("moneyButtonText \"Credits\"", shop);
-			e.RunUntil("currentBalanceText \"" + amount + "\"", 10);
+			for (int purchase = 0; purchase < 2; purchase++)
+			{
+				Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
+				string shop = e.RunUntil("PaymentDialog(Clone)", 10);
+				Assert.Contains("moneyButtonText \"Credits\"", shop);
+				e.RunUntil("currentBalanceText \"" + amount + "\"", 10);
 
-			// coins_small of data/products.xml: its price and text.
-			var item = new Regex("\n\\s*(ShopItem\\(Clone\\)(\\[\\d+\\])?)\n\\s*buyButton \\[button\\]\n\\s*buyButtonText \"0.99\"\n\\s*itemIcons\n\\s*textLabel \"1,000 coins\"");
-			string label = item.Match(e.RunUntil(s => item.IsMatch(s), 10)).Groups[1].Value;
-			Assert.True(ScreenText.Tap("PaymentDialog(Clone)/moneyContainer/" + label + "/buyButton"));
-			e.RunUntil(s => Regex.IsMatch(s, "\n\\s*statusLabel \"Purchase failed! [^\"\n]*coins_small") && s.Contains("okButton [button]"), 10);
-			Assert.True(ScreenText.Tap("InfoPopup(Clone)/okButton"));
-			e.RunUntil(s => !s.Contains("PaymentDialog(Clone)") && !s.Contains("InfoPopup(Clone)"), 10);
+				// coins_small of data/products.xml: its price and text.
+				var item = new Regex("\n\\s*(ShopItem\\(Clone\\)(\\[\\d+\\])?)\n\\s*buyButton \\[button\\]\n\\s*buyButtonText \"0.99\"\n\\s*itemIcons\n\\s*textLabel \"1,000 coins\"");
+				string label = item.Match(e.RunUntil(s => item.IsMatch(s), 10)).Groups[1].Value;
+				Assert.True(ScreenText.Tap("PaymentDialog(Clone)/moneyContainer/" + label + "/buyButton"));
+				e.RunUntil(s => Regex.IsMatch(s, "\n\\s*statusLabel \"Purchase failed! [^\"\n]*coins_small was not paid") && s.Contains("okButton [button]"), 10);
+				Assert.True(ScreenText.Tap("InfoPopup(Clone)/okButton"));
+				e.RunUntil(s => !s.Contains("PaymentDialog(Clone)") && !s.Contains("InfoPopup(Clone)"), 10);
+			}
 			e.Frames(60);
 			Assert.Equal(amount, balance.Match(ScreenText.Print()).Groups[1].Value);
+		}
+
+		/// Opening the shop asks the web API for its access token (the video reward's calls carry
+		/// it), which the server's HTTP side gives for the player's id and password.
+		[Fact]
+		public void OpeningTheShopGetsTheWebApisAccessToken()
+		{
+			var server = GameServer.Instance;
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil(s => s.Contains("buyCoins [button]") && !s.Contains("PreloadPanel"), 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
+			e.RunUntil(s => !string.IsNullOrEmpty(Env.GetString(DefaultKeySet.SELMEREN_API_ACCESS_TOKEN, null)), 10);
 		}
 	}
 }

@@ -128,6 +128,18 @@ namespace GameServer
 			}
 		}
 
+		/// The account with this id and password (the API's access token request), else null.
+		public static Account LoginById(string id, string password)
+		{
+			lock (byName)
+			{
+				foreach (Account a in byName.Values)
+					if (a.Id.ToString() == id && !a.Robot && a.Password == password)
+						return a;
+				return null;
+			}
+		}
+
 		public static Account RegisterFacebook(string facebookId, string name)
 		{
 			lock (byName)

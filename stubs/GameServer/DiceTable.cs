@@ -478,6 +478,12 @@ namespace GameServer
 						table.PlayerMove(c.col, c.row);
 					return true;
 				}
+				case Protocol.C_BUY_GAME_ITEM:
+					BuyItem(((Msg.Int) m).Value);
+					return true;
+				case Protocol.C_ACTIVATE_GAME_ITEM:
+					ActivateItem(((Msg.Int) m).Value);
+					return true;
 				default:
 					return false;
 			}

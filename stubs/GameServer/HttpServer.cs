@@ -2,7 +2,8 @@
 // settings point the client at. /elritec answers the Elritec calls (the server's SElritecCall
 // URLs and the client's own version check) with the <actions> XML that the client reads;
 // /scripts/checkname answers the name check ("1" or "0:message:suggestions"); /avatars serves a
-// small picture for every player and takes uploads; anything else is 404.
+// small picture for every player and takes uploads; /api/accesstokens gives the web API's token
+// (other /api calls are a JSON error); anything else is 404.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -75,6 +76,13 @@ namespace GameServer
 					body = File.ReadAllBytes(Path.Combine(Program.DataDir, "products.xml"));
 					type = "text/xml; charset=utf-8";
 				}
+				else if (path == "/api/accesstokens")
+				{
+					// The web API's token, for the player's id and (encrypted) password.
+					bool known = Accounts.LoginById(q["userId"], q["password"]) != null;
+					body = Encoding.UTF8.GetBytes(known ? "{\"accessToken\":\"" + Guid.NewGuid().ToString("N") + "\"}" : "{\"error\":\"Wrong user or password\"}");
+					type = "application/json";
+				}
 				else if (path == "/avatars/upload")
 				{
 					body = Encoding.UTF8.GetBytes("1");
@@ -87,7 +95,8 @@ namespace GameServer
 				else
 				{
 					status = 404;
-					body = Encoding.UTF8.GetBytes("not found");
+					// The web API's callers read every answer as JSON.
+					body = Encoding.UTF8.GetBytes(path.StartsWith("/api/") ? "{\"error\":\"not found\"}" : "not found");
 				}
 			}
 			catch (Exception e)

@@ -188,6 +188,7 @@ namespace GameServer
 			SendRoomList();
 			SendMe();
 			EnterRoom();
+			SendItems();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
 		}

@@ -54,7 +54,7 @@ namespace GameServer
 				{ "VIP_FOTOS_PATH", http + "/avatars/<size>/<name>.png" },
 				{ "URL_AVATAR_UPLOAD_PATH", http + "/avatars/upload" },
 				{ "ACHIEVS_ICONS_PATH", http + "/achievs/<size>/" },
-				{ "SELMEREN_API_URL", http + "/api/" },
+				{ "SELMEREN_API_URL", http + "/api" },
 				{ "PRODUCT_URL", http + "/products.xml" },
 				{ "CHAT_IRC_PORT", Program.IrcPort.ToString() },
 				{ "CHAT_IRC_CHANNEL", "#lobby" },

@@ -85,7 +85,7 @@ namespace com.selmeren.billing
         {
             if (controller != null)
             {
-                controller.StorePurchaseCancelled(error);
+                controller.StorePurchaseFailed(error);
             }
         }
     }

@@ -323,6 +323,20 @@ namespace com.selmeren.billing
             }
         }
 
+        /// <summary>
+        /// The store has not taken the payment. It takes the next purchase once it has answered
+        /// its inventory again.
+        /// </summary>
+        internal void StorePurchaseFailed(string error)
+        {
+            StorePurchaseCancelled(error);
+            if (!billing.WaitingForProducts)
+            {
+                billing.WaitingForProducts = true;
+                billing.RequestProductsById(products.Keys);
+            }
+        }
+
         internal void StorePurchaseCancelled(string error)
         {
             Logger.info("[BillingController] purchase cancelled: " + error);
