@@ -9,13 +9,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Threading;
-using com.selmeren.bingotournament.client;
-using com.selmeren.client;
-using com.selmeren.client.gui.ugui;
-using games.renranex.client;
-using Plugins.Facebook;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Host
@@ -47,8 +41,8 @@ namespace Host
 			}
 
 			EngineLoop.ApplicationIdentifier = dice ? "games.renranex" : "com.selmeren.bingotournament";
-			EngineLoop.SceneBuilder = delegate { BuildScene(); };
-			BuildScene();
+			EngineLoop.SceneBuilder = delegate { Scene.Build(dice, server, port); };
+			Scene.Build(dice, server, port);
 
 			// Standard input is read on its own thread; its commands run between frames.
 			var commands = new BlockingCollection<string>();
@@ -82,35 +76,6 @@ namespace Host
 			}
 			Console.Out.Flush();
 			return 0;
-		}
-
-		/// The scene's own objects, as the game's scene has them.
-		private static void BuildScene()
-		{
-			var camera = new GameObject("Main Camera");
-			camera.AddComponent<Camera>();
-
-			var canvas = new GameObject("Main Canvas");
-			canvas.AddComponent<Canvas>();
-			canvas.AddComponent<MyCanvasScaler>();
-			var rootPane = new GameObject("JRootPane");
-			rootPane.transform.SetParent(canvas.transform, false);
-
-			new GameObject("Listeners");
-
-			var eventSystem = new GameObject("EventSystem");
-			eventSystem.AddComponent<EventSystem>();
-
-			// The scene's managers that the code reaches through their static instance.
-			new GameObject("SpriteManager").AddComponent<SpriteManager>();
-			new GameObject("FacebookConnector").AddComponent<FacebookConnector>();
-
-			var game = new GameObject(dice ? "PDClient" : "BTClient");
-			game.SetActive(false);
-			ClientBehaviour behaviour = dice ? (ClientBehaviour) game.AddComponent<PDBehaviour>() : game.AddComponent<BTBehaviour>();
-			behaviour.Server = server;
-			behaviour.Port = port;
-			game.SetActive(true);
 		}
 
 		/// One line of standard input; true to quit.

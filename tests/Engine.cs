@@ -1,11 +1,7 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
-using com.selmeren.bingotournament.client;
-using com.selmeren.client;
-using games.renranex.client;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -19,38 +15,12 @@ namespace Tests
 	/// afterwards.
 	public sealed class Engine : IDisposable
 	{
-		private readonly bool dice;
-		private readonly int port;
-
 		public Engine(bool dice, int port)
 		{
 			Clear();
-			this.dice = dice;
-			this.port = port;
 			EngineLoop.ApplicationIdentifier = dice ? "games.renranex" : "com.selmeren.bingotournament";
-			EngineLoop.SceneBuilder = delegate { BuildScene(); };
-			BuildScene();
-		}
-
-		/// The scene's own objects, as host/ builds them.
-		private void BuildScene()
-		{
-			var camera = new GameObject("Main Camera");
-			camera.AddComponent<Camera>();
-			var canvas = new GameObject("Main Canvas");
-			canvas.AddComponent<Canvas>();
-			canvas.AddComponent<MyCanvasScaler>();
-			new GameObject("JRootPane").transform.SetParent(canvas.transform, false);
-			new GameObject("Listeners");
-			new GameObject("EventSystem").AddComponent<EventSystem>();
-			new GameObject("SpriteManager").AddComponent<com.selmeren.client.gui.ugui.SpriteManager>();
-			new GameObject("FacebookConnector").AddComponent<Plugins.Facebook.FacebookConnector>();
-			var game = new GameObject(dice ? "PDClient" : "BTClient");
-			game.SetActive(false);
-			ClientBehaviour behaviour = dice ? (ClientBehaviour)game.AddComponent<PDBehaviour>() : game.AddComponent<BTBehaviour>();
-			behaviour.Server = "127.0.0.1";
-			behaviour.Port = port.ToString();
-			game.SetActive(true);
+			EngineLoop.SceneBuilder = delegate { Host.Scene.Build(dice, "127.0.0.1", port.ToString()); };
+			Host.Scene.Build(dice, "127.0.0.1", port.ToString());
 		}
 
 		/// Runs frames (about 60 a second) until the printed screen satisfies the condition; the
@@ -101,6 +71,23 @@ namespace Tests
 			int port = ((IPEndPoint)l.LocalEndpoint).Port;
 			l.Stop();
 			return port;
+		}
+
+		/// A connected pair of sockets on 127.0.0.1: the program's end and the other end.
+		public static (TcpClient client, TcpClient server) Loopback()
+		{
+			var listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			try
+			{
+				var client = new TcpClient();
+				client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+				return (client, listener.AcceptTcpClient());
+			}
+			finally
+			{
+				listener.Stop();
+			}
 		}
 
 		public void Dispose()

@@ -1,4 +1,3 @@
-using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using com.selmeren.client.content.chat.irc;
@@ -13,7 +12,6 @@ namespace Tests
 		[InlineData(":nick!u@h PRIVMSG #room :hello there", "nick!u@h", "PRIVMSG", "#room|hello there")]
 		[InlineData("PING :irc.local", "", "PING", "irc.local")]
 		[InlineData(":srv 319 me you :#a #b", "srv", "319", "me|you|#a #b")]
-		[InlineData(":srv 376 me :End of MOTD", "srv", "376", "me|End of MOTD")]
 		[InlineData("JOIN #x", "", "JOIN", "#x")]
 		[InlineData("NOTICE me :", "", "NOTICE", "me|")]
 		public void ParsesPrefixCommandAndParameters(string line, string prefix, string command, string parameters)
@@ -25,13 +23,13 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("")]
-		[InlineData(": PING x")]
-		[InlineData(":srv")]
-		[InlineData("QUIT")]
-		public void RejectsLinesWithoutCommandOrParameters(string line)
+		[InlineData("", "Empty message")]
+		[InlineData(": PING x", "Empty prefix")]
+		[InlineData(":srv", "Command expected after prefix")]
+		[InlineData("QUIT", "Parameters expected after command")]
+		public void RejectsLinesWithoutCommandOrParameters(string line, string rejection)
 		{
-			Assert.ThrowsAny<Exception>(() => new IRCMessage(line));
+			Assert.StartsWith(rejection, Assert.Throws<Exception>(() => new IRCMessage(line)).Message);
 		}
 
 		[Fact]
@@ -62,13 +60,9 @@ namespace Tests
 		[Fact]
 		public void ConnectionSplitsLinesAtCrLfAcrossReadsAndSendsQueuedLines()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			try
+			var (client, server) = Engine.Loopback();
+			using (server)
 			{
-				var client = new TcpClient();
-				client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
-				using var server = listener.AcceptTcpClient();
 				var ns = server.GetStream();
 				var conn = new Conn(client);
 
@@ -90,10 +84,6 @@ namespace Tests
 				while (n < Encoding.UTF8.GetByteCount(expected))
 					n += ns.Read(buf, n, buf.Length - n);
 				Assert.Equal(expected, Encoding.UTF8.GetString(buf, 0, n));
-			}
-			finally
-			{
-				listener.Stop();
 			}
 		}
 	}

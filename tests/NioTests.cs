@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
 using games.renranex.common.cmd;
@@ -196,13 +194,9 @@ namespace Tests
 		[Fact]
 		public void ConnectionDecodesSplitFramesAndRejectsOversizedOnes()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			try
+			var (client, server) = Engine.Loopback();
+			using (server)
 			{
-				var client = new TcpClient();
-				client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
-				using var server = listener.AcceptTcpClient();
 				var conn = new Connection(client, new TestFactory());
 				var ns = server.GetStream();
 
@@ -229,10 +223,6 @@ namespace Tests
 						Thread.Sleep(10);
 					}
 				});
-			}
-			finally
-			{
-				listener.Stop();
 			}
 		}
 	}

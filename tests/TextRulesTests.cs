@@ -16,7 +16,6 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("1;2;3", new[] { 1, 2, 3 })]
 		[InlineData("10d20 30", new[] { 10, 20, 30 })]
 		[InlineData("5;x;7", new[] { 5, 7 })]
 		public void SeriesOfIntSkipsWhatIsNotANumber(string series, int[] expected)

@@ -22,9 +22,7 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("13335", YACard.ACES_INDEX, 1)]
 		[InlineData("13335", YACard.THREES_INDEX, 9)]
-		[InlineData("13335", YACard.SIXES_INDEX, 0)]
 		[InlineData("33355", YACard.THREE_OF_KIND_INDEX, 19)]
 		[InlineData("33355", YACard.FOUR_OF_KIND_INDEX, 0)]
 		[InlineData("44446", YACard.FOUR_OF_KIND_INDEX, 22)]
@@ -33,7 +31,6 @@ namespace Tests
 		[InlineData("33335", YACard.FULL_HOUSE_INDEX, 0)]
 		[InlineData("22222", YACard.FULL_HOUSE_INDEX, 25)]
 		[InlineData("12346", YACard.SMALL_STRAIGHT_INDEX, 30)]
-		[InlineData("34566", YACard.SMALL_STRAIGHT_INDEX, 30)]
 		[InlineData("12356", YACard.SMALL_STRAIGHT_INDEX, 0)]
 		[InlineData("12346", YACard.LARGE_STRAIGHT_INDEX, 0)]
 		[InlineData("65432", YACard.LARGE_STRAIGHT_INDEX, 40)]

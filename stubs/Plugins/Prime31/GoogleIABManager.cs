@@ -32,31 +32,11 @@ public class GoogleIABManager : MonoBehaviour
         }
     }
 
-    internal static void raisePurchaseSucceeded(GooglePurchase purchase)
-    {
-        if (purchaseCompleteAwaitingVerificationEvent != null)
-        {
-            purchaseCompleteAwaitingVerificationEvent(purchase.originalJson, purchase.signature);
-        }
-        if (purchaseSucceededEvent != null)
-        {
-            purchaseSucceededEvent(purchase);
-        }
-    }
-
     internal static void raisePurchaseFailed(string error, int response)
     {
         if (purchaseFailedEvent != null)
         {
             purchaseFailedEvent(error, response);
-        }
-    }
-
-    internal static void raiseConsumePurchaseSucceeded(GooglePurchase purchase)
-    {
-        if (consumePurchaseSucceededEvent != null)
-        {
-            consumePurchaseSucceededEvent(purchase);
         }
     }
 

@@ -1,15 +1,7 @@
 // Stand-in for Prime31's Google In-App Billing plugin, GoogleSkuInfo: a product of the store's
-// catalogue, as GoogleIAB.queryInventory lists it.
+// catalogue, as GoogleIAB.queryInventory lists it (the stand-in's catalogue is empty).
 public class GoogleSkuInfo
 {
-    public GoogleSkuInfo(string productId, string price, string priceCurrencyCode, long priceAmountMicros)
-    {
-        this.productId = productId;
-        this.price = price;
-        this.priceCurrencyCode = priceCurrencyCode;
-        this.priceAmountMicros = priceAmountMicros;
-    }
-
     public string productId { get; private set; }
 
     /// <summary>The price as the store shows it, e.g. "1,99 €".</summary>

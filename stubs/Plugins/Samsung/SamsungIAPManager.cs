@@ -19,14 +19,6 @@ public class SamsungIAPManager : MonoBehaviour
         }
     }
 
-    internal static void raisePurchaseSuccessful(SamsungProductPurchaseInfo info)
-    {
-        if (purchaseSuccessfulEvent != null)
-        {
-            purchaseSuccessfulEvent(info);
-        }
-    }
-
     internal static void raisePurchaseFailed(string error)
     {
         if (purchaseFailedEvent != null)

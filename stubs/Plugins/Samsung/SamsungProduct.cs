@@ -1,5 +1,5 @@
 // Stand-in for the Samsung In-App Purchase plugin, SamsungBilling.SamsungProduct: a product of
-// the store's catalogue, as SamsungIAP.initiateItemDataRequest lists it.
+// the store's catalogue, as SamsungIAP.initiateItemDataRequest lists it (the stand-in's is empty).
 namespace SamsungBilling
 {
     public class SamsungProduct

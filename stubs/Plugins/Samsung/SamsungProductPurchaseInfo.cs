@@ -1,5 +1,5 @@
 // Stand-in for the Samsung In-App Purchase plugin, SamsungBilling.SamsungProductPurchaseInfo: the
-// receipt of a purchase. The billing stand-in makes one only for a purchase a test has approved.
+// receipt of a purchase. The billing stand-in makes none, as it takes no payment.
 namespace SamsungBilling
 {
     public class SamsungProductPurchaseInfo

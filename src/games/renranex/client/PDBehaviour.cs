@@ -30,15 +30,6 @@ namespace games.renranex.client
             IsPhoneUIPortrait = true;
         }
 
-        /// <summary>
-        /// Unity calls this in the editor when the component changes, so the layout flags are
-        /// forced back to their fixed values.
-        /// </summary>
-        void OnValidate()
-        {
-            InitLayoutSupport();
-        }
-
     }
 
 }

@@ -1,5 +1,4 @@
 using System.Collections;
-using UnityEngine;
 using com.selmeren.client;
 using com.selmeren.client.content.screens.main.game;
 using com.selmeren.nio;
@@ -31,10 +30,6 @@ namespace games.renranex.client
         /// Built once: its game panel stays on the game screen and is reused by every later game.
         /// </summary>
         private YAEngine gameEngine;
-
-        public PDClient(string contentFolder, MonoBehaviour parentBehaviour, LayoutType layoutType, bool isPortrait = false) : base(contentFolder, parentBehaviour, layoutType, isPortrait)
-        {
-        }
 
         /// <summary>
         /// The content folder names the game's sounds (audio/renranex/); its prefabs are found by

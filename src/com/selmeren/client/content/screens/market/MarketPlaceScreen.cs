@@ -5,7 +5,7 @@ using UnityEngine;
 namespace com.selmeren.client.content.screens.market
 {
     /// <summary>
-    /// Marker type with no members.
+    /// The achievements' market: buying an achievement's item and the server's answers.
     /// </summary>
     public sealed class MarketPlaceScreen
     {
