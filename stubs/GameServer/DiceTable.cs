@@ -34,7 +34,7 @@ namespace GameServer
 		}
 	}
 
-	public class DiceTable
+	public partial class DiceTable
 	{
 		private const int Dice = YAProtocol.DICE_COUNT;
 		private const int MoveSeconds = 60;
@@ -47,19 +47,21 @@ namespace GameServer
 			public string Name;
 			public bool Robot;
 			public YACard Card;
+			public Session Session;
+			public Account Account;
+			public bool Paid;
+			public bool Ready;
 		}
 
 		private readonly object sync = new object();
-		private readonly Session session;
 		private readonly List<Seat> seats = new List<Seat>();
 		public readonly int GameId;
-		private readonly int mode;
-		private readonly int bet;
+		private int mode;
+		private int bet;
 		private int turn;
 		private int rollsLeft;
 		private int[] dice = new int[Dice];
 		private readonly bool[] held = new bool[Dice];
-		private bool paid;
 		private bool started;
 		private volatile bool over;
 		private bool closed;
@@ -69,14 +71,19 @@ namespace GameServer
 
 		public DiceTable(Session session, int mode, int bet, int players)
 		{
-			this.session = session;
 			this.mode = mode;
 			this.bet = bet;
+			Size = Math.Max(2, Math.Min(players, 4));
 			GameId = Interlocked.Increment(ref nextGameId);
-			seats.Add(new Seat { Uid = session.Account.Id, Name = session.Account.Name, Card = new YACard(1, mode) });
+			Sit(session);
+		}
+
+		/// The seats left free are taken by robot players.
+		public void FillRobots()
+		{
 			var names = new List<string>(Tournaments.Robots);
 			names.RemoveAll(n => { Account a = Accounts.Find(n); return a != null && !a.Robot; });
-			for (int i = 1; i < Math.Max(2, Math.Min(players, 4)); i++)
+			for (int i = seats.Count; i < Size; i++)
 			{
 				string name = names.Count > 0 ? names[random.Next(names.Count)] : "Robot" + i;
 				names.Remove(name);
@@ -85,10 +92,10 @@ namespace GameServer
 			}
 		}
 
-		/// The table and the seat: the robots seated at it as players of the room (SAddPlayer, as
-		/// the client knows the players of a game by their uid and name; a robot the client
-		/// knows already gets its new game and status), S_ADD_GAME, then S_JOIN_SUCCESSFUL.
-		public void Open()
+		/// The table, to one player of the room: the robots seated at it as players of the room
+		/// (SAddPlayer, as the client knows the players of a game by their uid and name; a robot
+		/// the client knows already gets its new game and status), then S_ADD_GAME.
+		public void Announce(Session session)
 		{
 			foreach (Seat s in seats)
 				if (s.Robot)
@@ -105,13 +112,13 @@ namespace GameServer
 			string[] players = new string[seats.Count];
 			for (int i = 0; i < seats.Count; i++)
 				players[i] = i + ":" + seats[i].Uid + ":" + Protocol.JOIN_STATUS_READY;
-			string creator = session.Account.Name;
-			long settings = SAddGame.VISIBLE | SAddGame.QUEUE_MODE;
+			string creator = seats[0].Name;
+			long settings = SAddGame.VISIBLE | (Queue ? SAddGame.QUEUE_MODE : 0);
 			session.Send(new RawMsg((short) Protocol.S_ADD_GAME, w =>
 			{
 				w.Write(GameId);
-				w.Write(seats.Count);
-				w.Write(Protocol.GAME_NOT_STARTED);
+				w.Write(Size);
+				w.Write(started ? Protocol.GAME_STARTED : Protocol.GAME_NOT_STARTED);
 				w.Write(mode);
 				Msg.writeString(w, creator);
 				w.Write((long) GameId);
@@ -123,53 +130,62 @@ namespace GameServer
 				w.Write(bet);
 				w.Write(0); // turn by turn
 			}));
-			session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, seats.Count));
 		}
 
 		/// C_PAY_TRANSACTION: the bet is taken (or the join refused for want of money).
-		public void Pay()
+		public void Pay(Session session)
 		{
 			Account a = session.Account;
-			if (paid)
+			Seat seat = SeatOf(session);
+			if (seat == null || seat.Paid)
 				return;
 			if (a.Balance < bet)
 			{
 				session.Send(new SPayTransaction(Protocol.TRANSACTION_FAILED_NOT_ENOUGH_MONEY, a.Balance));
 				return;
 			}
-			paid = true;
+			seat.Paid = true;
 			a.Balance -= bet;
 			session.Send(new SPayTransaction(Protocol.TRANSACTION_SUCCESSFUL, a.Balance));
 		}
 
-		/// C_READY: the game starts with its first round.
-		public void Ready()
+		/// C_READY: a quick play's table starts when all its players are ready.
+		public void Ready(Session session)
 		{
 			lock (sync)
 			{
-				if (!paid || started)
+				Seat seat = SeatOf(session);
+				if (seat == null || !seat.Paid || started)
 					return;
-				started = true;
-				session.Send(new Msg.Str((short) Protocol.S_GAME_STARTED, "normal"));
-				var round = new SYANewRoundMsg
-				{
-					mode = (sbyte) mode,
-					gsid = GameId,
-					moveTime = MoveSeconds * 1000,
-					jackpot = 0,
-					pot = (long) bet * seats.Count,
-					players = new YAPlayerItem[seats.Count],
-					winnings = new long[seats.Count],
-					cups = new int[seats.Count],
-					dice = new int[seats.Count],
-				};
-				for (int i = 0; i < seats.Count; i++)
-					round.players[i] = new YAPlayerItem(seats[i].Uid, seats[i].Name, 0);
-				session.Send(round);
-				Program.Log("dice " + GameId + ": " + session.Account.Name + " against " + (seats.Count - 1) + " robot(s), bet " + bet);
-				turn = 0;
-				StartTurn();
+				seat.Ready = true;
+				if (Queue && seats.TrueForAll(s => s.Robot || s.Ready))
+					Start();
 			}
+		}
+
+		/// The game starts with its first round.
+		private void Start()
+		{
+			started = true;
+			Send(new Msg.Str((short) Protocol.S_GAME_STARTED, "normal"));
+			var round = new SYANewRoundMsg
+			{
+				mode = (sbyte) mode,
+				gsid = GameId,
+				moveTime = MoveSeconds * 1000,
+				jackpot = 0,
+				pot = (long) bet * seats.Count,
+				players = new YAPlayerItem[seats.Count],
+				winnings = new long[seats.Count],
+				cups = new int[seats.Count],
+				dice = new int[seats.Count],
+			};
+			for (int i = 0; i < seats.Count; i++)
+				round.players[i] = new YAPlayerItem(seats[i].Uid, seats[i].Name, 0);
+			Send(round);
+			Program.Log("dice " + GameId + ": " + string.Join(", ", seats.FindAll(s => !s.Robot).ConvertAll(s => s.Name)) + " against " + seats.FindAll(s => s.Robot).Count + " robot(s), bet " + bet);
+			turn = 0;
+			StartTurn();
 		}
 
 		private Seat Current { get { return seats[turn]; } }
@@ -179,15 +195,15 @@ namespace GameServer
 			rollsLeft = YACard.MAX_DROP_COUNT;
 			Array.Clear(held, 0, Dice);
 			dice = new int[Dice];
-			if (Current.Robot)
+			Send(new Msg.Int((short) Protocol.S_OPP_MAKE_MOVE, Current.Uid), Current.Session);
+			if (Current.Session != null)
+				Current.Session.Send(new Msg((short) Protocol.S_YOU_MAKE_MOVE));
+			else if (Current.Robot)
 			{
-				session.Send(new Msg.Int((short) Protocol.S_OPP_MAKE_MOVE, Current.Uid));
 				var t = new Thread(RobotTurn);
 				t.IsBackground = true;
 				t.Start(Current);
 			}
-			else
-				session.Send(new Msg((short) Protocol.S_YOU_MAKE_MOVE));
 		}
 
 		private void Roll(Seat s)
@@ -197,38 +213,38 @@ namespace GameServer
 					dice[i] = random.Next(1, 7);
 			rollsLeft--;
 			s.Card.initDies(dice);
-			session.Send(new SYARollMsg { playerId = s.Uid, dice = (int[]) dice.Clone() });
+			Send(new SYARollMsg { playerId = s.Uid, dice = (int[]) dice.Clone() });
 		}
 
 		/// C_DIES_REQUEST from the player.
-		public void PlayerRoll()
+		public void PlayerRoll(Session session)
 		{
 			lock (sync)
 			{
-				if (over || !started || Current.Robot || rollsLeft <= 0)
+				if (over || !started || Current.Session != session || rollsLeft <= 0)
 					return;
 				Roll(Current);
 			}
 		}
 
 		/// C_HOLD from the player: echoed to the table.
-		public void PlayerHold(int die, bool hold)
+		public void PlayerHold(Session session, int die, bool hold)
 		{
 			lock (sync)
 			{
-				if (over || Current.Robot || die < 0 || die >= Dice || rollsLeft == YACard.MAX_DROP_COUNT)
+				if (over || Current.Session != session || die < 0 || die >= Dice || rollsLeft == YACard.MAX_DROP_COUNT)
 					return;
 				held[die] = hold;
-				session.Send(new SYAHoldMsg(die, hold));
+				Send(new SYAHoldMsg(die, hold));
 			}
 		}
 
 		/// C_MOVE from the player: the cell is written when the dice allow it there.
-		public void PlayerMove(int col, int row)
+		public void PlayerMove(Session session, int col, int row)
 		{
 			lock (sync)
 			{
-				if (over || Current.Robot || rollsLeft == YACard.MAX_DROP_COUNT)
+				if (over || Current.Session != session || rollsLeft == YACard.MAX_DROP_COUNT)
 					return;
 				if (col < 0 || col >= Current.Card.getColCount() || row < 0 || row >= YACard.ROW_COUNT || Current.Card.getPoints(col, row) < 0)
 				{
@@ -242,7 +258,7 @@ namespace GameServer
 		private void Move(Seat s, int col, int row)
 		{
 			s.Card.move(col, row, true);
-			session.Send(new SYAMoveMsg(s.Uid, col, row));
+			Send(new SYAMoveMsg(s.Uid, col, row));
 			NextTurn();
 		}
 
@@ -285,7 +301,7 @@ namespace GameServer
 								if (held[i] != h)
 								{
 									held[i] = h;
-									session.Send(new SYAHoldMsg(i, h));
+									Send(new SYAHoldMsg(i, h));
 								}
 							}
 						}
@@ -346,10 +362,10 @@ namespace GameServer
 			int winners = order.FindAll(x => x.Card.getTotalPoints() == top).Count;
 			var result = Session.Versioned(new SYARoundResult(ResultSeconds, 0, GameId, false, GameId, pot), 1);
 			result.roundTime = 0;
-			Account a = session.Account;
 			for (int i = 0; i < order.Count; i++)
 			{
 				Seat s = order[i];
+				Account a = s.Account;
 				int points = s.Card.getTotalPoints();
 				long gain = points == top ? pot / winners : 0;
 				// Places count from 0 (the client shows place + 1); equal scores share a place.
@@ -368,7 +384,7 @@ namespace GameServer
 					(short) s.Card.getTotalTopPoints(), (short) s.Card.getTotalBottomPoints());
 			}
 			Program.Log("dice " + GameId + ": over, " + order[0].Name + " first with " + top);
-			session.Send(result);
+			Send(result);
 			// The player sees the result at the table (the round's end); then the game is over.
 			var end = new Thread(delegate ()
 			{
@@ -385,9 +401,11 @@ namespace GameServer
 		{
 			if (closed)
 				return;
-			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_NORMAL));
+			Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_NORMAL));
 			Close();
-			session.DiceOver(this);
+			foreach (Seat s in seats)
+				if (s.Session != null)
+					s.Session.DiceOver(this);
 		}
 
 		/// The table leaves the room: its players are free again (no table) and the game is
@@ -397,34 +415,55 @@ namespace GameServer
 			closed = true;
 			foreach (Seat s in seats)
 			{
-				session.Send(new SUpdatePlayerGame(s.Uid, -1));
+				Session.ToRoom(new SUpdatePlayerGame(s.Uid, -1));
 				if (s.Robot)
-					session.Send(new SUpdatePlayerStatus(s.Uid, Protocol.STATUS_FREE, 0));
+					Session.ToRoom(new SUpdatePlayerStatus(s.Uid, Protocol.STATUS_FREE, 0));
 			}
-			session.Send(new Msg.Int((short) Protocol.S_REMOVE_GAME, GameId));
+			Session.ToRoom(new Msg.Int((short) Protocol.S_REMOVE_GAME, GameId));
+			Closed();
 		}
 
-		/// The player left the table: the game is over for the player, who is set free unless
-		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers).
-		public void Leave(bool setFree = true)
+		/// A player left the table: the game is over for the player, who is set free unless
+		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers). Before the start the table closes;
+		/// in play a robot takes the seat, and the table closes when no player is left at it.
+		public void Leave(Session session, bool setFree = true)
 		{
 			lock (sync)
 			{
-				if (closed)
+				Seat seat = SeatOf(session);
+				if (closed || seat == null)
 					return;
+				seat.Session = null;
+				bool others = seats.Exists(s => s != seat && !s.Robot);
 				if (over)
 				{
-					// The result is shown: the game ends now.
-					End();
+					// The result is shown: the game ends now (for the player alone while others
+					// still see it).
+					if (!seats.Exists(s => s.Session != null))
+						End();
+					else
+						session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_NORMAL));
 					return;
 				}
-				over = true;
 				// Waiting at the table the client takes the game's end; playing, it is set free.
 				if (!started)
+				{
+					over = true;
 					session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+					Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_CREATOR_LEFT_GAME));
+					foreach (Seat s in seats)
+						if (s.Session != null)
+							s.Session.DiceOver(this);
+				}
 				if (setFree)
 					session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
-				Close();
+				if (!started || !others)
+				{
+					over = true;
+					Close();
+				}
+				else
+					PlayForLeaver(seat);
 			}
 		}
 	}
@@ -442,44 +481,43 @@ namespace GameServer
 				case Protocol.C_ENQUEUE:
 				{
 					var c = (CEnqueue) m;
-					if (table != null)
-						table.Leave();
-					table = new DiceTable(this, c.mode, c.bet, c.players);
-					table.Open();
+					LeaveDice();
+					Enqueue(c.mode, c.bet, c.players);
 					return true;
 				}
 				case Protocol.C_UNQUEUE:
+					Unqueue();
 					LeaveDice(false);
 					Send(new SUnqueue());
 					return true;
 				case Protocol.C_PAY_TRANSACTION:
 					if (table != null)
-						table.Pay();
+						table.Pay(this);
 					return true;
 				case Protocol.C_READY:
 					if (table != null)
-						table.Ready();
+						table.Ready(this);
 					return true;
 				case YAProtocol.C_DIES_REQUEST:
 					if (table != null)
-						table.PlayerRoll();
+						table.PlayerRoll(this);
 					return true;
 				case YAProtocol.C_HOLD:
 				{
 					var c = (CYAHoldMsg) m;
 					if (table != null)
-						table.PlayerHold(c.dieIndex, c.hold);
+						table.PlayerHold(this, c.dieIndex, c.hold);
 					return true;
 				}
 				case YAProtocol.C_MOVE:
 				{
 					var c = (CYAMoveMsg) m;
 					if (table != null)
-						table.PlayerMove(c.col, c.row);
+						table.PlayerMove(this, c.col, c.row);
 					return true;
 				}
 				default:
-					return false;
+					return HandleDiceLobby(m);
 			}
 		}
 
@@ -493,7 +531,7 @@ namespace GameServer
 		private void LeaveDice(bool setFree = true)
 		{
 			if (table != null)
-				table.Leave(setFree);
+				table.Leave(this, setFree);
 			table = null;
 		}
 	}

@@ -190,10 +190,12 @@ namespace GameServer
 			EnterRoom();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
+			EnterDice();
 		}
 
 		private void Left()
 		{
+			DropDice();
 			LeaveGame();
 			if (loaded)
 			{

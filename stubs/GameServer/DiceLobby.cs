@@ -1,0 +1,471 @@
+// Part of the game's server stand-in (no counterpart in the game): the dice game's tables in the
+// room (game 33). Quick play (C_ENQUEUE) waits a few seconds for other players who asked for the
+// same mode, bet and size, who then play each other, before robots fill the table; C_UNQUEUE takes
+// the player out of the queue. A player may create a table (C_CREATE_GAME, its settings with
+// C_GAME_SETTINGS) that the room's players see and join (C_JOIN) until its creator starts it
+// (C_START_GAME, robots taking the seats still free). Anyone may watch a table in play
+// (C_SNOOP until C_DESNOOP). A player whose link drops keeps the seat for a while; the others
+// are told, and the next login restores the game (S_RESTORE_GAME).
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using com.selmeren.client.nio;
+using com.selmeren.client.nio.cmd;
+using com.selmeren.nio;
+using games.renranex.common;
+using games.renranex.common.cmd;
+
+namespace GameServer
+{
+	public partial class DiceTable
+	{
+		/// How long a dropped player's seat is kept for a new login.
+		private const int KeepSeconds = 60;
+		private static readonly List<DiceTable> tables = new List<DiceTable>();
+		public readonly int Size;
+		/// A quick play's table (it starts when its players are ready).
+		public bool Queue;
+		private readonly List<Session> watchers = new List<Session>();
+
+		/// The open tables of the room.
+		public static List<DiceTable> Tables
+		{
+			get { lock (tables) return new List<DiceTable>(tables); }
+		}
+
+		private Seat SeatOf(Session session)
+		{
+			return seats.Find(s => s.Session == session);
+		}
+
+		public void Sit(Session session)
+		{
+			seats.Add(new Seat { Uid = session.Account.Id, Name = session.Account.Name, Card = new YACard(1, mode), Session = session, Account = session.Account });
+			session.SeatAt(this);
+		}
+
+		/// To the table's players and watchers, but the one given.
+		private void Send(Msg m, Session except = null)
+		{
+			foreach (Seat s in seats)
+				if (s.Session != null && s.Session != except)
+					s.Session.Send(m);
+			lock (watchers)
+				foreach (Session w in watchers)
+					if (w != except)
+						w.Send(m);
+		}
+
+		private string SeatText(int pos)
+		{
+			return pos + ":" + seats[pos].Uid + ":" + Protocol.JOIN_STATUS_READY;
+		}
+
+		/// The table goes to the room's list; a quick play's players take their seats
+		/// (S_JOIN_SUCCESSFUL).
+		public void Open()
+		{
+			lock (tables)
+				tables.Add(this);
+			foreach (Session s in Session.DiceRoom())
+				Announce(s);
+			foreach (Seat s in seats)
+				if (s.Session != null)
+				{
+					Session.ToRoom(new SUpdatePlayerGame(s.Uid, GameId), s.Session);
+					if (Queue)
+						s.Session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, Size));
+				}
+		}
+
+		private void Closed()
+		{
+			lock (tables)
+				tables.Remove(this);
+			lock (watchers)
+			{
+				foreach (Session w in watchers)
+				{
+					w.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+					w.Watching = null;
+				}
+				watchers.Clear();
+			}
+		}
+
+		/// C_GAME_SETTINGS from the creator: the mode and bet of the table.
+		public void Settings(Session session, int mode, int bet)
+		{
+			lock (sync)
+			{
+				if (started || seats[0].Session != session)
+					return;
+				this.mode = mode;
+				this.bet = bet;
+				seats[0].Card = new YACard(1, mode);
+				Session.ToRoom(new SUpdateGame(GameId, SAddGame.MODE, mode));
+				Session.ToRoom(new SUpdateGame(GameId, SAddGame.JOIN, bet));
+				session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, Size));
+			}
+		}
+
+		/// C_JOIN: a free seat of a table not yet started.
+		public void Join(Session session)
+		{
+			lock (sync)
+			{
+				if (started || over || seats.Count >= Size || SeatOf(session) != null)
+				{
+					session.Send(new Msg.Int((short) Protocol.S_JOIN_FAILED, started ? Protocol.JOIN_GAME_STARTED : 0));
+					return;
+				}
+				Sit(session);
+				Session.ToRoom(new SUpdateGame(GameId, 5, SeatText(seats.Count - 1)));
+				Session.ToRoom(new SUpdatePlayerGame(session.Account.Id, GameId), session);
+				session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, Size));
+			}
+		}
+
+		/// C_START_GAME from the creator: when its players are ready, robots take the free seats
+		/// and the game starts.
+		public void StartGame(Session session)
+		{
+			lock (sync)
+			{
+				if (started || seats[0].Session != session)
+					return;
+				if (!seats.TrueForAll(s => s.Session == null || s.Ready))
+				{
+					session.Send(new Msg.Int((short) Protocol.S_START_GAME_FAILED, 0));
+					return;
+				}
+				int from = seats.Count;
+				FillRobots();
+				for (int i = from; i < seats.Count; i++)
+				{
+					Account r = Accounts.Find(seats[i].Name);
+					Session.ToRoom(Session.Versioned(new SAddPlayer(r.Id, Protocol.STATUS_PLAYING, r.Name, 0, r.Balance, false)
+					{
+						icon = "", guest = false, game = GameId, exp = r.Experience, personalStatusMsg = "", showcase = "",
+						avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
+					}, 2));
+					Session.ToRoom(new SUpdatePlayerGame(r.Id, GameId));
+					Session.ToRoom(new SUpdateGame(GameId, 5, SeatText(i)));
+				}
+				Session.ToRoom(new SUpdateGame(GameId, 26, Protocol.GAME_STARTED));
+				Start();
+			}
+		}
+
+		/// A robot plays the seat of a player who left or did not come back.
+		private void PlayForLeaver(Seat seat)
+		{
+			seat.Robot = true;
+			seat.Session = null;
+			if (Current == seat && !over)
+			{
+				var t = new Thread(RobotTurn);
+				t.IsBackground = true;
+				t.Start(seat);
+			}
+		}
+
+		/// The seats as a watcher or a returning player sees them.
+		private YAPlayerSnoopItem[] SnoopItems()
+		{
+			var items = new YAPlayerSnoopItem[seats.Count];
+			for (int i = 0; i < seats.Count; i++)
+			{
+				YACard c = seats[i].Card;
+				var item = new YAPlayerSnoopItem { id = seats[i].Uid, name = seats[i].Name, left = false, perkMask = 0,
+					card = new int[c.getColCount()][], bonusCount = new int[c.getColCount()] };
+				for (int col = 0; col < c.getColCount(); col++)
+				{
+					item.card[col] = new int[YACard.ROW_COUNT];
+					for (int row = 0; row < YACard.ROW_COUNT; row++)
+						item.card[col][row] = c.getValue(col, row);
+					item.bonusCount[col] = c.getYathzeBonusCount(col);
+				}
+				items[i] = item;
+			}
+			return items;
+		}
+
+		private byte[] DiceBytes()
+		{
+			byte[] b = new byte[Dice];
+			for (int i = 0; i < Dice; i++)
+				b[i] = (byte) dice[i];
+			return b;
+		}
+
+		/// C_SNOOP: the table as it stands (S_SNOOP_OK), then its moves until C_DESNOOP.
+		public bool Watch(Session session)
+		{
+			lock (sync)
+			{
+				if (!started || over)
+					return false;
+				var m = new SYASnoopMsg
+				{
+					gameId = GameId, currentPlayerId = Current.Uid, mode = (byte) mode, gsid = GameId,
+					moveTime = MoveSeconds * 1000, jackpot = 0, pot = (long) bet * seats.Count,
+					diceValues = DiceBytes(), diceHolded = (bool[]) held.Clone(),
+					rollCount = (byte) (YACard.MAX_DROP_COUNT - rollsLeft), players = SnoopItems(),
+					winnings = new long[seats.Count], currentTime = -1, reserveTime = 0,
+					cups = new int[seats.Count], dice = new int[seats.Count],
+				};
+				session.Send(m);
+				lock (watchers)
+					watchers.Add(session);
+				session.Watching = this;
+				return true;
+			}
+		}
+
+		public void Unwatch(Session session)
+		{
+			lock (watchers)
+				watchers.Remove(session);
+		}
+
+		/// The player's link dropped: the seat is kept for a while and the others are told
+		/// (S_CONNECTION_PROBLEM, S_CONNECTION_PROBLEM_NOTIFY); after that a robot plays it
+		/// (S_LINKDEAD_NOTIFY). False when the table is not in play (the player leaves it).
+		public bool Drop(Session session)
+		{
+			lock (sync)
+			{
+				Seat seat = SeatOf(session);
+				if (seat == null || !started || over)
+					return false;
+				seat.Session = null;
+				var problem = new SConnectionProblem
+				{
+					name = seats.ConvertAll(s => s.Name).ToArray(),
+					status = seats.ConvertAll(s => (byte) (s == seat ? 3 : 1)).ToArray(),
+					reservedTime = seats.ConvertAll(s => (short) (s == seat ? KeepSeconds : 0)).ToArray(),
+					votes = new byte[seats.Count],
+					maxVotes = 0,
+				};
+				Send(problem);
+				Send(new Msg.Str((short) Protocol.S_CONNECTION_PROBLEM_NOTIFY, seat.Name));
+				Program.Log("dice " + GameId + ": " + seat.Name + "'s seat kept for " + KeepSeconds + " s");
+				var keep = new Thread(delegate ()
+				{
+					Thread.Sleep(KeepSeconds * 1000);
+					lock (sync)
+					{
+						if (over || seat.Session != null || seat.Robot)
+							return;
+						Send(new Msg.Str((short) Protocol.S_LINKDEAD_NOTIFY, seat.Name));
+						Send(new Msg((short) Protocol.S_RESUME_GAME));
+						if (!seats.Exists(s => s.Session != null))
+						{
+							over = true;
+							Close();
+						}
+						else
+							PlayForLeaver(seat);
+					}
+				});
+				keep.IsBackground = true;
+				keep.Start();
+				return true;
+			}
+		}
+
+		/// A new login of a player whose seat is kept: the game is restored (S_RESTORE_GAME) and
+		/// the others are told (S_RESUME_GAME, S_RECONNECTED_NOTIFY).
+		public bool Restore(Session session)
+		{
+			lock (sync)
+			{
+				Seat seat = seats.Find(s => !s.Robot && s.Session == null && s.Account.Id == session.Account.Id);
+				if (seat == null || over)
+					return false;
+				seat.Session = session;
+				session.SeatAt(this);
+				var m = new SYARestoreMsg(GameId, Current.Uid)
+				{
+					currentPlayerId = Current.Uid, mode = (byte) mode, gsid = GameId, moveTime = MoveSeconds * 1000, jackpot = 0,
+					pot = (long) bet * seats.Count, diceValues = DiceBytes(), diceHolded = (bool[]) held.Clone(),
+					rollCount = (byte) (YACard.MAX_DROP_COUNT - rollsLeft), players = SnoopItems(),
+					winnings = new long[seats.Count], cups = new int[seats.Count], dice = new int[seats.Count], currentTime = -1,
+				};
+				session.Send(m);
+				Session.ToRoom(new SUpdatePlayerGame(seat.Uid, GameId), session);
+				Send(new Msg((short) Protocol.S_RESUME_GAME), session);
+				Send(new Msg.Str((short) Protocol.S_RECONNECTED_NOTIFY, seat.Name), session);
+				Program.Log("dice " + GameId + ": " + seat.Name + " is back");
+				return true;
+			}
+		}
+	}
+
+	public partial class Session
+	{
+		/// The seconds that quick play waits for other players before robots fill the table.
+		private const int QueueSeconds = 5;
+
+		private class Waiting
+		{
+			public Session Session;
+			public int Mode, Bet, Players;
+		}
+
+		private static readonly List<Waiting> queue = new List<Waiting>();
+		public DiceTable Watching;
+
+		/// The loaded sessions of the dice game's room.
+		public static List<Session> DiceRoom()
+		{
+			lock (loadedSessions)
+				return loadedSessions.FindAll(s => s.GameId == Protocol.GAME_ID_YATHZEE && s.Account != null);
+		}
+
+		public static void ToRoom(Msg m, Session except = null)
+		{
+			foreach (Session s in DiceRoom())
+				if (s != except)
+					s.Send(m);
+		}
+
+		public void SeatAt(DiceTable t)
+		{
+			table = t;
+		}
+
+		/// C_ENQUEUE: with the players that wait for the same table a table opens once they fill
+		/// it; else after a few seconds, robots taking the seats still free.
+		private void Enqueue(int mode, int bet, int players)
+		{
+			var me = new Waiting { Session = this, Mode = mode, Bet = bet, Players = Math.Max(2, Math.Min(players, 4)) };
+			lock (queue)
+			{
+				queue.Add(me);
+				if (queue.FindAll(w => Same(w, me)).Count >= me.Players)
+				{
+					SeatQueue(me);
+					return;
+				}
+			}
+			var wait = new Thread(delegate ()
+			{
+				Thread.Sleep(QueueSeconds * 1000);
+				lock (queue)
+					if (queue.Contains(me))
+						SeatQueue(me);
+			});
+			wait.IsBackground = true;
+			wait.Start();
+		}
+
+		private static bool Same(Waiting a, Waiting b)
+		{
+			return a.Mode == b.Mode && a.Bet == b.Bet && a.Players == b.Players;
+		}
+
+		/// The waiting players of the table (the first ones, up to its size) take their seats.
+		private static void SeatQueue(Waiting me)
+		{
+			List<Waiting> group = queue.FindAll(w => Same(w, me));
+			if (group.Count > me.Players)
+				group.RemoveRange(me.Players, group.Count - me.Players);
+			queue.RemoveAll(group.Contains);
+			var t = new DiceTable(group[0].Session, me.Mode, me.Bet, me.Players) { Queue = true };
+			for (int i = 1; i < group.Count; i++)
+				t.Sit(group[i].Session);
+			t.FillRobots();
+			t.Open();
+		}
+
+		private void Unqueue()
+		{
+			lock (queue)
+				queue.RemoveAll(w => w.Session == this);
+		}
+
+		private bool HandleDiceLobby(Msg m)
+		{
+			switch (m.getId())
+			{
+				case Protocol.C_CREATE_GAME:
+				{
+					// The last settings of the creator, if any (mode, bet, ...).
+					var c = m as Message;
+					LeaveDice();
+					var t = new DiceTable(this, c != null && c.length() > 1 ? c.getIntAt(0) : 0, c != null && c.length() > 1 ? c.getIntAt(1) : 0, 2);
+					t.Open();
+					Send(new Message(Protocol.S_GAME_CREATED, t.GameId));
+					return true;
+				}
+				case Protocol.C_GAME_SETTINGS:
+				{
+					var c = (Message) m;
+					if (table != null)
+						table.Settings(this, c.getIntAt(0), c.getIntAt(1));
+					return true;
+				}
+				case Protocol.C_JOIN:
+				{
+					DiceTable t = DiceTable.Tables.Find(x => x.GameId == ((CJoin) m).gameId);
+					if (t == null)
+						Send(new Msg.Int((short) Protocol.S_JOIN_FAILED, 0));
+					else if (table != t)
+					{
+						LeaveDice();
+						t.Join(this);
+					}
+					return true;
+				}
+				case Protocol.C_START_GAME:
+					if (table != null)
+						table.StartGame(this);
+					return true;
+				case Protocol.C_SNOOP:
+				{
+					DiceTable t = DiceTable.Tables.Find(x => x.GameId == ((Msg.Int) m).Value);
+					if (t == null || table != null || !t.Watch(this))
+						Send(new Msg.Int((short) Protocol.S_SNOOP_FAILED, 0));
+					return true;
+				}
+				case Protocol.C_DESNOOP:
+					Unwatch();
+					Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+					return true;
+				default:
+					return false;
+			}
+		}
+
+		private void Unwatch()
+		{
+			if (Watching != null)
+				Watching.Unwatch(this);
+			Watching = null;
+		}
+
+		/// The link dropped: out of the queue and off a watched table; a seat in play is kept.
+		private void DropDice()
+		{
+			Unqueue();
+			Unwatch();
+			if (table != null && table.Drop(this))
+				table = null;
+		}
+
+		/// After the loading: the room's tables, and the game of a kept seat.
+		private void EnterDice()
+		{
+			if (GameId != Protocol.GAME_ID_YATHZEE)
+				return;
+			List<DiceTable> open = DiceTable.Tables;
+			foreach (DiceTable t in open)
+				t.Announce(this);
+			foreach (DiceTable t in open)
+				if (t.Restore(this))
+					break;
+		}
+	}
+}
