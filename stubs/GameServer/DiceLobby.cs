@@ -93,7 +93,8 @@ namespace GameServer
 			}
 		}
 
-		/// C_GAME_SETTINGS from the creator: the mode and bet of the table.
+		/// C_GAME_SETTINGS from the creator: the mode and bet of the table, and the creator's bet
+		/// is taken.
 		public void Settings(Session session, int mode, int bet)
 		{
 			lock (sync)
@@ -105,7 +106,7 @@ namespace GameServer
 				seats[0].Card = new YACard(1, mode);
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.MODE, mode));
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.JOIN, bet));
-				session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, Size));
+				Pay(session);
 			}
 		}
 

@@ -1,7 +1,8 @@
 // Part of the game's server stand-in (no counterpart in the game): the server's side of the
 // program's message factory. It makes, for an id that the client sends, the program's own message
-// class of that id (the classes whose names start with C, found in the program's assembly), and
-// otherwise what the base factory makes (the value messages and a bare Msg).
+// class of that id (the classes whose names start with C, found in the program's assembly), the
+// program's Message for the old-style messages, and otherwise what the base factory makes (the
+// value messages and a bare Msg).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -48,8 +49,8 @@ namespace GameServer
 			}
 		}
 
-		/// The parameterless constructor, or else the one with the fewest parameters given default
-		/// values (the fields are read from the wire afterwards).
+		/// The parameterless constructor, or else the one with the fewest parameters given their
+		/// default values, or those of their types (the fields are read from the wire afterwards).
 		private static Func<Msg> Maker(Type type)
 		{
 			ConstructorInfo best = null;
@@ -61,13 +62,15 @@ namespace GameServer
 			ParameterInfo[] ps = best.GetParameters();
 			object[] args = new object[ps.Length];
 			for (int i = 0; i < ps.Length; i++)
-				args[i] = ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
+				args[i] = ps[i].HasDefaultValue ? ps[i].DefaultValue : ps[i].ParameterType.IsValueType ? Activator.CreateInstance(ps[i].ParameterType) : null;
 			return () => (Msg) best.Invoke(args);
 		}
 
 		public override Msg create(short id)
 		{
 			Func<Msg> maker;
+			if (id == Msg.MID_OLD_MESSAGE)
+				return new com.selmeren.client.nio.Message();
 			if (makers.TryGetValue(id, out maker))
 				return maker();
 			return base.create(id);

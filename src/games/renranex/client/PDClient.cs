@@ -81,6 +81,7 @@ namespace games.renranex.client
             yield return null;
 
             wfps = new YAWFPScreen();
+            cgd = new YACreateGameDialogV2();
             contentPane.setGameScreens();
 
             if (Env.GetBoolean("PARTYMODE"))
