@@ -200,10 +200,12 @@ namespace GameServer
 			SendLobby();
 			Rejoin();
 			GiftsOnLoad();
+			EnterDice();
 		}
 
 		private void Left()
 		{
+			DropDice();
 			LeaveGame();
 			if (loaded)
 			{
