@@ -185,6 +185,7 @@ namespace GameServer
 					SendStatistics(((Msg.Int) m).Value);
 					return true;
 				case Protocol.C_SET_USER_VALUE:
+					SetUserValue((CSetUserValue) m);
 					return true;
 				case Protocol.C_LEAVE_GAME:
 				case Protocol.C_QUIT:

@@ -161,6 +161,7 @@ namespace GameServer
 			Account = a;
 			Send(new SWaitingForBankAnswer(a.Id, GameId, a.Name));
 			Send(new SLoginOK(a.Id, GameId, a.Name));
+			SendUserValues();
 		}
 
 		private void Login(CLogin m)

@@ -1,0 +1,50 @@
+using com.selmeren.client;
+using games.renranex.client;
+using games.renranex.client.panels;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+	/// The dice game's own jobs, played end to end against the game's server stand-in.
+	[Collection("engine")]
+	public class DiceGameTests
+	{
+		/// Logs in to the dice game and waits for its lobby.
+		static Engine Lobby(string name = "demo", string password = "demo1234")
+		{
+			var e = new Engine(true, GameServer.Instance.DicePort);
+			e.LogIn(name, password);
+			e.RunUntil(s => s.Contains("normalBtn [button]") && s.Contains("TopBar(Clone)") && !s.Contains("PreloadPanel"), 60);
+			return e;
+		}
+
+		/// The launch count that the client keeps as a user value comes back from the server at
+		/// each login and grows; after a won game at the third launch the rating dialog shows its
+		/// stars, and a low rating leads to the thank-you page.
+		[Fact]
+		public void TheRatingDialogShowsAtTheThirdLaunchAndTakesAStar()
+		{
+			int launches = 0;
+			Engine e = null;
+			while (launches < 3)
+			{
+				e?.Dispose();
+				e = Lobby();
+				e.Frames(10);
+				int now = Env.GetInt("USER_CFG_APP_LAUNCH_COUNT");
+				Assert.True(launches == 0 || now == launches + 1, "launch count " + now + " after " + launches);
+				launches = now;
+			}
+			using (e)
+			{
+				Env.GetMe<YAPlayer>().setWonLatestPlayedGame(true);
+				YAHomeScreen.RateOurApplication();
+				e.RunUntil("stars[4]", 10);
+				Assert.True(ScreenText.Tap("RatingDialog(Clone)/stars[1]"));
+				Assert.True(ScreenText.Tap("RatingDialog(Clone)/buttonContinue"));
+				e.RunUntil("labelTitle2 \"Thank you!\"", 10);
+			}
+		}
+	}
+}
