@@ -1,7 +1,7 @@
 // Part of the game's server stand-in (no counterpart in the game): the dice game's tables in the
 // room (game 33). Quick play (C_ENQUEUE) waits a few seconds for other players who asked for the
 // same mode, bet and size, who then play each other, before robots fill the table; C_UNQUEUE takes
-// the player out of the queue. A player may create a table (C_CREATE_GAME, its settings with
+// the player out of the diceQueue. A player may create a table (C_CREATE_GAME, its settings with
 // C_GAME_SETTINGS) that the room's players see and join (C_JOIN) until its creator starts it
 // (C_START_GAME, robots taking the seats still free). Anyone may watch a table in play
 // (C_SNOOP until C_DESNOOP). A player whose link drops keeps the seat for a while; the others
@@ -307,15 +307,15 @@ namespace GameServer
 	public partial class Session
 	{
 		/// The seconds that quick play waits for other players before robots fill the table.
-		private const int QueueSeconds = 5;
+		private const int DiceQueueSeconds = 5;
 
-		private class Waiting
+		private class DiceWaiting
 		{
 			public Session Session;
 			public int Mode, Bet, Players;
 		}
 
-		private static readonly List<Waiting> queue = new List<Waiting>();
+		private static readonly List<DiceWaiting> diceQueue = new List<DiceWaiting>();
 		public DiceTable Watching;
 
 		/// The loaded sessions of the dice game's room.
@@ -341,11 +341,11 @@ namespace GameServer
 		/// it; else after a few seconds, robots taking the seats still free.
 		private void Enqueue(int mode, int bet, int players)
 		{
-			var me = new Waiting { Session = this, Mode = mode, Bet = bet, Players = Math.Max(2, Math.Min(players, 4)) };
-			lock (queue)
+			var me = new DiceWaiting { Session = this, Mode = mode, Bet = bet, Players = Math.Max(2, Math.Min(players, 4)) };
+			lock (diceQueue)
 			{
-				queue.Add(me);
-				if (queue.FindAll(w => Same(w, me)).Count >= me.Players)
+				diceQueue.Add(me);
+				if (diceQueue.FindAll(w => Same(w, me)).Count >= me.Players)
 				{
 					SeatQueue(me);
 					return;
@@ -353,27 +353,27 @@ namespace GameServer
 			}
 			var wait = new Thread(delegate ()
 			{
-				Thread.Sleep(QueueSeconds * 1000);
-				lock (queue)
-					if (queue.Contains(me))
+				Thread.Sleep(DiceQueueSeconds * 1000);
+				lock (diceQueue)
+					if (diceQueue.Contains(me))
 						SeatQueue(me);
 			});
 			wait.IsBackground = true;
 			wait.Start();
 		}
 
-		private static bool Same(Waiting a, Waiting b)
+		private static bool Same(DiceWaiting a, DiceWaiting b)
 		{
 			return a.Mode == b.Mode && a.Bet == b.Bet && a.Players == b.Players;
 		}
 
 		/// The waiting players of the table (the first ones, up to its size) take their seats.
-		private static void SeatQueue(Waiting me)
+		private static void SeatQueue(DiceWaiting me)
 		{
-			List<Waiting> group = queue.FindAll(w => Same(w, me));
+			List<DiceWaiting> group = diceQueue.FindAll(w => Same(w, me));
 			if (group.Count > me.Players)
 				group.RemoveRange(me.Players, group.Count - me.Players);
-			queue.RemoveAll(group.Contains);
+			diceQueue.RemoveAll(group.Contains);
 			var t = new DiceTable(group[0].Session, me.Mode, me.Bet, me.Players) { Queue = true };
 			for (int i = 1; i < group.Count; i++)
 				t.Sit(group[i].Session);
@@ -381,10 +381,10 @@ namespace GameServer
 			t.Open();
 		}
 
-		private void Unqueue()
+		private void UnqueueDice()
 		{
-			lock (queue)
-				queue.RemoveAll(w => w.Session == this);
+			lock (diceQueue)
+				diceQueue.RemoveAll(w => w.Session == this);
 		}
 
 		private bool HandleDiceLobby(Msg m)
@@ -447,10 +447,10 @@ namespace GameServer
 			Watching = null;
 		}
 
-		/// The link dropped: out of the queue and off a watched table; a seat in play is kept.
+		/// The link dropped: out of the diceQueue and off a watched table; a seat in play is kept.
 		private void DropDice()
 		{
-			Unqueue();
+			UnqueueDice();
 			Unwatch();
 			if (table != null && table.Drop(this))
 				table = null;

@@ -486,7 +486,7 @@ namespace GameServer
 					return true;
 				}
 				case Protocol.C_UNQUEUE:
-					Unqueue();
+					UnqueueDice();
 					LeaveDice(false);
 					Send(new SUnqueue());
 					return true;
