@@ -1,7 +1,8 @@
 // The start (no counterpart in the game): does the engine's part and no more. It builds the scene
 // objects that the program looks up, adds the game's behaviour with Server and Port pointing at
 // the game's server stand-in, and runs frames until Application.Quit, `quit` or the end of its
-// standard input. Standard input: `print`, `tap <path>`, `type <path> <text>`, `quit`.
+// standard input. Standard input: `print`, `tap <path>`, `type <path> <text>`, `key <key>` (a key
+// pressed on the device, e.g. `key escape`, its back key), `quit`.
 //
 // Usage: Host [--dice] [--server HOST] [--port PORT] [--fps N]
 // Environment: GAME_SERVER, GAME_PORT (the same as --server and --port).
@@ -157,8 +158,18 @@ namespace Host
 						Console.Out.WriteLine(ScreenText.Type(path, text) ? "typed into " + path : "no field: " + path);
 						break;
 					}
+					case "key":
+					{
+						// A key pressed on the device, by its KeyCode name: `key escape` is the back key.
+						KeyCode key;
+						bool known = Enum.TryParse(rest, true, out key);
+						if (known)
+							EngineLoop.PressKey(key);
+						Console.Out.WriteLine(known ? "pressed " + key : "no key: " + rest);
+						break;
+					}
 					default:
-						Console.Out.WriteLine("commands: print | tap <path> | type <path> <text> | quit");
+						Console.Out.WriteLine("commands: print | tap <path> | type <path> <text> | key <key> | quit");
 						break;
 				}
 			}

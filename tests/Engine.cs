@@ -85,10 +85,12 @@ namespace Tests
 			}
 		}
 
-		/// Logs in by name and password from the login screen that the start shows.
+		/// Logs in by name and password from the sign-in screen that the start shows.
 		public void LogIn(string name = "demo", string password = "demo1234")
 		{
-			RunUntil("LoginView(Clone)", 60);
+			RunUntil("gpButton [button]", 60);
+			Assert.True(ScreenText.Tap("SignInView(Clone)/gpButton"));
+			RunUntil("LoginView(Clone)", 10);
 			Assert.True(ScreenText.Type("LoginView(Clone)/login", name));
 			Assert.True(ScreenText.Type("LoginView(Clone)/pass", password));
 			Assert.True(ScreenText.Tap("LoginView(Clone)/play"));

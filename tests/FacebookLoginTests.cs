@@ -21,9 +21,7 @@ namespace Tests
 			try
 			{
 				using var e = new Engine(false, server.Port);
-				e.RunUntil("LoginView(Clone)", 60);
-				Assert.True(ScreenText.Tap("LoginView(Clone)/back"));
-				e.RunUntil("fbButton [button]", 10);
+				e.RunUntil("fbButton [button]", 60);
 				Assert.True(ScreenText.Tap("SignInView(Clone)/fbButton"));
 
 				var proposed = new Regex("nameField \\[input \"([^\"]+)\"\\]");

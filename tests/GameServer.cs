@@ -85,6 +85,9 @@ namespace Tests
 			return to;
 		}
 
+		/// The server's data folder (a copy for the test run), whose files it reads.
+		public string DataDir { get { return data; } }
+
 		public string Log
 		{
 			get { lock (log) return log.ToString(); }

@@ -16,6 +16,7 @@ namespace GameServer
 		public bool Guest;
 		public bool Robot;
 		public string FacebookId;
+		public string Email;
 		public long Balance;
 		public int Experience;
 		public int Level = 1;
@@ -23,7 +24,7 @@ namespace GameServer
 		public int Won;
 	}
 
-	public static class Accounts
+	public static partial class Accounts
 	{
 		private static readonly Dictionary<string, Account> byName = new Dictionary<string, Account>(StringComparer.OrdinalIgnoreCase);
 		private static readonly Dictionary<string, Account> byFacebook = new Dictionary<string, Account>();

@@ -125,8 +125,7 @@ namespace GameServer
 			switch (q["action"])
 			{
 				case "iosCheckVersion":
-					// Any result but "0" and "1" lets loading go on.
-					Action(x, "checkVersionResult", "result", "2");
+					Versions.Check(x, q["buildVersion"]);
 					break;
 				case "createGuest":
 				{
@@ -141,7 +140,7 @@ namespace GameServer
 			return x.Append("</actions>").ToString();
 		}
 
-		private static void Action(StringBuilder x, string type, params string[] fields)
+		internal static void Action(StringBuilder x, string type, params string[] fields)
 		{
 			x.Append("<action><type>").Append(type).Append("</type>");
 			for (int i = 0; i + 1 < fields.Length; i += 2)

@@ -133,6 +133,12 @@ namespace GameServer
 				case Protocol.C_LOADED:
 					Loaded();
 					break;
+				case Protocol.C_REQUEST_CREDENTIALS:
+					RequestCredentials((CRequestCredentials) m);
+					break;
+				case Protocol.C_GUEST_REGISTER:
+					GuestRegister((CGuestRegister) m);
+					break;
 				case Protocol.C_PING:
 				case Protocol.C_PONG:
 				case Protocol.C_CONTINUE_LOADING:

@@ -27,7 +27,7 @@ namespace GameServer
 			return all;
 		}
 
-		private static void Read(string file, Dictionary<string, string> all)
+		internal static void Read(string file, Dictionary<string, string> all)
 		{
 			if (!File.Exists(file))
 				return;

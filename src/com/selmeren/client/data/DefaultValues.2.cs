@@ -12,6 +12,8 @@ namespace com.selmeren.client.data {
 		/// </summary>
 		public static void setDefaultValues(Client applet, Defaults defaults) {
 			defaults.putDefault(DefaultKeySet.GAME_PLATFORM, Client.GetPlatform());
+			defaults.putDefault(DefaultKeySet.USER, string.Empty);
+			defaults.putDefault(DefaultKeySet.PASSWORD_ENCRYPTED, string.Empty);
 			InitHardcodeParams(defaults);
 		}
 

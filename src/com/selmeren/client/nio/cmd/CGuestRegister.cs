@@ -48,6 +48,17 @@ namespace com.selmeren.client.nio.cmd
 			@out.Append(newsletter);
 		}
 
+		protected internal override void readImpl(System.IO.BinaryReader @in)
+		{
+			newName = readString(@in);
+			email = readString(@in);
+			password = readString(@in);
+			elritecParam = readString(@in);
+			elritecPostfix = readString(@in);
+			gender = @in.ReadSByte();
+			newsletter = readBoolean(@in);
+		}
+
 		protected internal override void writeImpl(System.IO.BinaryWriter @out)
 		{
 			writeString(@out, newName);
