@@ -134,8 +134,7 @@ namespace GameServer
 			switch (q["action"])
 			{
 				case "iosCheckVersion":
-					// Any result but "0" and "1" lets loading go on.
-					Action(x, "checkVersionResult", "result", "2");
+					Versions.Check(x, q["buildVersion"]);
 					break;
 				case "createGuest":
 				{
