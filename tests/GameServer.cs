@@ -42,8 +42,9 @@ namespace Tests
 
 			Port = FreePorts(4);
 			data = FastData(Path.Combine(Path.GetDirectoryName(dll), "data"));
+			// the dice robots pause a tenth as long, so that a dice round ends within a test's time
 			var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data })
+			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data, "--robot-pause", "150" })
 				psi.ArgumentList.Add(a);
 			process = Process.Start(psi);
 			process.OutputDataReceived += (s, a) => { lock (log) log.AppendLine(a.Data); };

@@ -267,7 +267,7 @@ namespace GameServer
 			var s = (Seat) o;
 			try
 			{
-				Thread.Sleep(1200);
+				Thread.Sleep(Program.RobotPause);
 				for (int roll = 0; roll < YACard.MAX_DROP_COUNT; roll++)
 				{
 					lock (sync)
@@ -291,7 +291,7 @@ namespace GameServer
 						}
 						Roll(s);
 					}
-					Thread.Sleep(1500);
+					Thread.Sleep(Program.RobotPause);
 				}
 				lock (sync)
 				{

@@ -4,6 +4,7 @@
 // port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
 //
 // Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]
+//                   [--robot-pause 1500]
 // Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT (as the options).
 // As the game's rooms do, each game has its own port: the bingo tournaments (game 42) on --port,
 // the dice game (game 33) on --dice-port.
@@ -24,6 +25,8 @@ namespace GameServer
 		public static int DicePort;
 		public static string DataDir;
 		public static bool Quiet;
+		/// The dice robots' pause before each of their throws and their move, in milliseconds.
+		public static int RobotPause = 1500;
 
 		public static int Main(string[] args)
 		{
@@ -44,8 +47,9 @@ namespace GameServer
 					case "--irc": IrcPort = int.Parse(args[++i]); break;
 					case "--data": DataDir = args[++i]; break;
 					case "--quiet": Quiet = true; break;
+					case "--robot-pause": RobotPause = int.Parse(args[++i]); break;
 					default:
-						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]");
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet] [--robot-pause 1500]");
 						return 2;
 				}
 			}
