@@ -3,7 +3,8 @@
 // message classes, with only the logic that lets the program run. It also serves, on its HTTP
 // port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
 //
-// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--quiet]
+// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--timed-gift-seconds 600]
+//                   [--robot-pause 1500] [--quiet]
 // Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT, GAME_TIMED_GIFT_SECONDS
 // (as the options).
 // As the game's rooms do, each game has its own port: the bingo tournaments (game 42) on --port,
@@ -25,6 +26,8 @@ namespace GameServer
 		public static int DicePort;
 		public static string DataDir;
 		public static bool Quiet;
+		/// The dice robots' pause before each of their throws and their move, in milliseconds.
+		public static int RobotPause = 1500;
 
 		public static int Main(string[] args)
 		{
@@ -47,8 +50,9 @@ namespace GameServer
 					case "--data": DataDir = args[++i]; break;
 					case "--quiet": Quiet = true; break;
 					case "--timed-gift-seconds": Gifts.TimedSeconds = int.Parse(args[++i]); break;
+					case "--robot-pause": RobotPause = int.Parse(args[++i]); break;
 					default:
-						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--quiet]");
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--robot-pause 1500] [--quiet]");
 						return 2;
 				}
 			}
