@@ -43,8 +43,10 @@ namespace Tests
 			Assert.Contains("costValue \"2,000\"", lobby);
 		}
 
-		/// A stage of a tournament against the server's robot: the drawn numbers are marked on the
-		/// card, a line is claimed when the card says it can be, and the stage's result shows.
+		/// A stage of a tournament against a player who claims nothing: the drawn numbers are
+		/// marked on the card, a line is claimed when the card says it can be, and the server's
+		/// answer reaches the screen: the prize (the player's trophy) and the stage won with its
+		/// payout.
 		[Fact]
 		public void ABingoStageIsPlayedToItsResult()
 		{
@@ -52,33 +54,17 @@ namespace Tests
 			using var e = new Engine(false, server.Port);
 			e.LogIn();
 			e.RunUntil("Bronze Cup", 60);
+			using var opponent = new BarePlayer(server.Port, "demo2", "demo1234");
+			opponent.Send(new com.selmeren.nio.Msg.Int(com.selmeren.bingotournament.client.nio.BTProtocol.C_START_TOURNAMENT, 1));
 			Assert.True(ScreenText.Tap("tournament_card(Clone)[0]/enter"));
 			e.RunUntil("buttonStart");
 			Assert.True(ScreenText.Tap("panel_ladder(Clone)/buttonStart"));
-			string result = e.RunUntil(screen =>
-			{
-				if (screen.Contains("result_dialog(Clone)"))
-					return true;
-				var overview = Under(screen, "balloverview(Clone)");
-				var drawn = new HashSet<string>();
-				for (int k = 0; k < 75; k++)
-					if (Has(Under(overview, "cellOverview(Clone)[" + k + "]"), "mark"))
-						drawn.Add("text1 \"" + (k + 1) + "\"");
-				var card = Under(screen, "gamecard(Clone)");
-				for (int c = 0; c < 25; c++)
-				{
-					var cell = Under(card, "cells[" + c + "]");
-					if (c != 12 && Has(cell, "button [button]") && !Has(cell, "mark") && cell.Any(l => drawn.Contains(l.Trim())))
-						ScreenText.Tap("gamecard(Clone)/cells[" + c + "]/button");
-				}
-				var controls = Under(screen, "controls_panel(Clone)");
-				if (Has(controls, "blink") && Has(controls, "Claim [button]"))
-					ScreenText.Tap("controls_panel(Clone)/Claim");
-				return false;
-			}, 90);
+			BingoTests.PlayToResult(e);
+			string result = e.RunUntil(s => Has(Under(s, "result_dialog(Clone)"), "trophys1[0]"), 5);
 			var dialog = Under(result, "result_dialog(Clone)");
 			Assert.True(Has(dialog, "header \"Bronze Cup\""), result);
 			Assert.True(Has(dialog, "playerName1 \"demo\""), result);
+			Assert.True(Has(dialog, "resultWin \"You won!\"") && Has(dialog, "rewardValue \"150\""), result);
 		}
 	
 		/// A dice table against the server's robot: the dice are thrown, the card offers what
