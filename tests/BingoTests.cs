@@ -8,6 +8,7 @@ using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.EndToEndTests;
 
 namespace Tests
 {
@@ -92,30 +93,6 @@ namespace Tests
 			Assert.True(ScreenText.Tap("tournament_card(Clone)[0]/enter"));
 			e.RunUntil("buttonStart");
 			Assert.True(ScreenText.Tap("panel_ladder(Clone)/buttonStart"));
-		}
-
-		/// The lines of the screen (or of a part of it) under the first line that is the node.
-		internal static List<string> Under(IEnumerable<string> lines, string node)
-		{
-			var all = lines.ToList();
-			var r = new List<string>();
-			int at = all.FindIndex(l => l.Trim() == node);
-			if (at < 0)
-				return r;
-			int indent = all[at].Length - all[at].TrimStart().Length;
-			for (int k = at + 1; k < all.Count && all[k].Length - all[k].TrimStart().Length > indent; k++)
-				r.Add(all[k]);
-			return r;
-		}
-
-		internal static List<string> Under(string screen, string node)
-		{
-			return Under(screen.Split('\n').Select(l => l.TrimEnd('\r')), node);
-		}
-
-		static bool Has(List<string> lines, string line)
-		{
-			return lines.Any(l => l.Trim() == line);
 		}
 
 		/// The round played on to the stage's result: each drawn number on the card is marked,

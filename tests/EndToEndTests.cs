@@ -8,7 +8,7 @@ namespace Tests
 	public class EndToEndTests
 	{
 		/// The lines of the screen (or of a part of it) under the first line that is the node.
-		static List<string> Under(IEnumerable<string> lines, string node)
+		internal static List<string> Under(IEnumerable<string> lines, string node)
 		{
 			var all = lines.ToList();
 			var r = new List<string>();
@@ -21,12 +21,12 @@ namespace Tests
 			return r;
 		}
 
-		static List<string> Under(string screen, string node)
+		internal static List<string> Under(string screen, string node)
 		{
 			return Under(screen.Split('\n').Select(l => l.TrimEnd('\r')), node);
 		}
 
-		static bool Has(List<string> lines, string line)
+		internal static bool Has(List<string> lines, string line)
 		{
 			return lines.Any(l => l.Trim() == line);
 		}
