@@ -6,8 +6,8 @@ namespace com.selmeren.bingotournament.client.state
 {
 	/// <summary>
 	/// The stage's result is shown. The player may go on to the next stage from the result dialog
-	/// before the server has closed the game; the server's S_GAME_FINISHED then leads back to the
-	/// lobby (base state).
+	/// before the server has closed the game (BTStateCommon sends the request); the server's
+	/// S_GAME_FINISHED then leads back to the lobby (base state).
 	/// </summary>
 	public class BTStateGameRoundEnd : BasicStateGameRoundEnd
 	{
