@@ -236,7 +236,7 @@ namespace GameServer
 			int reason = -1;
 			Tournament t = null;
 			if (Account == null || round != null || waiting != null)
-				reason = 4; // server error: not logged in, or already playing
+				reason = 4; // server error: not logged in, or already playing or waiting
 			else if (s == null)
 				reason = 0;
 			else if (s.status != TournamentSettings.Status.active || s.phases.Count == 0)

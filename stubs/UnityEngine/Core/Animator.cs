@@ -4,8 +4,8 @@
 // set to non-zero, or an int set to the value that a line names) that an "event", "exit" or
 // "scale" line names for its object, the clip "plays" until the next frame; then the animation
 // event is sent to the scripts on the animator's object, the StateMachineBehaviours of the state
-// get OnStateExit, and the object takes the scale that the clip ends with. An animator that is not active and
-// enabled by then drops the clip, as a disabled animator resets its controller.
+// get OnStateExit, and the object takes the scale that the clip ends with. An animator that is
+// not active and enabled by then drops the clip, as a disabled animator resets its controller.
 using System;
 using System.Collections.Generic;
 
