@@ -153,7 +153,6 @@ namespace GameServer
 					Session.ToRoom(new SUpdatePlayerGame(r.Id, GameId));
 					Session.ToRoom(new SUpdateGame(GameId, 5, SeatText(i)));
 				}
-				Session.ToRoom(new SUpdateGame(GameId, 26, Protocol.GAME_STARTED));
 				Start();
 			}
 		}

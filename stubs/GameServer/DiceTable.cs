@@ -167,6 +167,7 @@ namespace GameServer
 		private void Start()
 		{
 			started = true;
+			Session.ToRoom(new SUpdateGame(GameId, 26, Protocol.GAME_STARTED));
 			Send(new Msg.Str((short) Protocol.S_GAME_STARTED, "normal"));
 			var round = new SYANewRoundMsg
 			{
