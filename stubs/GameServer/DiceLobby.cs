@@ -127,6 +127,22 @@ namespace GameServer
 			}
 		}
 
+		/// A player who joined a created table leaves it before the start: the seats after move up
+		/// and the room is told.
+		private void Unseat(Seat seat, bool setFree)
+		{
+			int from = seats.IndexOf(seat);
+			seats.Remove(seat);
+			Session session = seat.Session;
+			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+			if (setFree)
+				session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+			session.DiceOver(this);
+			Session.ToRoom(new SUpdatePlayerGame(seat.Uid, -1));
+			for (int i = from; i <= seats.Count; i++)
+				Session.ToRoom(new SUpdateGame(GameId, 5, i < seats.Count ? SeatText(i) : i + ":-1:0"));
+		}
+
 		/// C_START_GAME from the creator: when its players are ready, robots take the free seats
 		/// and the game starts.
 		public void StartGame(Session session)

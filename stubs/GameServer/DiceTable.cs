@@ -425,8 +425,9 @@ namespace GameServer
 		}
 
 		/// A player left the table: the game is over for the player, who is set free unless
-		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers). Before the start the table closes;
-		/// in play a robot takes the seat, and the table closes when no player is left at it.
+		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers). Before the start the table closes
+		/// (a created table only when its creator leaves); in play a robot takes the seat, and the
+		/// table closes when no player is left at it.
 		public void Leave(Session session, bool setFree = true)
 		{
 			lock (sync)
@@ -434,6 +435,11 @@ namespace GameServer
 				Seat seat = SeatOf(session);
 				if (closed || seat == null)
 					return;
+				if (!started && !Queue && seat != seats[0])
+				{
+					Unseat(seat, setFree);
+					return;
+				}
 				seat.Session = null;
 				bool others = seats.Exists(s => s != seat && !s.Robot);
 				if (over)
