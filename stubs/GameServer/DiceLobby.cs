@@ -127,13 +127,15 @@ namespace GameServer
 			}
 		}
 
-		/// A player who joined a created table leaves it before the start: the seats after move up
-		/// and the room is told.
+		/// A player who joined a created table leaves it before the start: the bet is given back,
+		/// the seats after move up and the room is told.
 		private void Unseat(Seat seat, bool setFree)
 		{
 			int from = seats.IndexOf(seat);
 			seats.Remove(seat);
 			Session session = seat.Session;
+			if (seat.Paid)
+				seat.Account.Balance += bet;
 			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
 			if (setFree)
 				session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
