@@ -103,7 +103,8 @@ namespace GameServer
 					return;
 				this.mode = mode;
 				this.bet = bet;
-				seats[0].Card = new YACard(1, mode);
+				foreach (Seat s in seats)
+					s.Card = new YACard(1, mode);
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.MODE, mode));
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.JOIN, bet));
 				Pay(session);
@@ -182,6 +183,8 @@ namespace GameServer
 			seat.Session = null;
 			if (Current == seat && !over)
 			{
+				// The robot starts the turn afresh.
+				rollsLeft = YACard.MAX_DROP_COUNT;
 				var t = new Thread(RobotTurn);
 				t.IsBackground = true;
 				t.Start(seat);

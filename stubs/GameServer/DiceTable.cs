@@ -1,10 +1,10 @@
 // Part of the game's server stand-in (no counterpart in the game): the dice game's table (game 33).
-// A player who queues (C_ENQUEUE) is seated at a new table with robot players (announced to the
-// client as players of the room); the join is paid, and when the player is ready the game starts:
+// Its players (seated as DiceLobby.cs says) sit with robot players (announced to the clients as
+// players of the room); the join is paid, and when the players are ready the game starts:
 // each in turn rolls the dice (the server rolls them) up to three times, holding some (the holds
 // are echoed), then writes a move on the card, scored by the program's own YACard; when every card
 // is full the round's result is sent, the pot going to the highest score, and a few seconds later
-// (or when the player leaves) the game is over and the table leaves the room.
+// (or when the last player leaves) the game is over and the table leaves the room.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -458,6 +458,7 @@ namespace GameServer
 					over = true;
 					session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
 					Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_CREATOR_LEFT_GAME));
+					Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
 					foreach (Seat s in seats)
 						if (s.Session != null)
 							s.Session.DiceOver(this);
