@@ -103,7 +103,8 @@ namespace GameServer
 					return;
 				this.mode = mode;
 				this.bet = bet;
-				seats[0].Card = new YACard(1, mode);
+				foreach (Seat s in seats)
+					s.Card = new YACard(1, mode);
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.MODE, mode));
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.JOIN, bet));
 				Pay(session);
@@ -125,6 +126,24 @@ namespace GameServer
 				Session.ToRoom(new SUpdatePlayerGame(session.Account.Id, GameId), session);
 				session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, Size));
 			}
+		}
+
+		/// A player who joined a created table leaves it before the start: the bet is given back,
+		/// the seats after move up and the room is told.
+		private void Unseat(Seat seat, bool setFree)
+		{
+			int from = seats.IndexOf(seat);
+			seats.Remove(seat);
+			Session session = seat.Session;
+			if (seat.Paid)
+				seat.Account.Balance += bet;
+			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+			if (setFree)
+				session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+			session.DiceOver(this);
+			Session.ToRoom(new SUpdatePlayerGame(seat.Uid, -1));
+			for (int i = from; i <= seats.Count; i++)
+				Session.ToRoom(new SUpdateGame(GameId, 5, i < seats.Count ? SeatText(i) : i + ":-1:0"));
 		}
 
 		/// C_START_GAME from the creator: when its players are ready, robots take the free seats
@@ -153,7 +172,6 @@ namespace GameServer
 					Session.ToRoom(new SUpdatePlayerGame(r.Id, GameId));
 					Session.ToRoom(new SUpdateGame(GameId, 5, SeatText(i)));
 				}
-				Session.ToRoom(new SUpdateGame(GameId, 26, Protocol.GAME_STARTED));
 				Start();
 			}
 		}
@@ -165,6 +183,8 @@ namespace GameServer
 			seat.Session = null;
 			if (Current == seat && !over)
 			{
+				// The robot starts the turn afresh.
+				rollsLeft = YACard.MAX_DROP_COUNT;
 				var t = new Thread(RobotTurn);
 				t.IsBackground = true;
 				t.Start(seat);

@@ -1,10 +1,10 @@
 // Part of the game's server stand-in (no counterpart in the game): the dice game's table (game 33).
-// A player who queues (C_ENQUEUE) is seated at a new table with robot players (announced to the
-// client as players of the room); the join is paid, and when the player is ready the game starts:
+// Its players (seated as DiceLobby.cs says) sit with robot players (announced to the clients as
+// players of the room); the join is paid, and when the players are ready the game starts:
 // each in turn rolls the dice (the server rolls them) up to three times, holding some (the holds
 // are echoed), then writes a move on the card, scored by the program's own YACard; when every card
 // is full the round's result is sent, the pot going to the highest score, and a few seconds later
-// (or when the player leaves) the game is over and the table leaves the room.
+// (or when the last player leaves) the game is over and the table leaves the room.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -167,6 +167,7 @@ namespace GameServer
 		private void Start()
 		{
 			started = true;
+			Session.ToRoom(new SUpdateGame(GameId, 26, Protocol.GAME_STARTED));
 			Send(new Msg.Str((short) Protocol.S_GAME_STARTED, "normal"));
 			var round = new SYANewRoundMsg
 			{
@@ -424,8 +425,9 @@ namespace GameServer
 		}
 
 		/// A player left the table: the game is over for the player, who is set free unless
-		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers). Before the start the table closes;
-		/// in play a robot takes the seat, and the table closes when no player is left at it.
+		/// the leave is a C_UNQUEUE (which S_UNQUEUE answers). Before the start the table closes
+		/// (a created table only when its creator leaves); in play a robot takes the seat, and the
+		/// table closes when no player is left at it.
 		public void Leave(Session session, bool setFree = true)
 		{
 			lock (sync)
@@ -433,6 +435,11 @@ namespace GameServer
 				Seat seat = SeatOf(session);
 				if (closed || seat == null)
 					return;
+				if (!started && !Queue && seat != seats[0])
+				{
+					Unseat(seat, setFree);
+					return;
+				}
 				seat.Session = null;
 				bool others = seats.Exists(s => s != seat && !s.Robot);
 				if (over)
@@ -451,6 +458,7 @@ namespace GameServer
 					over = true;
 					session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
 					Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_CREATOR_LEFT_GAME));
+					Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
 					foreach (Seat s in seats)
 						if (s.Session != null)
 							s.Session.DiceOver(this);
