@@ -65,5 +65,33 @@ namespace Tests
 				Directory.Delete(dir, true);
 			}
 		}
+
+		/// Another player asks to be friends (C_ADD_BUDDY): the request shows in the notify panel
+		/// (S_ADD_BUDDY), its accept (C_ACK_ADD_BUDDY) puts the player in the friend list, and the
+		/// account keeps the friend, online, for the next login (S_BUDDY_LIST, S_UPDATE_BUDDY).
+		[Fact]
+		public void AFriendRequestIsAcceptedFromItsNoticeAndTheFriendIsKept()
+		{
+			var server = GameServer.Instance;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using var pal = ChatTests.RoomPlayer(server.Port, name);
+			using (var e = new Engine(false, server.Port))
+			{
+				e.LogIn();
+				e.RunUntil("Bronze Cup", 60);
+				new com.selmeren.nio.Connection(pal, null).send(new com.selmeren.nio.Msg.Str((short) com.selmeren.client.nio.Protocol.C_ADD_BUDDY, "demo"), true);
+				e.RunUntil(s => s.Contains("ProfileName \"" + name + "\"") && s.Contains("Action \"wants to be your friend\""), 20);
+				Assert.True(ScreenText.Tap("NotifyBasicPlayer(Clone)/GreenButton"));
+				Assert.True(ScreenText.Tap("TopBar(Clone)/friends"));
+				e.RunUntil("playerName \"" + name + "\"", 10);
+			}
+			using (var e = new Engine(false, server.Port))
+			{
+				e.LogIn();
+				e.RunUntil("Bronze Cup", 60);
+				Assert.True(ScreenText.Tap("TopBar(Clone)/friends"));
+				e.RunUntil("playerName \"" + name + "\"", 10);
+			}
+		}
 	}
 }

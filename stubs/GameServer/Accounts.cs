@@ -3,6 +3,7 @@
 // named after their Facebook name on their first login.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -54,6 +55,12 @@ namespace GameServer
 				Account a;
 				return name != null && byName.TryGetValue(name, out a) ? a : null;
 			}
+		}
+
+		public static Account Find(int id)
+		{
+			lock (byName)
+				return byName.Values.FirstOrDefault(a => a.Id == id);
 		}
 
 		/// The account when the name and the password match, else null.

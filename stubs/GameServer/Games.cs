@@ -296,6 +296,7 @@ namespace GameServer
 					a.Balance += payout;
 				a.Won++;
 				a.Experience += 50;
+				ShareWin(30504);
 				finished = t.currentStage + 1 >= s.stages;
 				t.currentStage++;
 			}

@@ -46,6 +46,8 @@ namespace GameServer
 				if (!makers.ContainsKey(id))
 					makers[id] = maker;
 			}
+			// AckAddBuddy takes its id in its constructor.
+			makers[com.selmeren.client.nio.Protocol.C_ACK_ADD_BUDDY] = () => new com.selmeren.client.nio.cmd.AckAddBuddy(com.selmeren.client.nio.Protocol.C_ACK_ADD_BUDDY);
 		}
 
 		/// The parameterless constructor, or else the one with the fewest parameters given default

@@ -148,6 +148,21 @@ namespace GameServer
 				case Protocol.C_IS_PLAYER_ONLINE:
 					IsPlayerOnline(((Msg.Str) m).value);
 					break;
+				case Protocol.C_ADD_BUDDY:
+					AddBuddy(((Msg.Str) m).value);
+					break;
+				case Protocol.C_ACK_ADD_BUDDY:
+					AckAddBuddy((AckAddBuddy) m);
+					break;
+				case Protocol.C_REMOVE_BUDDY:
+					RemoveBuddy(((Msg.Int) m).Value);
+					break;
+				case Protocol.C_IGNORE:
+					Ignore((CIgnore) m);
+					break;
+				case Protocol.C_GRATS:
+					Grats(((Msg.Int) m).Value);
+					break;
 				case Protocol.C_LOGOUT:
 					Left();
 					Account = null;
@@ -196,6 +211,7 @@ namespace GameServer
 			EnterRoom();
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
+			SendBuddyList();
 			GiftsOnLoad();
 		}
 
@@ -207,6 +223,7 @@ namespace GameServer
 				LeaveRoom();
 				lock (inRoom)
 					inRoom[GameId]--;
+				BuddiesLearn(BuddiesOnline());
 			}
 		}
 	}
