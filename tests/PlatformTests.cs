@@ -93,5 +93,25 @@ namespace Tests
 				e.RunUntil("playerName \"" + name + "\"", 10);
 			}
 		}
+
+		/// With HAPTIC_ENABLE set the menu offers the haptics switch, and each tap turns the
+		/// TouchSense stand-in's haptics with it.
+		[Fact]
+		public void TheMenusHapticsSwitchTurnsTouchSenseOnAndOff()
+		{
+			var server = GameServer.Instance;
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("Bronze Cup", 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/settings"));
+			bool on = e.RunUntil("hapticCheckBox [", 10).Contains("hapticCheckBox [x]");
+			for (int i = 0; i < 2; i++)
+			{
+				on = !on;
+				Assert.True(ScreenText.Tap("MainMenu(Clone)/hapticBtn"));
+				e.RunUntil("hapticCheckBox [" + (on ? "x" : " ") + "]", 10);
+				Assert.Equal(on, TouchSense.instance.hapticsEnabled);
+			}
+		}
 	}
 }
