@@ -113,5 +113,33 @@ namespace Tests
 				Assert.Equal(on, TouchSense.instance.hapticsEnabled);
 			}
 		}
+
+		/// The feedback dialog takes the typed message and mails it, with the greeting, to the
+		/// settings' address and subject.
+		[Fact]
+		public void TheFeedbackDialogMailsTheTypedMessage()
+		{
+			var server = GameServer.Instance;
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("Bronze Cup", 60);
+			Assert.True(ScreenText.Tap("BTSubHeader(Clone)/feedback"));
+			e.RunUntil("FeedbackDialog(Clone)", 10);
+			Assert.True(ScreenText.Type("FeedbackDialog(Clone)/messageInput", "The cards are great"));
+			var mail = new StringWriter();
+			TextWriter output = Console.Out;
+			Console.SetOut(mail);
+			try
+			{
+				Assert.True(ScreenText.Tap("FeedbackDialog(Clone)/submit"));
+			}
+			finally
+			{
+				Console.SetOut(output);
+			}
+			Assert.Contains("e-mail to feedback@games.example, subject \"Bingo Tournament feedback (build", mail.ToString());
+			Assert.Contains("The cards are great<br><br>Greetings from demo", mail.ToString());
+			e.RunUntil("contentLabel \"Thank you for your feedback!\"", 10);
+		}
 	}
 }
