@@ -141,5 +141,54 @@ namespace Tests
 			Assert.Contains("The cards are great<br><br>Greetings from demo", mail.ToString());
 			e.RunUntil("contentLabel \"Thank you for your feedback!\"", 10);
 		}
+
+		/// Facebook gifts (FB_STANDIN_SHARED: the Facebook stand-in's users and app requests): a
+		/// friend's gift, told to the server (C_FB_GIFT_REQUEST), is accepted in the gift requests
+		/// that closing the shop opens (C_FB_ACCEPT_GIFT_REQUEST), paid into the balance, and a gift
+		/// goes back to the friend's app requests.
+		[Fact]
+		public void AFacebookFriendsGiftIsAcceptedIntoTheBalanceAndAGiftIsSentBack()
+		{
+			var server = GameServer.Instance;
+			string before = Environment.GetEnvironmentVariable("FB_STANDIN_USER");
+			string shared = Path.GetTempFileName();
+			string id = Random.Shared.NextInt64(100000000000, 999999999999).ToString();
+			string friend = "gifter" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using var pal = ChatTests.RoomPlayer(server.Port, friend);
+			new com.selmeren.nio.Connection(pal, null).send(new com.selmeren.client.nio.cmd.CFBGiftRequest("tag" + id, new List<string> { id }), true);
+			File.WriteAllLines(shared, new[]
+			{
+				"user\tfb" + friend + "\t" + friend,
+				"request\treq" + id + "\tfb" + friend + "\t" + friend + "\t" + id + "\t2026-01-01T00:00:00Z\tgame=42,userId=1,name=" + friend + ",itemType=0,giftType=0,amount=100,utracker=tag" + id + "\tA gift",
+			});
+			Environment.SetEnvironmentVariable("FB_STANDIN_SHARED", shared);
+			Environment.SetEnvironmentVariable("FB_STANDIN_USER", id + ":Gina Gift:EAAtoken" + id);
+			try
+			{
+				using var e = new Engine(false, server.Port);
+				e.RunUntil("LoginView(Clone)", 60);
+				Assert.True(ScreenText.Tap("LoginView(Clone)/back"));
+				e.RunUntil("fbButton [button]", 10);
+				Assert.True(ScreenText.Tap("SignInView(Clone)/fbButton"));
+				e.RunUntil(s => s.Contains("ConfirmInfoDialog(Clone)") && s.Contains("nameField [input \""), 30);
+				Assert.True(ScreenText.Tap("ConfirmInfoDialog(Clone)/termsToggle"));
+				Assert.True(ScreenText.Tap("ConfirmInfoDialog(Clone)/playButton"));
+				e.RunUntil(s => s.Contains("balance \"10,500\"") && s.Contains("buyCoins [button]"), 30);
+				Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
+				e.RunUntil("PaymentDialog(Clone)", 10);
+				Assert.True(ScreenText.Tap("PaymentDialog(Clone)/closeButton"));
+				e.RunUntil("nameLabel \"" + friend + "\"", 10);
+				Assert.True(ScreenText.Tap("FBRequestPanel(Clone)/acceptButton"));
+				e.RunUntil("balance \"10,600\"", 10);
+				e.RunUntil(s => File.ReadAllLines(shared).Select(l => l.Split('\t')).Any(l => l[0] == "request" && l[2] == id && l[4] == "fb" + friend), 10);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FB_STANDIN_USER", before);
+				Environment.SetEnvironmentVariable("FB_STANDIN_SHARED", null);
+				Facebook.Unity.FB.LogOut();
+				File.Delete(shared);
+			}
+		}
 	}
 }

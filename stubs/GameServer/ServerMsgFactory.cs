@@ -48,6 +48,9 @@ namespace GameServer
 			}
 			// AckAddBuddy takes its id in its constructor.
 			makers[com.selmeren.client.nio.Protocol.C_ACK_ADD_BUDDY] = () => new com.selmeren.client.nio.cmd.AckAddBuddy(com.selmeren.client.nio.Protocol.C_ACK_ADD_BUDDY);
+			// The Facebook gift messages have no reader of their own (FacebookGifts.cs).
+			makers[com.selmeren.client.nio.Protocol.C_FB_GIFT_REQUEST] = () => new FBGiftRequestIn();
+			makers[com.selmeren.client.nio.Protocol.C_FB_ACCEPT_GIFT_REQUEST] = () => new FBAcceptGiftRequestIn();
 		}
 
 		/// The parameterless constructor, or else the one with the fewest parameters given default

@@ -163,6 +163,12 @@ namespace GameServer
 				case Protocol.C_GRATS:
 					Grats(((Msg.Int) m).Value);
 					break;
+				case Protocol.C_FB_GIFT_REQUEST:
+					FBGiftRequest((FBGiftRequestIn) m);
+					break;
+				case Protocol.C_FB_ACCEPT_GIFT_REQUEST:
+					FBAcceptGiftRequest((FBAcceptGiftRequestIn) m);
+					break;
 				case Protocol.C_LOGOUT:
 					Left();
 					Account = null;
@@ -212,6 +218,7 @@ namespace GameServer
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
 			SendBuddyList();
+			SendFBGiftHistory();
 			GiftsOnLoad();
 		}
 

@@ -11,6 +11,9 @@
 // "me/apprequests" give empty lists; anything else, and any call while nobody is signed in, is an
 // error. App requests reach nobody and answer as cancelled. Answers come at once, inside the
 // call; events and purchases are written to the log.
+// With FB_STANDIN_SHARED set (Shared.cs), the users who signed in are each other's friends
+// ("me/friends"), an app request to some of them reaches them ("me/apprequests") and the
+// recipient may delete it (DELETE of its id).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -84,13 +87,13 @@ namespace Facebook.Unity
         public static void AppRequest(string message, OGActionType actionType, string objectId, IEnumerable<string> to, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
         {
             Log("AppRequest " + actionType + " " + objectId + " to " + Join(to) + ": " + message);
-            AnswerAppRequest(callback);
+            AnswerAppRequest(callback, to, data, message);
         }
 
         public static void AppRequest(string message, IEnumerable<string> to = null, IEnumerable<object> filters = null, IEnumerable<string> excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate<IAppRequestResult> callback = null)
         {
             Log("AppRequest to " + Join(to) + ": " + message);
-            AnswerAppRequest(callback);
+            AnswerAppRequest(callback, to, data, message);
         }
 
         /// <summary>The stand-in is never opened from a link.</summary>
@@ -153,6 +156,7 @@ namespace Facebook.Unity
                 userName = setting.Substring(first + 1, last - first - 1);
                 AccessToken.CurrentAccessToken = new AccessToken(token, id, granted);
                 Log("login as " + id + " (" + userName + ") with " + string.Join(",", granted.ToArray()));
+                Shared.SignedIn(id, userName);
                 result = new FacebookResult(Json.Serialize(new Dictionary<string, object>
                 {
                     { "user_id", id },
@@ -204,6 +208,14 @@ namespace Facebook.Unity
                         { "name", userName }
                     }));
                 }
+                if (Shared.On && (edge == "friends" || edge == "apprequests"))
+                {
+                    List<object> data = edge == "friends" ? Shared.Friends(token.UserId) : Shared.Requests(token.UserId);
+                    return new FacebookResult(Json.Serialize(new Dictionary<string, object>
+                    {
+                        { "data", data }, { "paging", new Dictionary<string, object>() }
+                    }));
+                }
                 if (edge == "friends" || edge == "invitable_friends" || edge == "apprequests")
                 {
                     return new FacebookResult(Json.Serialize(new Dictionary<string, object>
@@ -211,6 +223,10 @@ namespace Facebook.Unity
                         { "data", new List<object>() }
                     }));
                 }
+            }
+            if (method == HttpMethod.DELETE && Shared.On && Shared.Delete(path, token.UserId))
+            {
+                return new FacebookResult("{\"success\":true}");
             }
             if (method == HttpMethod.DELETE)
             {
@@ -228,12 +244,16 @@ namespace Facebook.Unity
             return new FacebookResult(raw, message);
         }
 
-        /// <summary>Nobody but the signed-in user is known, so no request reaches anyone.</summary>
-        private static void AnswerAppRequest(FacebookDelegate<IAppRequestResult> callback)
+        /// <summary>Nobody but the signed-in user is known, so no request reaches anyone, unless
+        /// the users are shared: then the request reaches the recipients who are users.</summary>
+        private static void AnswerAppRequest(FacebookDelegate<IAppRequestResult> callback, IEnumerable<string> to, string data, string message)
         {
-            FacebookResult result = IsLoggedIn
-                ? new FacebookResult("{\"cancelled\":true,\"to\":[]}", null, true)
-                : new FacebookResult(null, "The user is not logged in.");
+            List<object> reached = IsLoggedIn && Shared.On ? Shared.Send(AccessToken.CurrentAccessToken.UserId, userName, to, data, message) : null;
+            FacebookResult result = !IsLoggedIn
+                ? new FacebookResult(null, "The user is not logged in.")
+                : reached != null && reached.Count > 0
+                ? new FacebookResult(Json.Serialize(new Dictionary<string, object> { { "request", Guid.NewGuid().ToString("N") }, { "to", reached } }))
+                : new FacebookResult("{\"cancelled\":true,\"to\":[]}", null, true);
             if (callback != null)
             {
                 callback(result);

@@ -174,7 +174,7 @@ namespace com.selmeren.client.content.facebook
                                    ",utracker=" + req.uniqueTrackingTag;
                         var message = Env.GetString(DefaultKeySet.LB_FB_SEND_GIFT_BACK_MESSAGE).Replace("<name>", Env.GetMe().getName()).Replace("<amount>", Env.GetString(DefaultKeySet.FACEBOOK_SEND_GIFT_IN_RETURN_AMOUNT));
                         FB.AppRequest(message, OGActionType.SEND, Env.GetString(DefaultKeySet.FB_SEND_GIFT_OBJECT_ID), new List<string> { req.from.id },
-                                      Env.GetString(DefaultKeySet.LB_FB_SEND_GIFT_BACK_TITLE), data, res =>
+                                      data, Env.GetString(DefaultKeySet.LB_FB_SEND_GIFT_BACK_TITLE), res =>
                                       {
                                           Logger.debug("[Facebook] send gift back: " + res.RawResult);
                                           // The row is removed and the view unlocked whatever the
