@@ -155,6 +155,27 @@ namespace GameServer
 				case Protocol.C_IS_PLAYER_ONLINE:
 					IsPlayerOnline(((Msg.Str) m).value);
 					break;
+				case Protocol.C_ADD_BUDDY:
+					AddBuddy(((Msg.Str) m).value);
+					break;
+				case Protocol.C_ACK_ADD_BUDDY:
+					AckAddBuddy((AckAddBuddy) m);
+					break;
+				case Protocol.C_REMOVE_BUDDY:
+					RemoveBuddy(((Msg.Int) m).Value);
+					break;
+				case Protocol.C_IGNORE:
+					Ignore((CIgnore) m);
+					break;
+				case Protocol.C_GRATS:
+					Grats(((Msg.Int) m).Value);
+					break;
+				case Protocol.C_FB_GIFT_REQUEST:
+					FBGiftRequest((FBGiftRequestIn) m);
+					break;
+				case Protocol.C_FB_ACCEPT_GIFT_REQUEST:
+					FBAcceptGiftRequest((FBAcceptGiftRequestIn) m);
+					break;
 				case Protocol.C_LOGOUT:
 					Left();
 					Account = null;
@@ -206,6 +227,8 @@ namespace GameServer
 			Send(new Msg.Bool((short) Protocol.S_LOADED, false));
 			SendLobby();
 			Rejoin();
+			SendBuddyList();
+			SendFBGiftHistory();
 			GiftsOnLoad();
 			EnterDice();
 		}
@@ -219,6 +242,7 @@ namespace GameServer
 				LeaveRoom();
 				lock (inRoom)
 					inRoom[GameId]--;
+				BuddiesLearn(BuddiesOnline());
 			}
 		}
 	}
