@@ -46,5 +46,17 @@ namespace Tests
 				e.RunUntil("labelTitle2 \"Thank you!\"", 10);
 			}
 		}
+
+		/// The jackpot grows with the bets: at a table's start (its bet paid) the header shows a
+		/// jackpot above zero and the points that win it.
+		[Fact]
+		public void TheJackpotGrowsWithTheBetsAndShowsAtTheTable()
+		{
+			using var e = Lobby();
+			e.RunUntil(s => s.Contains("acceptText") || !ScreenText.Tap("panel_classics(Clone)/normalBtn") && false, 10);
+			Assert.True(ScreenText.Tap("YACreateGameDialogSimple/accept"));
+			string table = e.RunUntil("chatMessage \"<#D4AF37>JACKPOT:</color> ", 30);
+			Assert.Matches("JACKPOT:</color> [1-9][0-9,.]* - Get 600 points", table);
+		}
 	}
 }

@@ -140,6 +140,7 @@ namespace GameServer
 			paid = true;
 			a.Balance -= bet;
 			session.Send(new SPayTransaction(Protocol.TRANSACTION_SUCCESSFUL, a.Balance));
+			Jackpot.Bet(bet);
 		}
 
 		/// C_READY: the game starts with its first round.
@@ -156,7 +157,7 @@ namespace GameServer
 					mode = (sbyte) mode,
 					gsid = GameId,
 					moveTime = MoveSeconds * 1000,
-					jackpot = 0,
+					jackpot = Jackpot.Value,
 					pot = (long) bet * seats.Count,
 					players = new YAPlayerItem[seats.Count],
 					winnings = new long[seats.Count],
@@ -344,14 +345,18 @@ namespace GameServer
 			long pot = (long) bet * seats.Count;
 			int top = order[0].Card.getTotalPoints();
 			int winners = order.FindAll(x => x.Card.getTotalPoints() == top).Count;
-			var result = Session.Versioned(new SYARoundResult(ResultSeconds, 0, GameId, false, GameId, pot), 1);
+			var scores = new Dictionary<string, int>();
+			foreach (Seat s in seats)
+				scores[s.Name] = s.Card.getTotalPoints();
+			Dictionary<string, long> jackpots = Jackpot.Pay(mode, scores);
+			var result = Session.Versioned(new SYARoundResult(ResultSeconds, Jackpot.Value, GameId, false, GameId, pot), 1);
 			result.roundTime = 0;
 			Account a = session.Account;
 			for (int i = 0; i < order.Count; i++)
 			{
 				Seat s = order[i];
 				int points = s.Card.getTotalPoints();
-				long gain = points == top ? pot / winners : 0;
+				long gain = (points == top ? pot / winners : 0) + jackpots[s.Name];
 				// Places count from 0 (the client shows place + 1); equal scores share a place.
 				int place = order.FindIndex(x => x.Card.getTotalPoints() == points);
 				if (!s.Robot)
