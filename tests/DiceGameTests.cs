@@ -58,5 +58,18 @@ namespace Tests
 			string table = e.RunUntil("chatMessage \"<#D4AF37>JACKPOT:</color> ", 30);
 			Assert.Matches("JACKPOT:</color> [1-9][0-9,.]* - Get 600 points", table);
 		}
+
+		/// The home screen's Party button (open from level 3) lists the party room; entering it
+		/// moves the client to that room's port, where the party table shows.
+		[Fact]
+		public void ThePartyRoomIsListedAndEntered()
+		{
+			using var e = Lobby("party", "party1234");
+			e.RunUntil(s => s.Contains("partyBtn [button] \"Party\""), 10);
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/partyBtn"));
+			e.RunUntil("labelName \"Party\"", 10);
+			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
+			e.RunUntil("YAGamePanelPartyModePortrait(Clone)", 30);
+		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Tests
 		readonly StringBuilder log = new StringBuilder();
 
 		/// The bingo game's port; the dice game's is two above it (the chat's, given to the
-		/// clients, three).
+		/// clients, three; the dice game's party room's, four).
 		public readonly int Port;
 		public int DicePort { get { return Port + 2; } }
 
@@ -40,7 +40,7 @@ namespace Tests
 				dir = dir.Parent;
 			dll = Path.Combine(dir.FullName, "stubs", "GameServer", "bin", output.Parent.Name, output.Name, "GameServer.dll");
 
-			Port = FreePorts(4);
+			Port = FreePorts(5);
 			data = FastData(Path.Combine(Path.GetDirectoryName(dll), "data"));
 			var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
 			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data })
@@ -104,14 +104,15 @@ namespace Tests
 			}
 		}
 
-		/// The first of n free ports in a row on 127.0.0.1.
+		/// The first of n free ports in a row on 127.0.0.1, below 32768 (the room list gives the
+		/// rooms' ports as shorts).
 		static int FreePorts(int n)
 		{
 			for (int tries = 0; tries < 50; tries++)
 			{
-				int first = Engine.FreePort();
+				int first = Random.Shared.Next(20000, 32000);
 				bool free = true;
-				for (int i = 1; i < n && free; i++)
+				for (int i = 0; i < n && free; i++)
 				{
 					try
 					{

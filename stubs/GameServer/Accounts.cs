@@ -31,7 +31,8 @@ namespace GameServer
 		/// Money counts in ten-thousandths of a coin (the client shows 10000 as 1): 10000 coins.
 		private const long StartBalance = 100000000;
 
-		/// The accounts of data/accounts.txt ("name password" a line), for logging in by name.
+		/// The accounts of data/accounts.txt ("name password [experience]" a line), for logging in
+		/// by name.
 		public static void Load(string path)
 		{
 			if (!System.IO.File.Exists(path))
@@ -42,8 +43,9 @@ namespace GameServer
 				if (line.Length == 0 || line.StartsWith("#"))
 					continue;
 				string[] f = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-				if (f.Length >= 2)
-					Create(f[0], f[1], false);
+				Account a = f.Length >= 2 ? Create(f[0], f[1], false) : null;
+				if (a != null && f.Length >= 3)
+					a.Experience = int.Parse(f[2]);
 			}
 		}
 

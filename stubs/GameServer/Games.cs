@@ -52,7 +52,7 @@ namespace GameServer
 		private List<Session> RoomOthers()
 		{
 			lock (loadedSessions)
-				return loadedSessions.FindAll(s => s != this && s.GameId == GameId && s.Account != null && s.Account.Id != Account.Id);
+				return loadedSessions.FindAll(s => s != this && s.GameId == GameId && s.LocalPort == LocalPort && s.Account != null && s.Account.Id != Account.Id);
 		}
 
 		/// The newcomer takes the room's players (S_ADD_PLAYER) and they take the newcomer.
@@ -80,47 +80,53 @@ namespace GameServer
 		/// The players of each game's room (the sessions that have loaded on its port).
 		private static readonly Dictionary<int, int> inRoom = new Dictionary<int, int>();
 
-		/// The room list (S_UPDATE_ROOM_LIST, the whole list): the one room of the session's game,
-		/// keyed by its port, written in the order that SUpdateRoomList's reader takes (version 3).
+		/// The room list (S_UPDATE_ROOM_LIST, the whole list): the rooms of the session's game
+		/// (DiceRooms.cs), keyed by their ports, written in the order that SUpdateRoomList's reader
+		/// takes (version 4: a room without a maxBalance can't be entered).
 		private void SendRoomList()
 		{
-			bool dice = GameId == Protocol.GAME_ID_YATHZEE;
-			short port = (short) (dice ? Program.DicePort : Program.Port);
-			string name = dice ? "Dice" : "Bingo Tournament";
-			short players;
+			List<RoomInfo> rooms = Rooms();
 			lock (inRoom)
-				players = (short) (inRoom.TryGetValue(GameId, out int n) ? n : 0);
-			Action<BinaryWriter, Action<BinaryWriter>> one = (w, value) =>
+				foreach (RoomInfo r in rooms)
+					r.Players = (short) (inRoom.TryGetValue(r.Port, out int n) ? n : 0);
+			Action<BinaryWriter, Func<RoomInfo, bool>, Action<BinaryWriter, RoomInfo>> each = (w, has, value) =>
 			{
-				w.Write(1);
-				w.Write(port);
-				value(w);
+				List<RoomInfo> some = rooms.FindAll(r => has(r));
+				w.Write(some.Count);
+				foreach (RoomInfo r in some)
+				{
+					w.Write((short) r.Port);
+					value(w, r);
+				}
 			};
+			Func<RoomInfo, bool> all = r => true;
 			Action<BinaryWriter> none = w => w.Write(-1);
 			Send(Versioned(new RawMsg((short) Protocol.S_UPDATE_ROOM_LIST, w =>
 			{
-				one(w, v => Msg.writeStringASCII(v, Program.Host));   // address
-				one(w, v => v.Write((sbyte) GameId));                 // gameId
-				one(w, v => Msg.writeStringASCII(v, "1"));            // serverVersion
-				one(w, v => Msg.writeString(v, name));                // name
-				one(w, v => Msg.writeString(v, name));                // shortName
-				one(w, v => Msg.writeStringASCII(v, "en"));           // lang
-				none(w);                                              // themeId
-				none(w);                                              // joinPrice
-				none(w);                                              // type
-				none(w);                                              // jackpot
-				none(w);                                              // jackpotLimit
-				one(w, v => v.Write(players));                        // players
-				one(w, v => Msg.writeBoolean(v, true));               // visible
-				one(w, v => Msg.writeBoolean(v, false));              // maintenance
-				none(w);                                              // deleted
-				Msg.writeBoolean(w, true);                            // full
-				none(w);                                              // maxPlayers
-				none(w);                                              // startTime
-				none(w);                                              // settings
-				none(w);                                              // minBalance
-				none(w);                                              // minLevel
-			}), 3));
+				each(w, all, (v, r) => Msg.writeStringASCII(v, Program.Host));       // address
+				each(w, all, (v, r) => v.Write((sbyte) GameId));                     // gameId
+				each(w, all, (v, r) => Msg.writeStringASCII(v, "1"));                // serverVersion
+				each(w, all, (v, r) => Msg.writeString(v, r.Name));                  // name
+				each(w, all, (v, r) => Msg.writeString(v, r.Name));                  // shortName
+				each(w, all, (v, r) => Msg.writeStringASCII(v, "en"));               // lang
+				none(w);                                                             // themeId
+				each(w, r => r.JoinPrice >= 0, (v, r) => v.Write(r.JoinPrice));      // joinPrice
+				each(w, r => r.Type >= 0, (v, r) => v.Write(r.Type));                // type
+				none(w);                                                             // jackpot
+				each(w, r => r.JackpotLimit >= 0, (v, r) => v.Write(r.JackpotLimit));// jackpotLimit
+				each(w, all, (v, r) => v.Write(r.Players));                          // players
+				each(w, all, (v, r) => Msg.writeBoolean(v, true));                   // visible
+				each(w, all, (v, r) => Msg.writeBoolean(v, false));                  // maintenance
+				none(w);                                                             // deleted
+				Msg.writeBoolean(w, true);                                           // full
+				none(w);                                                             // maxPlayers
+				none(w);                                                             // startTime
+				each(w, r => r.Settings != null, (v, r) => Msg.writeString(v, r.Settings)); // settings
+				none(w);                                                             // minBalance
+				none(w);                                                             // minLevel
+				each(w, all, (v, r) => v.Write(0L));                                 // maxBalance (0: none)
+				none(w);                                                             // maxLevel
+			}), 4));
 		}
 
 		private void SendLobby()

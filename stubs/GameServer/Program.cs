@@ -3,10 +3,10 @@
 // message classes, with only the logic that lets the program run. It also serves, on its HTTP
 // port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
 //
-// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]
+// Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--party-port 7781] [--irc 6667] [--data DIR] [--quiet]
 // Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT (as the options).
-// As the game's rooms do, each game has its own port: the bingo tournaments (game 42) on --port,
-// the dice game (game 33) on --dice-port.
+// As the game's rooms do, each room has its own port: the bingo tournaments (game 42) on --port,
+// the dice game (game 33) on --dice-port, and its party room on --party-port (the dice port + 2).
 using System;
 using System.IO;
 using System.Net;
@@ -22,6 +22,7 @@ namespace GameServer
 		public static int HttpPort = 7778;
 		public static int IrcPort = 6667;
 		public static int DicePort;
+		public static int PartyPort;
 		public static string DataDir;
 		public static bool Quiet;
 
@@ -41,11 +42,12 @@ namespace GameServer
 					case "--port": Port = int.Parse(args[++i]); break;
 					case "--http": HttpPort = int.Parse(args[++i]); httpGiven = true; break;
 					case "--dice-port": DicePort = int.Parse(args[++i]); diceGiven = true; break;
+					case "--party-port": PartyPort = int.Parse(args[++i]); break;
 					case "--irc": IrcPort = int.Parse(args[++i]); break;
 					case "--data": DataDir = args[++i]; break;
 					case "--quiet": Quiet = true; break;
 					default:
-						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--irc 6667] [--data DIR] [--quiet]");
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--party-port 7781] [--irc 6667] [--data DIR] [--quiet]");
 						return 2;
 				}
 			}
@@ -53,6 +55,8 @@ namespace GameServer
 				HttpPort = Port + 1;
 			if (!diceGiven)
 				DicePort = Port + 2;
+			if (PartyPort == 0)
+				PartyPort = DicePort + 2;
 
 			Tournaments.Load(Path.Combine(DataDir, "tournaments.txt"));
 			Accounts.Load(Path.Combine(DataDir, "accounts.txt"));
@@ -60,7 +64,8 @@ namespace GameServer
 			http.Start();
 
 			Listen(DicePort, com.selmeren.client.nio.Protocol.GAME_ID_YATHZEE);
-			Log("game server on " + Host + ":" + Port + " (bingo), " + DicePort + " (dice), http on " + HttpPort
+			Listen(PartyPort, com.selmeren.client.nio.Protocol.GAME_ID_YATHZEE);
+			Log("game server on " + Host + ":" + Port + " (bingo), " + DicePort + " (dice), " + PartyPort + " (dice party room), http on " + HttpPort
 				+ ", irc port given to clients " + IrcPort);
 			Listen(Port, com.selmeren.client.nio.Protocol.GAME_ID_BINGO_TOURNAMENT).Join();
 			return 0;

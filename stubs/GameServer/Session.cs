@@ -16,6 +16,8 @@ namespace GameServer
 		public readonly Wire Wire;
 		public Account Account;
 		public int GameId;
+		/// The port the client came in on: the room it is in.
+		public readonly int LocalPort;
 		private bool loaded;
 		private Timer pinger;
 		private string facebookId;
@@ -24,6 +26,7 @@ namespace GameServer
 		public Session(TcpClient socket, int gameId)
 		{
 			GameId = gameId;
+			LocalPort = ((System.Net.IPEndPoint) socket.Client.LocalEndPoint).Port;
 			Id = Interlocked.Increment(ref nextId);
 			Wire = new Wire(socket, "[" + Id + "]");
 		}
@@ -71,7 +74,7 @@ namespace GameServer
 			{
 				case Protocol.C_QUERY_PARAMS:
 				{
-					foreach (SParams chunk in Settings.Pack(Settings.For(GameId)))
+					foreach (SParams chunk in Settings.Pack(Settings.For(GameId, RoomName)))
 						Send(chunk);
 					Send(new Msg((short) Protocol.S_END_PARAMS));
 					break;
@@ -183,7 +186,7 @@ namespace GameServer
 				return;
 			loaded = true;
 			lock (inRoom)
-				inRoom[GameId] = (inRoom.TryGetValue(GameId, out int n) ? n : 0) + 1;
+				inRoom[LocalPort] = (inRoom.TryGetValue(LocalPort, out int n) ? n : 0) + 1;
 			// During loading the client takes the room list and the players; the lobby's data
 			// goes to the free state that S_LOADED starts.
 			SendRoomList();
@@ -200,7 +203,7 @@ namespace GameServer
 			{
 				LeaveRoom();
 				lock (inRoom)
-					inRoom[GameId]--;
+					inRoom[LocalPort]--;
 			}
 		}
 	}

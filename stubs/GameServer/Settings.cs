@@ -2,7 +2,8 @@
 // the client asks for after connecting, sent as the program reads them: "key \u0001 value" pairs,
 // gzipped, in chunks. Every URL points at the stand-in's own HTTP port on 127.0.0.1. As the game's
 // rooms do, each game has its own settings besides the common ones: data/settings.txt, then
-// data/settings-<game id>.txt (42 the bingo tournaments, 33 the dice game).
+// data/settings-<game id>.txt (42 the bingo tournaments, 33 the dice game), and a room's own
+// (data/settings-<game id>-<room>.txt: the dice game's party room).
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -15,13 +16,15 @@ namespace GameServer
 	{
 		private const int ChunkSize = 32 * 1024;
 
-		/// The settings of data/settings.txt, then those of the game's own file, then the
-		/// stand-in's own URLs and ports.
-		public static Dictionary<string, string> For(int gameId)
+		/// The settings of data/settings.txt, then those of the game's own file and of the room's,
+		/// then the stand-in's own URLs and ports.
+		public static Dictionary<string, string> For(int gameId, string room = null)
 		{
 			var all = new Dictionary<string, string>();
 			Read(Path.Combine(Program.DataDir, "settings.txt"), all);
 			Read(Path.Combine(Program.DataDir, "settings-" + gameId + ".txt"), all);
+			if (room != null)
+				Read(Path.Combine(Program.DataDir, "settings-" + gameId + "-" + room + ".txt"), all);
 			foreach (KeyValuePair<string, string> kv in Own())
 				all[kv.Key] = kv.Value;
 			return all;
