@@ -230,7 +230,7 @@ namespace GameServer
 				var m = new SYASnoopMsg
 				{
 					gameId = GameId, currentPlayerId = Current.Uid, mode = (byte) mode, gsid = GameId,
-					moveTime = MoveSeconds * 1000, jackpot = 0, pot = (long) bet * seats.Count,
+					moveTime = MoveSeconds * 1000, jackpot = Jackpot.Value, pot = (long) bet * seats.Count,
 					diceValues = DiceBytes(), diceHolded = (bool[]) held.Clone(),
 					rollCount = (byte) (YACard.MAX_DROP_COUNT - rollsLeft), players = SnoopItems(),
 					winnings = new long[seats.Count], currentTime = -1, reserveTime = 0,
@@ -309,7 +309,7 @@ namespace GameServer
 				session.SeatAt(this);
 				var m = new SYARestoreMsg(GameId, Current.Uid)
 				{
-					currentPlayerId = Current.Uid, mode = (byte) mode, gsid = GameId, moveTime = MoveSeconds * 1000, jackpot = 0,
+					currentPlayerId = Current.Uid, mode = (byte) mode, gsid = GameId, moveTime = MoveSeconds * 1000, jackpot = Jackpot.Value,
 					pot = (long) bet * seats.Count, diceValues = DiceBytes(), diceHolded = (bool[]) held.Clone(),
 					rollCount = (byte) (YACard.MAX_DROP_COUNT - rollsLeft), players = SnoopItems(),
 					winnings = new long[seats.Count], cups = new int[seats.Count], dice = new int[seats.Count], currentTime = -1,
