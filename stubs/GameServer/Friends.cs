@@ -87,8 +87,9 @@ namespace GameServer
 					if (s != null && (b.Value & Protocol.BUDDY_ATTRIBUTE_VALUE_MASK) == Protocol.BUDDY_AUTHORIZATION_GRANTED)
 						told.Add(s);
 				}
-				foreach (KeyValuePair<int, int> i in Of(ignored, Account.Id))
-					list.ignore(i.Key, Accounts.Find(i.Key).Name, i.Value);
+				lock (ignored)
+					foreach (KeyValuePair<int, int> i in Of(ignored, Account.Id))
+						list.ignore(i.Key, Accounts.Find(i.Key).Name, i.Value);
 			}
 			Send(list);
 			foreach (SBuddyList.Add b in list.addList)
