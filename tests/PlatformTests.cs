@@ -166,9 +166,7 @@ namespace Tests
 			try
 			{
 				using var e = new Engine(false, server.Port);
-				e.RunUntil("LoginView(Clone)", 60);
-				Assert.True(ScreenText.Tap("LoginView(Clone)/back"));
-				e.RunUntil("fbButton [button]", 10);
+				e.RunUntil("fbButton [button]", 60);
 				Assert.True(ScreenText.Tap("SignInView(Clone)/fbButton"));
 				e.RunUntil(s => s.Contains("ConfirmInfoDialog(Clone)") && s.Contains("nameField [input \""), 30);
 				Assert.True(ScreenText.Tap("ConfirmInfoDialog(Clone)/termsToggle"));
