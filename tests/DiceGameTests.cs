@@ -71,5 +71,60 @@ namespace Tests
 			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
 			e.RunUntil("YAGamePanelPartyModePortrait(Clone)", 30);
 		}
+
+		static readonly string[] Rows = { "aces", "twos", "threes", "fours", "fives", "sixes", "kindOf3", "kindOf4", "fullHouse", "smallStraight", "largeStraight", "royalDice", "chance" };
+
+		/// The lines under the first line that is the node (its subtree).
+		static List<string> Under(string screen, string node)
+		{
+			var all = screen.Split('\n').Select(l => l.TrimEnd('\r')).ToList();
+			int at = all.FindIndex(l => l.Trim() == node);
+			var r = new List<string>();
+			if (at < 0)
+				return r;
+			int indent = all[at].Length - all[at].TrimStart().Length;
+			for (int k = at + 1; k < all.Count && all[k].Length - all[k].TrimStart().Length > indent; k++)
+				r.Add(all[k]);
+			return r;
+		}
+
+		/// In the party room a card is bought for the round and played: each move the dice are
+		/// rolled and the best cell the card offers is written, until the card is full and the
+		/// round's result comes.
+		[Fact]
+		public void APartyRoundIsBoughtAndPlayedToItsResult()
+		{
+			using var e = Lobby("party", "party1234");
+			e.RunUntil(s => s.Contains("partyBtn [button] \"Party\""), 10);
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/partyBtn"));
+			e.RunUntil("labelName \"Party\"", 10);
+			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
+			e.RunUntil("buttonText \"Start\"", 60);
+			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/button"));
+			int wait = 0;
+			string result = e.RunUntil(screen =>
+			{
+				if (screen.Contains("result_screen_finished_partymode(Clone)"))
+					return true;
+				if (--wait > 0)
+					return false;
+				wait = 30;
+				if (screen.Contains("confirmButton [button]"))
+					return !ScreenText.Tap("score_confirm(Clone)/confirmButton") && false;
+				var offers = Rows.Select(r => (row: r, lines: Under(Under(screen, "card_portrait_party(Clone)") is var c && c.Count > 0 ? string.Join("\n", c) : "", r)))
+					.Where(x => x.lines.Any(l => l.Trim() == "score0Button [button]"))
+					.Select(x => (x.row, points: int.Parse(x.lines.First(l => l.Trim().StartsWith("score0 \"")).Trim().Split('"')[1])))
+					.ToList();
+				if (offers.Count > 0)
+					ScreenText.Tap(offers.OrderByDescending(o => o.points).First().row + "/score0Button");
+				else if (Under(screen, "hud(Clone)").Any(l => l.Trim() == "rollButton [button]"))
+					ScreenText.Tap("hud(Clone)/rollButton");
+				return false;
+			}, 120);
+			// the only buyer takes the pot: the one card's price
+			var first = Under(result, "entries[0]").Select(l => l.Trim()).ToList();
+			Assert.Contains("name \"party\"", first);
+			Assert.Contains("coinsWin \"10\"", first);
+		}
 	}
 }

@@ -442,6 +442,8 @@ namespace GameServer
 		{
 			if (GameId != Protocol.GAME_ID_YATHZEE)
 				return false;
+			if (InPartyRoom)
+				return HandleParty(m);
 			switch (m.getId())
 			{
 				case Protocol.C_ENQUEUE:

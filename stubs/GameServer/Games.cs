@@ -326,6 +326,8 @@ namespace GameServer
 		{
 			if (round != null)
 				round.Abandon();
+			if (InPartyRoom)
+				PartyTable.Instance.Leave(this);
 			LeaveDice();
 		}
 	}
