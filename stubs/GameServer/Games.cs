@@ -333,6 +333,8 @@ namespace GameServer
 		{
 			if (round != null)
 				round.Abandon(this);
+			if (InPartyRoom)
+				PartyTable.Instance.Leave(this);
 			LeaveDice();
 		}
 	}
