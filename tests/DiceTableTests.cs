@@ -116,7 +116,8 @@ namespace Tests
 		/// Quick play of a normal table for two at the first bet.
 		static void QuickPlay(Engine e)
 		{
-			e.RunUntil(s => s.Contains("acceptText") || !ScreenText.Tap("panel_classics(Clone)/normalBtn") && false, 10);
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/normalBtn"));
+			e.RunUntil("acceptText", 10);
 			Assert.True(ScreenText.Tap("YACreateGameDialogSimple/accept"));
 		}
 
