@@ -126,5 +126,25 @@ namespace Tests
 			Assert.Contains("name \"party\"", first);
 			Assert.Contains("coinsWin \"10\"", first);
 		}
+
+		/// The party room's practice button, while a round runs without the player, starts the
+		/// tutorial (the server marks the player as practising): its hints show one after another, each confirmed, until the one that asks
+		/// for a throw; the throw gives the dice the tutorial sets and its next hint.
+		[Fact]
+		public void ThePracticeButtonStartsTheTutorialAndItsStepsRun()
+		{
+			using var e = Lobby("party", "party1234");
+			e.RunUntil(s => s.Contains("partyBtn [button] \"Party\""), 10);
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/partyBtn"));
+			e.RunUntil("labelName \"Party\"", 10);
+			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
+			// the practice is offered while the round runs without the player
+			e.RunUntil("tittle \"Round ends\"", 60);
+			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
+			e.RunUntil(s => Under(s, "TutorialHintOverlay(Clone)").Any(l => l.Trim().StartsWith("label \"") && l.Contains("Throw the dice")) || s.Contains("TutorialHintOverlay(Clone)") && ScreenText.Tap("TutorialHintOverlay(Clone)/button") && false, 20);
+			Assert.True(ScreenText.Tap("hud(Clone)/rollButton"));
+			e.RunUntil("Select the fives", 20);
+			Assert.Contains("[id=349.0]", GameServer.Instance.Log);
+		}
 	}
 }

@@ -113,8 +113,17 @@ namespace GameServer
 		{
 			var m = new SYASynchMsg(state, round, roundSeconds, buySeconds, SecondsLeft, Place(p), p.Card.getTotalPoints(),
 				13 - p.Card.getMovesLeft(), YACard.MAX_DROP_COUNT - p.RollsLeft, 0, price * players.FindAll(x => x.Bought).Count,
-				p.Card.getYathzeBonusCountTotal(), null, null, p.Bought, false, 0, 0, 0);
+				p.Card.getYathzeBonusCountTotal(), null, Grid(p.Card), p.Bought, false, 0, 0, 0);
 			return m;
+		}
+
+		/// The card's cells as the synch gives them (-1 for an empty one).
+		private static short[] Grid(YACard card)
+		{
+			var grid = new short[19];
+			for (int row = 0; row < grid.Length; row++)
+				grid[row] = (short) card.getValue(0, row);
+			return grid;
 		}
 
 		/// The round's settings and the buy round's phase, with a new card.
@@ -162,6 +171,17 @@ namespace GameServer
 				}
 				else
 					BuyRound(p, false);
+			}
+		}
+
+		/// C_REQUEST_SYNCH (after the practice): the round's phase again.
+		public void Resynch(Session s)
+		{
+			lock (sync)
+			{
+				Player p = players.Find(x => x.Session == s);
+				if (p != null)
+					s.Send(Synch(p, playing ? YAProtocol.GS_ROUND : YAProtocol.GS_BUY_ROUND));
 			}
 		}
 
@@ -333,6 +353,14 @@ namespace GameServer
 					PartyTable.Instance.Buy(this);
 					return true;
 				case Protocol.C_READY:
+					return true;
+				case Protocol.C_START_PRACTISING:
+				case Protocol.C_STOP_PRACTISING:
+					// The practice is played by the client alone; the room sees the player practise.
+					SendToRoom(GameId, new SUpdatePlayerStatus(Account.Id, m.getId() == Protocol.C_START_PRACTISING ? Protocol.STATUS_PRACTISING : Protocol.STATUS_PLAYING, 0));
+					return true;
+				case YAProtocol.C_REQUEST_SYNCH:
+					PartyTable.Instance.Resynch(this);
 					return true;
 				case YAProtocol.C_DIES_REQUEST:
 					PartyTable.Instance.Roll(this);

@@ -23,6 +23,8 @@
 //                             whose animation event calls func on the object's scripts
 //   exit object param Type    the state that the parameter leads to has a StateMachineBehaviour
 //                             of that Type, which gets OnStateExit when the clip ends
+//   click Type path method    a Button at that path below a Type's object calls the Type's
+//                             method when clicked (a listener set in the inspector)
 // (see Placeholders and Animator).
 using System;
 using System.Collections.Generic;
@@ -38,6 +40,7 @@ namespace UnityEngine
 		private readonly List<string> m_Components = new List<string>();
 		private readonly List<AnimatorLine> m_Animators = new List<AnimatorLine>();
 		private readonly List<string[]> m_Objects = new List<string[]>();
+		private readonly List<string[]> m_Clicks = new List<string[]>();
 		private readonly Dictionary<string, SortedDictionary<int, Dictionary<string, string>>> m_Entries = new Dictionary<string, SortedDictionary<int, Dictionary<string, string>>>();
 		private static readonly System.Text.RegularExpressions.Regex s_Entry = new System.Text.RegularExpressions.Regex(@"^(\w+)\[(\d+)\]\.(\w+)$");
 
@@ -68,6 +71,8 @@ namespace UnityEngine
 					sheet.m_Counts[parts[0]] = n;
 				else if (parts.Length >= 3 && parts[0] == "object")
 					sheet.m_Objects.Add(parts);
+				else if (parts.Length == 4 && parts[0] == "click")
+					sheet.m_Clicks.Add(parts);
 				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit"))
 					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", Object = parts[1], Parameter = parts[2], Target = parts[3] });
 				else if (parts.Length == 2 && s_Entry.IsMatch(parts[0]))
@@ -124,6 +129,9 @@ namespace UnityEngine
 
 		/// The "object" lines, split into words.
 		internal List<string[]> Objects { get { return m_Objects; } }
+
+		/// The "click" lines, split into words.
+		internal List<string[]> Clicks { get { return m_Clicks; } }
 
 		/// The names of the component types that the prefab holds.
 		internal List<string> Components { get { return m_Components; } }

@@ -1,4 +1,5 @@
 using com.selmeren.client.nio;
+using com.selmeren.client.tutorial;
 using com.selmeren.nio;
 
 namespace com.selmeren.client.state
@@ -27,12 +28,14 @@ namespace com.selmeren.client.state
 		{
 			switch (m.getId())
 			{
-				// These three ids all count as user actions that the tutorial engine checks
-				// against the expected answer.
+				// These two ids count as user actions that the tutorial engine checks against the
+				// expected answer; a hint of the tutorial's is shown.
 				case 915:
-				case Protocol.SC_TUTORIAL_HINT:
 				case 917:
 					listener.tutorialUserAction(m);
+					break;
+				case Protocol.SC_TUTORIAL_HINT:
+					listener.showTutorialHint((TutorialHint) m);
 					break;
 				case Protocol.SC_TUTORIAL_PAUSE:
 					listener.tutorialPause((Msg.Int) m);

@@ -298,7 +298,8 @@ namespace games.renranex.client.hybrid {
             roundStarted = true;
             setMyPlace(0);
             setScore(0);
-            playerPanel.getTimer().setTotalGameTime(roundTime);
+            // The portrait footer has no timer (its getTimer gives null).
+            playerPanel.getTimer()?.setTotalGameTime(roundTime);
             buyCardsPart.setVisible(false);
             setThrowButtonEnabled(true);
             engine.userUnlock();
