@@ -3,7 +3,8 @@
 // client as players of the room); the join is paid, and when the player is ready the game starts:
 // each in turn rolls the dice (the server rolls them) up to three times, holding some (the holds
 // are echoed), then writes a move on the card, scored by the program's own YACard; when every card
-// is full the round's result is sent, the pot going to the highest score, and a few seconds later
+// is full the round's result is sent, the pot going to the highest score (the jackpot, Jackpot.cs,
+// to a score that reaches its points), and a few seconds later
 // (or when the player leaves) the game is over and the table leaves the room.
 using System;
 using System.Collections.Generic;

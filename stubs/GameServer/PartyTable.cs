@@ -8,7 +8,6 @@
 // next buy round begins. The client is told the round's phase by S_SYNCH_MSG, as after a login.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Threading;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
