@@ -27,6 +27,8 @@
 //                             of that Type, which gets OnStateExit when the clip ends
 //   scale object param s      the clip that the parameter plays ends with the object at the
 //                             local scale s
+//   click Type path method    a Button at that path below a Type's object calls the Type's
+//                             method when clicked (a listener set in the inspector)
 // (see Placeholders and Animator).
 using System;
 using System.Collections.Generic;
@@ -42,6 +44,7 @@ namespace UnityEngine
 		private readonly List<string> m_Components = new List<string>();
 		private readonly List<AnimatorLine> m_Animators = new List<AnimatorLine>();
 		private readonly List<string[]> m_Objects = new List<string[]>();
+		private readonly List<string[]> m_Clicks = new List<string[]>();
 		private readonly Dictionary<string, SortedDictionary<int, Dictionary<string, string>>> m_Entries = new Dictionary<string, SortedDictionary<int, Dictionary<string, string>>>();
 		private static readonly System.Text.RegularExpressions.Regex s_Entry = new System.Text.RegularExpressions.Regex(@"^(\w+)\[(\d+)\]\.(\w+)$");
 
@@ -73,6 +76,8 @@ namespace UnityEngine
 					sheet.m_Counts[parts[0]] = n;
 				else if (parts.Length >= 3 && parts[0] == "object")
 					sheet.m_Objects.Add(parts);
+				else if (parts.Length == 4 && parts[0] == "click")
+					sheet.m_Clicks.Add(parts);
 				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit" || parts[0] == "scale"))
 					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", IsScale = parts[0] == "scale", Object = parts[1], Parameter = parts[2], Target = parts[3] });
 				else if (parts.Length == 2 && s_Entry.IsMatch(parts[0]))
@@ -129,6 +134,9 @@ namespace UnityEngine
 
 		/// The "object" lines, split into words.
 		internal List<string[]> Objects { get { return m_Objects; } }
+
+		/// The "click" lines, split into words.
+		internal List<string[]> Clicks { get { return m_Clicks; } }
 
 		/// The names of the component types that the prefab holds.
 		internal List<string> Components { get { return m_Components; } }
