@@ -53,10 +53,12 @@ namespace Tests
 		public void TheJackpotGrowsWithTheBetsAndShowsAtTheTable()
 		{
 			using var e = Lobby();
-			e.RunUntil(s => s.Contains("acceptText") || !ScreenText.Tap("panel_classics(Clone)/normalBtn") && false, 10);
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/normalBtn"));
+			e.RunUntil("acceptText", 10);
 			Assert.True(ScreenText.Tap("YACreateGameDialogSimple/accept"));
 			string table = e.RunUntil("chatMessage \"<#D4AF37>JACKPOT:</color> ", 30);
 			Assert.Matches("JACKPOT:</color> [1-9][0-9,.]* - Get 600 points", table);
+			DiceTableTests.LeaveTable(e);
 		}
 
 		/// The home screen's Party button (open from level 3) lists the party room; entering it
@@ -110,7 +112,10 @@ namespace Tests
 					return false;
 				wait = 30;
 				if (screen.Contains("confirmButton [button]"))
-					return !ScreenText.Tap("score_confirm(Clone)/confirmButton") && false;
+				{
+					Assert.True(ScreenText.Tap("score_confirm(Clone)/confirmButton"));
+					return false;
+				}
 				var offers = Rows.Select(r => (row: r, lines: Under(Under(screen, "card_portrait_party(Clone)") is var c && c.Count > 0 ? string.Join("\n", c) : "", r)))
 					.Where(x => x.lines.Any(l => l.Trim() == "score0Button [button]"))
 					.Select(x => (x.row, points: int.Parse(x.lines.First(l => l.Trim().StartsWith("score0 \"")).Trim().Split('"')[1])))

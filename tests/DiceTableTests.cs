@@ -122,7 +122,7 @@ namespace Tests
 		}
 
 		/// The player leaves the game from its menu (so that no seat is kept for the tests after).
-		static void LeaveTable(Engine e)
+		internal static void LeaveTable(Engine e)
 		{
 			Assert.True(ScreenText.Tap("ingame_header(Clone)/settingsButton"));
 			e.RunUntil("BackToMenu [button]", 10);
