@@ -128,8 +128,9 @@ namespace Tests
 		}
 
 		/// The party room's practice button, while a round runs without the player, starts the
-		/// tutorial (the server marks the player as practising): its hints show one after another, each confirmed, until the one that asks
-		/// for a throw; the throw gives the dice the tutorial sets and its next hint.
+		/// tutorial (the server marks the player as practising): the player follows each hint
+		/// (confirms it, throws, holds the dice it names, marks the row it names) to the last
+		/// hint, whose confirmation leaves the practice (the server marks it stopped).
 		[Fact]
 		public void ThePracticeButtonStartsTheTutorialAndItsStepsRun()
 		{
@@ -141,10 +142,31 @@ namespace Tests
 			// the practice is offered while the round runs without the player
 			e.RunUntil("tittle \"Round ends\"", 60);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
-			e.RunUntil(s => Under(s, "TutorialHintOverlay(Clone)").Any(l => l.Trim().StartsWith("label \"") && l.Contains("Throw the dice")) || s.Contains("TutorialHintOverlay(Clone)") && ScreenText.Tap("TutorialHintOverlay(Clone)/button") && false, 20);
-			Assert.True(ScreenText.Tap("hud(Clone)/rollButton"));
-			e.RunUntil("Select the fives", 20);
+			// a part of each hint, then what the player taps for it
+			string[] steps = { "Please read|ok", "Mark scoreboard|ok", "Upper section|ok", "Lower section|ok",
+				"3 throws each turn|roll", "Select the fives|Dice1 Dice2 roll", "Select the 5 and|Dice3 roll", "full house|fullHouse",
+				"God job|ok", "leaderboard|ok", "round timer|ok", "winnings you can claim|ok",
+				"Next turn|roll", "small straight. Select|Dice2 Dice3 Dice4 Dice5 roll", "large straight. Mark|largeStraight",
+				"Your turn, Throw|roll", "You have 3 fives|Dice1 Dice2 Dice3 roll", "fourth 5|Dice4 roll", "as chance|chance", "current rank|ok",
+				"Next try|roll", "2 fours|Dice1 Dice2 roll", "Select the four and|Dice3 roll", "Mark the fours|fours", "35 bonus|ok",
+				"Fire away|roll", "2 sixes|Dice3 Dice4 roll", "Keep the six|Dice1 roll", "small straight for 0|smallStraight",
+				"no longer placed|ok", "last turn|roll", "Save the 1's|Dice1 Dice2 Dice3 roll", "ROYALDICE|royalDice",
+				"ranked number 1|ok", "round time when buying|ok", "You won!|ok" };
+			foreach (string step in steps)
+			{
+				string[] hint = step.Split('|');
+				e.RunUntil(s => Under(s, "TutorialHintOverlay(Clone)").Any(l => l.Trim().StartsWith("label \"") && l.Contains(hint[0])), 20);
+				foreach (string t in hint[1].Split(' '))
+				{
+					e.RunUntil(_ => ScreenText.Tap(t == "ok" ? "TutorialHintOverlay(Clone)/button" : t == "roll" ? "hud(Clone)/rollButton" : t.StartsWith("Dice") ? "cubes/" + t : t + "/score0Button"), 10);
+					e.Frames(10);
+					if (char.IsLower(t[0]) && t != "ok" && t != "roll")
+						e.RunUntil(_ => ScreenText.Tap("score_confirm(Clone)/confirmButton"), 10);
+				}
+			}
+			e.RunUntil(s => !s.Contains("TutorialHintOverlay(Clone)"), 10);
 			Assert.Contains("[id=349.0]", GameServer.Instance.Log);
+			Assert.Contains("[id=350.0]", GameServer.Instance.Log);
 		}
 	}
 }

@@ -162,18 +162,19 @@ namespace games.renranex.client.parts
         }
 
         /// <summary>
-        /// Stores the faces of a roll; a face of 0 or less keeps the die as it is (a held die).
-        /// The dice land in rollAction.
+        /// Stores the faces of a roll; a face of 0 or less keeps the die where it is (a held die)
+        /// and stores the 0, so getHoldedValueCount counts only dice held since this throw. The
+        /// dice land in rollAction.
         /// </summary>
         public void roll(YAPlayer pl, int[] values, bool usePerkDiceHelper, bool isMyPlayer)
         {
             List<Dice> rolled = new List<Dice>();
             for (int i = 0; i < dices.Count; i++)
             {
+                Dice die = dices[i];
+                die.WinNum = values[i];
                 if (values[i] > 0)
                 {
-                    Dice die = dices[i];
-                    die.WinNum = values[i];
                     // Hiding drops any landing still pending, so the new roll is listed after.
                     die.Hide();
                     rolled.Add(die);
