@@ -63,15 +63,15 @@ namespace Tests
 
 		/// The home screen's Party button (open from level 3) lists the party room; entering it
 		/// moves the client to that room's port, where the party table shows.
-		[Fact]
-		public void ThePartyRoomIsListedAndEntered()
+		static Engine PartyRoom()
 		{
-			using var e = Lobby("party", "party1234");
+			var e = Lobby("party", "party1234");
 			e.RunUntil(s => s.Contains("partyBtn [button] \"Party\""), 10);
 			Assert.True(ScreenText.Tap("panel_classics(Clone)/partyBtn"));
 			e.RunUntil("labelName \"Party\"", 10);
 			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
 			e.RunUntil("YAGamePanelPartyModePortrait(Clone)", 30);
+			return e;
 		}
 
 		static readonly string[] Rows = { "aces", "twos", "threes", "fours", "fives", "sixes", "kindOf3", "kindOf4", "fullHouse", "smallStraight", "largeStraight", "royalDice", "chance" };
@@ -90,17 +90,13 @@ namespace Tests
 			return r;
 		}
 
-		/// In the party room a card is bought for the round and played: each move the dice are
+		/// In the party room (entered from the room list) a card is bought for the round and played: each move the dice are
 		/// rolled and the best cell the card offers is written, until the card is full and the
 		/// round's result comes.
 		[Fact]
 		public void APartyRoundIsBoughtAndPlayedToItsResult()
 		{
-			using var e = Lobby("party", "party1234");
-			e.RunUntil(s => s.Contains("partyBtn [button] \"Party\""), 10);
-			Assert.True(ScreenText.Tap("panel_classics(Clone)/partyBtn"));
-			e.RunUntil("labelName \"Party\"", 10);
-			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
+			using var e = PartyRoom();
 			e.RunUntil("buttonText \"Start\"", 60);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/button"));
 			int wait = 0;
@@ -139,11 +135,7 @@ namespace Tests
 		[Fact]
 		public void ThePracticeButtonStartsTheTutorialAndItsStepsRun()
 		{
-			using var e = Lobby("party", "party1234");
-			e.RunUntil(s => s.Contains("partyBtn [button] \"Party\""), 10);
-			Assert.True(ScreenText.Tap("panel_classics(Clone)/partyBtn"));
-			e.RunUntil("labelName \"Party\"", 10);
-			Assert.True(ScreenText.Tap("RowRoom(Clone)/buttonEnter"));
+			using var e = PartyRoom();
 			// the practice is offered while the round runs without the player
 			e.RunUntil("tittle \"Round ends\"", 60);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
