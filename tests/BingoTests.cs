@@ -1,5 +1,3 @@
-using System.Collections.Concurrent;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using com.selmeren.bingotournament.client.nio;
 using com.selmeren.bingotournament.client.nio.cmd;
@@ -12,70 +10,6 @@ using static Tests.EndToEndTests;
 
 namespace Tests
 {
-	/// A second bingo player beside the test's own: a bare link to the server stand-in that speaks
-	/// the program's own protocol (its message classes and factory), logs in, waits for a
-	/// tournament's opponent and then only takes what the server sends.
-	sealed class BarePlayer : IDisposable
-	{
-		readonly TcpClient socket;
-		readonly Connection connection;
-		readonly Thread reader;
-		volatile bool closed;
-		public readonly BlockingCollection<Msg> Received = new BlockingCollection<Msg>();
-
-		public BarePlayer(int port, string name, string password)
-		{
-			socket = new TcpClient("127.0.0.1", port);
-			connection = new Connection(socket, new BTPlayerMsgFactory());
-			reader = new Thread(() =>
-			{
-				try
-				{
-					while (!closed)
-					{
-						Msg m = connection.read();
-						if (m != null)
-							Received.Add(m);
-						else
-							Thread.Sleep(10);
-					}
-				}
-				catch (Exception)
-				{
-				}
-			}) { IsBackground = true };
-			reader.Start();
-			Next(Protocol.S_QUERY_LOGIN);
-			connection.send(new CLogin(name, password, -1), true);
-			Next(Protocol.S_LOGIN_OK);
-			connection.send(Protocol.MC_LOADED, true);
-			Next(Protocol.S_LOADED);
-		}
-
-		public void Send(Msg m)
-		{
-			connection.send(m, true);
-		}
-
-		/// The next message of the id (those before it are passed over).
-		public Msg Next(int id, double seconds = 30)
-		{
-			var end = DateTime.Now.AddSeconds(seconds);
-			while (Received.TryTake(out Msg m, Math.Max(0, (int)(end - DateTime.Now).TotalMilliseconds)))
-				if (m.getId() == id)
-					return m;
-			throw new TimeoutException("no message " + id);
-		}
-
-		/// The link drops.
-		public void Dispose()
-		{
-			closed = true;
-			socket.Close();
-			reader.Join(2000);
-		}
-	}
-
 	/// The bingo game's jobs around a round: waiting for an opponent, the ball tube, a round
 	/// taken back after the link dropped, an opponent's link trouble.
 	[Collection("engine")]

@@ -11,7 +11,7 @@ namespace Tests
 	public class DiceGameTests
 	{
 		/// Logs in to the dice game and waits for its lobby.
-		static Engine Lobby(string name = "demo", string password = "demo1234")
+		internal static Engine Lobby(string name = "demo", string password = "demo1234")
 		{
 			var e = new Engine(true, GameServer.Instance.DicePort);
 			e.LogIn(name, password);

@@ -1,5 +1,3 @@
-using System.Diagnostics;
-using System.Net.Sockets;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
@@ -15,104 +13,6 @@ namespace Tests
 	[Collection("engine")]
 	public class DiceTableTests
 	{
-		/// The other player: logged in to the dice room; it takes a seat the way the client does
-		/// (the join paid, then ready) and keeps what the server sends.
-		sealed class Peer : IDisposable
-		{
-			readonly TcpClient socket;
-			readonly Connection connection;
-			readonly List<Msg> got = new List<Msg>();
-			volatile bool closed;
-
-			public Peer(int port, string name = "bob", string password = "bob12345")
-			{
-				socket = new TcpClient("127.0.0.1", port);
-				var factory = (MsgFactory) Activator.CreateInstance(typeof(games.renranex.client.PDBehaviour).Assembly.GetType("games.renranex.client.YAPlayerMsgFactory"));
-				connection = new Connection(socket, factory);
-				new Thread(Read) { IsBackground = true }.Start();
-				Send(new CLogin(name, password, Protocol.GAME_ID_YATHZEE));
-				Wait(m => m.getId() == Protocol.S_LOGIN_OK);
-				Send(new Msg((short) Protocol.C_LOADED));
-				Wait(m => m.getId() == Protocol.S_LOADED);
-			}
-
-			void Read()
-			{
-				while (!closed)
-				{
-					try
-					{
-						if (socket.Available == 0)
-						{
-							Thread.Sleep(10);
-							continue;
-						}
-						Msg m = connection.read();
-						if (m == null)
-							continue;
-						lock (got)
-							got.Add(m);
-						if (m.getId() == Protocol.S_JOIN_SUCCESSFUL)
-							Send(new CPayTransaction(((Message) m).getIntAt(0), 0));
-						else if (m.getId() == Protocol.S_PAY_TRANSACTION && ((SPayTransaction) m).reason == Protocol.TRANSACTION_SUCCESSFUL)
-							Send(new Msg((short) Protocol.C_READY));
-					}
-					catch (Exception)
-					{
-						return;
-					}
-				}
-			}
-
-			public void Send(Msg m)
-			{
-				connection.send(m, true);
-			}
-
-			public bool Has(Func<Msg, bool> match)
-			{
-				lock (got)
-					return got.Any(match);
-			}
-
-			public Msg Wait(Func<Msg, bool> match, double seconds = 20)
-			{
-				var clock = Stopwatch.StartNew();
-				while (clock.Elapsed.TotalSeconds < seconds)
-				{
-					lock (got)
-					{
-						Msg m = got.FirstOrDefault(match);
-						if (m != null)
-							return m;
-					}
-					Thread.Sleep(20);
-				}
-				lock (got)
-					Assert.Fail("bob did not get the message; he got " + string.Join(", ", got.Select(m => m.getId())));
-				return null;
-			}
-
-			/// Bob leaves his table, if any, and the room.
-			public void Dispose()
-			{
-				Send(new Msg((short) Protocol.C_LEAVE_GAME));
-				Thread.Sleep(100);
-				closed = true;
-				socket.Close();
-			}
-		}
-
-		/// The program in the dice room, logged in as a player of its own in each test (so that a
-		/// seat kept for it in one test is not restored in another).
-		static Engine InLobby(GameServer server, string name)
-		{
-			var e = new Engine(true, server.DicePort);
-			e.LogIn(name, name + "12345");
-			e.RunUntil(s => s.Contains("normalBtn [button]") && s.Contains("TopBar(Clone)") && !s.Contains("PreloadPanel"), 60);
-			return e;
-		}
-
 		/// Quick play of a normal table for two at the first bet.
 		static void QuickPlay(Engine e)
 		{
@@ -144,13 +44,13 @@ namespace Tests
 		public void QuickPlayWaitsCancelsAndPairsPlayersOfTheSameTable()
 		{
 			var server = GameServer.Instance;
-			using var e = InLobby(server, "ann");
+			using var e = DiceGameTests.Lobby("ann", "ann12345");
 			QuickPlay(e);
 			e.RunUntil("search_opponent(Clone)", 10);
 			Assert.True(ScreenText.Tap("search_opponent(Clone)/cancel"));
 			e.RunUntil(s => !s.Contains("search_opponent(Clone)") && s.Contains("normalBtn [button]"), 10);
 
-			using var bob = new Peer(server.DicePort);
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
 			bob.Send(SameTable());
 			Thread.Sleep(1000);
 			Assert.False(bob.Has(m => m.getId() == Protocol.S_JOIN_SUCCESSFUL));
@@ -167,8 +67,8 @@ namespace Tests
 		public void ACreatedTableIsJoinedByAnotherPlayerAndStarted()
 		{
 			var server = GameServer.Instance;
-			using var e = InLobby(server, "cid");
-			using var bob = new Peer(server.DicePort);
+			using var e = DiceGameTests.Lobby("cid", "cid12345");
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
 			e.RunUntil("RoomScreenMoney(Clone)", 10);
 			Assert.True(ScreenText.Tap("RoomScreenMoney(Clone)/createGame"));
 			e.RunUntil(s => s.Contains("YACreateGameDialogV2") && !s.Contains("lobbyScreen"), 10);
@@ -192,8 +92,8 @@ namespace Tests
 		public void APlayerWatchesAnotherPlayersTable()
 		{
 			var server = GameServer.Instance;
-			using var e = InLobby(server, "bob");
-			using var eve = new Peer(server.DicePort, "eve", "eve12345");
+			using var e = DiceGameTests.Lobby("bob", "bob12345");
+			using var eve = new BarePlayer(server.DicePort, "eve", "eve12345", true);
 			eve.Send(SameTable());
 			eve.Wait(m => m is SYANewRoundMsg);
 			// eve's tile in the room's list (others may be there, of tables still kept)
@@ -221,8 +121,8 @@ namespace Tests
 		public void ADroppedPlayersGameIsRestoredOnTheNextLogin()
 		{
 			var server = GameServer.Instance;
-			using var bob = new Peer(server.DicePort);
-			using (var e = InLobby(server, "dan"))
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
+			using (var e = DiceGameTests.Lobby("dan", "dan12345"))
 			{
 				bob.Send(SameTable());
 				QuickPlay(e);
