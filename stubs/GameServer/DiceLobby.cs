@@ -164,11 +164,7 @@ namespace GameServer
 				for (int i = from; i < seats.Count; i++)
 				{
 					Account r = Accounts.Find(seats[i].Name);
-					Session.ToRoom(Session.Versioned(new SAddPlayer(r.Id, Protocol.STATUS_PLAYING, r.Name, 0, r.Balance, false)
-					{
-						icon = "", guest = false, game = GameId, exp = r.Experience, personalStatusMsg = "", showcase = "",
-						avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
-					}, 2));
+					Session.ToRoom(Session.Player(r, Protocol.STATUS_PLAYING, GameId));
 					Session.ToRoom(new SUpdatePlayerGame(r.Id, GameId));
 					Session.ToRoom(new SUpdateGame(GameId, 5, SeatText(i)));
 				}

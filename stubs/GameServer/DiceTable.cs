@@ -102,11 +102,7 @@ namespace GameServer
 				if (s.Robot)
 				{
 					Account r = Accounts.Find(s.Name);
-					session.Send(Session.Versioned(new SAddPlayer(r.Id, Protocol.STATUS_PLAYING, r.Name, 0, r.Balance, false)
-					{
-						icon = "", guest = false, game = GameId, exp = r.Experience, personalStatusMsg = "", showcase = "",
-						avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
-					}, 2));
+					session.Send(Session.Player(r, Protocol.STATUS_PLAYING, GameId));
 					session.Send(new SUpdatePlayerGame(r.Id, GameId));
 					session.Send(new SUpdatePlayerStatus(r.Id, Protocol.STATUS_PLAYING, 0));
 				}

@@ -36,10 +36,15 @@ namespace GameServer
 
 		private SAddPlayer Player()
 		{
-			Account a = Account;
-			return Versioned(new SAddPlayer(a.Id, Protocol.STATUS_FREE, a.Name, 0, a.Balance, false)
+			return Player(Account, Protocol.STATUS_FREE, -1);
+		}
+
+		/// An account as the room knows it (S_ADD_PLAYER), in that status at that game.
+		public static SAddPlayer Player(Account a, int status, int game)
+		{
+			return Versioned(new SAddPlayer(a.Id, status, a.Name, 0, a.Balance, false)
 			{
-				icon = "", guest = a.Guest, game = -1, exp = a.Experience, personalStatusMsg = "", showcase = "",
+				icon = "", guest = a.Guest, game = game, exp = a.Experience, personalStatusMsg = "", showcase = "",
 				avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
 			}, 2);
 		}
