@@ -1,7 +1,6 @@
 namespace com.selmeren.client.content.screens.main.game.gameresult {
 	using com.selmeren.client.data;
 	using com.selmeren.client.data.player;
-	using com.selmeren.client.data.resource;
 	using Protocol = com.selmeren.client.nio.Protocol;
 	using com.selmeren.client.nio.cmd;
 	using DG.Tweening;

@@ -1,9 +1,0 @@
-namespace com.selmeren.client.data
-{
-    /// <summary>
-    /// An error to be shown to the player.
-    /// </summary>
-    public class ErrorMessage
-    {
-    }
-}
