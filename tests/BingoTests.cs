@@ -143,7 +143,7 @@ namespace Tests
 			Assert.True(ScreenText.Tap(entry + "/kick"));
 			string result = e.RunUntil("result_dialog(Clone)", 10);
 			Assert.True(Has(Under(result, "result_dialog(Clone)"), "resultWin \"You won!\""), result);
-			Assert.True(ScreenText.Tap("result_dialog(Clone)/back"));
+			Assert.True(ScreenText.Tap("result_dialog(Clone)/contentWin/back"));
 			var chat = Under(e.RunUntil("TextPaneViewPhone", 10), "TextPaneViewPhone").Select(l => l.Trim()).ToList();
 			int problem = chat.IndexOf("TextSegment \"demo2 has connection problems.\"");
 			int back = chat.IndexOf("TextSegment \"demo2 is back.\"");
