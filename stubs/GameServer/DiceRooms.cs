@@ -13,6 +13,7 @@ namespace GameServer
 		public string Name;
 		public int Type = -1;
 		public int JoinPrice = -1;
+		public long Jackpot = -1;
 		public long JackpotLimit = -1;
 		public string Settings;
 		public short Players;
@@ -43,8 +44,9 @@ namespace GameServer
 			return new List<RoomInfo>
 			{
 				new RoomInfo { Port = Program.DicePort, Name = "Dice", Type = RoomClassic },
+				// The party room has no jackpot (its rounds' jackpotLimit is 0): 0 of 0.
 				new RoomInfo { Port = Program.PartyPort, Name = party["ROOM_NAME"], Type = RoomParty,
-					JoinPrice = int.Parse(party["PARTY_CARD_PRICE"]) },
+					JoinPrice = int.Parse(party["PARTY_CARD_PRICE"]), Jackpot = 0, JackpotLimit = 0 },
 			};
 		}
 	}

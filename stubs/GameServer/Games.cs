@@ -117,7 +117,7 @@ namespace GameServer
 				none(w);                                                             // themeId
 				each(w, r => r.JoinPrice >= 0, (v, r) => v.Write(r.JoinPrice));      // joinPrice
 				each(w, r => r.Type >= 0, (v, r) => v.Write(r.Type));                // type
-				none(w);                                                             // jackpot
+				each(w, r => r.Jackpot >= 0, (v, r) => v.Write(r.Jackpot));          // jackpot
 				each(w, r => r.JackpotLimit >= 0, (v, r) => v.Write(r.JackpotLimit));// jackpotLimit
 				each(w, all, (v, r) => v.Write(r.Players));                          // players
 				each(w, all, (v, r) => Msg.writeBoolean(v, true));                   // visible

@@ -1,8 +1,9 @@
 // Part of the game's server stand-in (no counterpart in the game): the dice game's jackpot. It
-// grows by a share of every bet paid at a table; its value goes to the dice game's players
-// (405) and into each new round; a player whose score at the round's end reaches the points that
-// the client shows (the settings' JACKPOT_NORMAL_POINTS, or JACKPOT_TRIPPLE_POINTS for the triple
-// mode) wins it (shared among such players), told to the room (406), and it starts again from 0.
+// grows by a share of every bet paid at a table; its value goes to the players of the classic
+// room (405; the party room has none) and into each new round; a player whose score at the
+// round's end reaches the points that the client shows (the settings' JACKPOT_NORMAL_POINTS, or
+// JACKPOT_TRIPPLE_POINTS for the triple mode) wins it (shared among such players), told to the
+// room (406), and it starts again from 0.
 using System.Collections.Generic;
 using com.selmeren.client.nio;
 using com.selmeren.nio;
@@ -29,7 +30,7 @@ namespace GameServer
 			long now;
 			lock (sync)
 				now = value += bet * SharePercent / 100;
-			Session.SendToRoom(Protocol.GAME_ID_YATHZEE, new Msg.LongM((short) YAProtocol.S_SET_JACKPOT, now));
+			Session.SendToRoom(Program.DicePort, new Msg.LongM((short) YAProtocol.S_SET_JACKPOT, now));
 		}
 
 		/// The points that win the jackpot in the mode.
@@ -64,9 +65,9 @@ namespace GameServer
 				foreach (string w in winners)
 				{
 					Program.Log("jackpot: " + w + " wins " + share);
-					Session.SendToRoom(Protocol.GAME_ID_YATHZEE, new SYAShowJackpotMsg { name = w, balance = share });
+					Session.SendToRoom(Program.DicePort, new SYAShowJackpotMsg { name = w, balance = share });
 				}
-				Session.SendToRoom(Protocol.GAME_ID_YATHZEE, new Msg.LongM((short) YAProtocol.S_SET_JACKPOT, 0));
+				Session.SendToRoom(Program.DicePort, new Msg.LongM((short) YAProtocol.S_SET_JACKPOT, 0));
 			}
 			return won;
 		}
@@ -74,12 +75,12 @@ namespace GameServer
 
 	public partial class Session
 	{
-		/// To every loaded session of the game's room.
-		public static void SendToRoom(int gameId, Msg m)
+		/// To every loaded session of the room on that port.
+		public static void SendToRoom(int port, Msg m)
 		{
 			List<Session> all;
 			lock (loadedSessions)
-				all = loadedSessions.FindAll(s => s.GameId == gameId);
+				all = loadedSessions.FindAll(s => s.LocalPort == port);
 			foreach (Session s in all)
 				s.Send(m);
 		}

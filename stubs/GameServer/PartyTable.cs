@@ -110,7 +110,8 @@ namespace GameServer
 
 		private SYASynchMsg Synch(Player p, int state)
 		{
-			var m = new SYASynchMsg(state, round, roundSeconds, buySeconds, SecondsLeft, Place(p), p.Card.getTotalPoints(),
+			// While the round runs the client reads roundTime as the time left in it.
+			var m = new SYASynchMsg(state, round, playing ? SecondsLeft : roundSeconds, buySeconds, SecondsLeft, Place(p), p.Card.getTotalPoints(),
 				13 - p.Card.getMovesLeft(), YACard.MAX_DROP_COUNT - p.RollsLeft, 0, price * players.FindAll(x => x.Bought).Count,
 				p.Card.getYathzeBonusCountTotal(), null, Grid(p.Card), p.Bought, false, 0, 0, 0);
 			return m;
@@ -356,7 +357,7 @@ namespace GameServer
 				case Protocol.C_START_PRACTISING:
 				case Protocol.C_STOP_PRACTISING:
 					// The practice is played by the client alone; the room sees the player practise.
-					SendToRoom(GameId, new SUpdatePlayerStatus(Account.Id, m.getId() == Protocol.C_START_PRACTISING ? Protocol.STATUS_PRACTISING : Protocol.STATUS_PLAYING, 0));
+					SendToRoom(LocalPort, new SUpdatePlayerStatus(Account.Id, m.getId() == Protocol.C_START_PRACTISING ? Protocol.STATUS_PRACTISING : Protocol.STATUS_PLAYING, 0));
 					return true;
 				case YAProtocol.C_REQUEST_SYNCH:
 					PartyTable.Instance.Resynch(this);
