@@ -48,16 +48,19 @@ namespace Tests
 		}
 
 		/// The jackpot grows with the bets: at a table's start (its bet paid) the header shows a
-		/// jackpot above zero and the points that win it.
+		/// jackpot above zero and the points that win it. It is the classic room's: a player in
+		/// the party room is not told it.
 		[Fact]
 		public void TheJackpotGrowsWithTheBetsAndShowsAtTheTable()
 		{
 			using var e = Lobby();
+			using var party = new BarePlayer(GameServer.Instance.DicePort + 2, "party", "party1234", true);
 			Assert.True(ScreenText.Tap("panel_classics(Clone)/normalBtn"));
 			e.RunUntil("acceptText", 10);
 			Assert.True(ScreenText.Tap("YACreateGameDialogSimple/accept"));
 			string table = e.RunUntil("chatMessage \"<#D4AF37>JACKPOT:</color> ", 30);
 			Assert.Matches("JACKPOT:</color> [1-9][0-9,.]* - Get 600 points", table);
+			Assert.False(party.Has(m => m.getId() == games.renranex.common.YAProtocol.S_SET_JACKPOT));
 			DiceTableTests.LeaveTable(e);
 		}
 
@@ -139,6 +142,7 @@ namespace Tests
 			// the practice is offered while the round runs without the player
 			e.RunUntil("tittle \"Round ends\"", 60);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
+			var practice = System.Diagnostics.Stopwatch.StartNew();
 			// a part of each hint, then what the player taps for it
 			string[] steps = { "Please read|ok", "Mark scoreboard|ok", "Upper section|ok", "Lower section|ok",
 				"3 throws each turn|roll", "Select the fives|Dice1 Dice2 roll", "Select the 5 and|Dice3 roll", "full house|fullHouse",
@@ -164,6 +168,10 @@ namespace Tests
 			e.RunUntil(s => !s.Contains("TutorialHintOverlay(Clone)"), 10);
 			Assert.Contains("[id=349.0]", GameServer.Instance.Log);
 			Assert.Contains("[id=350.0]", GameServer.Instance.Log);
+			// back from the practice, the round's timer reads the time left in the round
+			e.Frames(30);
+			var timer = System.Text.RegularExpressions.Regex.Match(ScreenText.Print(), "timer\\s+min \"(\\d+)\"\\s+sec \"(\\d+)\"");
+			Assert.True(int.Parse(timer.Groups[1].Value) * 60 + int.Parse(timer.Groups[2].Value) <= 302 - practice.Elapsed.TotalSeconds, timer.Value);
 		}
 	}
 }
