@@ -143,6 +143,7 @@ namespace Tests
 			Assert.True(ScreenText.Tap(entry + "/kick"));
 			string result = e.RunUntil("result_dialog(Clone)", 10);
 			Assert.True(Has(Under(result, "result_dialog(Clone)"), "resultWin \"You won!\""), result);
+			Assert.DoesNotContain(Under(result, "result_dialog(Clone)"), l => l.Contains("resultLose"));
 			Assert.True(ScreenText.Tap("result_dialog(Clone)/contentWin/back"));
 			var chat = Under(e.RunUntil("TextPaneViewPhone", 10), "TextPaneViewPhone").Select(l => l.Trim()).ToList();
 			int problem = chat.IndexOf("TextSegment \"demo2 has connection problems.\"");
