@@ -1,8 +1,9 @@
 // The start (no counterpart in the game): does the engine's part and no more. It builds the scene
 // objects that the program looks up, adds the game's behaviour with Server and Port pointing at
 // the game's server stand-in, and runs frames until Application.Quit, `quit` or the end of its
-// standard input. Standard input: `print`, `tap <path>`, `type <path> <text>`, `key <key>` (a key
-// pressed on the device, e.g. `key escape`, its back key), `quit`.
+// standard input. Standard input: `print`, `tap <path>`, `type <path> <text>`, `drag <path> <0..1>`
+// (a scrollbar's handle), `key <key>` (a key pressed on the device, e.g. `key escape`, its back
+// key), `quit`.
 //
 // Usage: Host [--dice] [--server HOST] [--port PORT] [--fps N]
 // Environment: GAME_SERVER, GAME_PORT (the same as --server and --port).
@@ -123,6 +124,16 @@ namespace Host
 						Console.Out.WriteLine(ScreenText.Type(path, text) ? "typed into " + path : "no field: " + path);
 						break;
 					}
+					case "drag":
+					{
+						// A scrollbar's handle dragged to a value: `drag <path> <0..1>`.
+						int sep = rest.LastIndexOf(' ');
+						string path = sep < 0 ? rest : rest.Substring(0, sep).Trim('"');
+						float value;
+						bool done = sep > 0 && float.TryParse(rest.Substring(sep + 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) && ScreenText.Drag(path, value);
+						Console.Out.WriteLine(done ? "dragged " + path : "no scrollbar: " + path);
+						break;
+					}
 					case "key":
 					{
 						// A key pressed on the device, by its KeyCode name: `key escape` is the back key.
@@ -134,7 +145,7 @@ namespace Host
 						break;
 					}
 					default:
-						Console.Out.WriteLine("commands: print | tap <path> | type <path> <text> | key <key> | quit");
+						Console.Out.WriteLine("commands: print | tap <path> | type <path> <text> | drag <path> <0..1> | key <key> | quit");
 						break;
 				}
 			}

@@ -19,6 +19,8 @@ namespace GameServer
 		public string FacebookId;
 		public string Email;
 		public long Balance;
+		/// The savings wallet, beside the balance that plays.
+		public long Savings;
 		public int Experience;
 		public int Level = 1;
 		public int Played;

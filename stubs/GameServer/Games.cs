@@ -164,16 +164,21 @@ namespace GameServer
 			Send(m);
 		}
 
-		private void SendBalance()
+		/// The balance to the player and to the room's other players, who see the player.
+		public void SendBalance()
 		{
 			if (Account == null)
 				return;
-			Send(Versioned(new SUpdatePlayerRating(Account.Id, 0, Account.Balance, Account.Experience, 0, 0, 0, 0), 2));
+			Msg m = Versioned(new SUpdatePlayerRating(Account.Id, 0, Account.Balance, Account.Experience, 0, 0, 0, 0), 2);
+			Send(m);
+			foreach (Session s in RoomOthers())
+				s.Send(m);
 		}
 
+		/// Any account's statistics (the profile of a player of the room or of a friend).
 		private void SendStatistics(int uid)
 		{
-			Account a = Account != null && Account.Id == uid ? Account : null;
+			Account a = Accounts.Find(uid);
 			var m = new SStatistics(uid, true, "");
 			m.stats = new Dictionary<int, string>();
 			if (a != null)
@@ -193,6 +198,7 @@ namespace GameServer
 			switch (m.getId())
 			{
 				case Protocol.C_STATISTICS:
+				case Protocol.C_BUDDY_STATISTICS:
 					SendStatistics(((Msg.Int) m).Value);
 					return true;
 				case Protocol.C_SET_USER_VALUE:

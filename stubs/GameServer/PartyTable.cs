@@ -332,7 +332,7 @@ namespace GameServer
 					p.Session.Send(result);
 				else
 					p.Session.Send(new Msg((short) 427));
-				p.Session.Send(Session.Versioned(new SUpdatePlayerRating(p.Session.Account.Id, 0, p.Session.Account.Balance, p.Session.Account.Experience, 0, 0, 0, 0), 2));
+				p.Session.SendBalance();
 			}
 		}
 	}

@@ -151,6 +151,10 @@ namespace GameServer
 					break;
 				case Protocol.C_REQ_BANK_BALANCE:
 					SendBalance();
+					SendSavings();
+					break;
+				case Protocol.C_SET_PLAY_BALANCE:
+					SetPlayBalance(((Msg.LongM) m).Value);
 					break;
 				case Protocol.C_CLAIM_GIFT:
 					ClaimGift();
@@ -199,6 +203,24 @@ namespace GameServer
 			Send(new SWaitingForBankAnswer(a.Id, GameId, a.Name));
 			Send(new SLoginOK(a.Id, GameId, a.Name));
 			SendUserValues();
+		}
+
+		/// The savings wallet (S_SAVINGS_BALANCE).
+		private void SendSavings()
+		{
+			if (Account != null)
+				Send(new Msg.LongM((short) Protocol.S_SAVINGS_BALANCE, Account.Savings));
+		}
+
+		/// C_SET_PLAY_BALANCE: the wallet's new play balance; the rest of the total is saved.
+		private void SetPlayBalance(long play)
+		{
+			if (Account == null || play < 0 || play > Account.Balance + Account.Savings)
+				return;
+			Account.Savings += Account.Balance - play;
+			Account.Balance = play;
+			SendBalance();
+			SendSavings();
 		}
 
 		private void Login(CLogin m)

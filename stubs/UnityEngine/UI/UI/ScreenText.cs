@@ -1,7 +1,7 @@
 // Part of the UnityEngine.UI stand-in (not a Unity API): the stand-in's screen. Nothing is drawn;
-// Print gives the active objects under the root canvases as text, and Tap and Type play a
-// finger's tap on an object and the on-screen keyboard's text, as Unity's EventSystem and
-// InputField handle them on a phone. host/ and the tests call these.
+// Print gives the active objects under the root canvases as text, and Tap, Type and Drag play a
+// finger's tap on an object, the on-screen keyboard's text and a drag of a scrollbar, as Unity's
+// EventSystem and InputField handle them on a phone. host/ and the tests call these.
 //
 // A path names an object by the names from its root canvas down, "Main Canvas/JRootPane/ok".
 // Where active siblings share a name, Print numbers them from 0 as "name[1]"; a path may use that
@@ -71,6 +71,23 @@ namespace UnityEngine.UI
                 return false;
             field.ReceiveKeyboardText(text ?? string.Empty);
             field.KeyboardDone();
+            return true;
+        }
+
+        /// <summary>
+        /// Drags the handle of the Scrollbar at the path to the value (0..1), as a finger moves it:
+        /// through the values between, in ten steps (onValueChanged each). False when there is no
+        /// such scrollbar or it is not interactable.
+        /// </summary>
+        public static bool Drag(string path, float value)
+        {
+            GameObject go = Resolve(path);
+            Scrollbar bar = go == null ? null : UIComponents.Find<Scrollbar>(go);
+            if (bar == null || !bar.isActiveAndEnabled || !bar.IsInteractable())
+                return false;
+            float from = bar.value;
+            for (int i = 1; i <= 10; i++)
+                bar.value = from + (value - from) * i / 10f;
             return true;
         }
 
