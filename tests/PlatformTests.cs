@@ -1,3 +1,6 @@
+using System.Text.RegularExpressions;
+using com.selmeren.client.nio;
+using com.selmeren.nio;
 using UnityEngine.UI;
 using Xunit;
 
@@ -187,6 +190,31 @@ namespace Tests
 				Facebook.Unity.FB.LogOut();
 				File.Delete(shared);
 			}
+		}
+
+		/// Another player's balance change (eve saves coins, C_SET_PLAY_BALANCE) reaches the
+		/// players who see eve: the lobby's player list shows eve's new balance, and eve's profile,
+		/// opened from there, the coins and the account's statistics (C_STATISTICS).
+		[Fact]
+		public void AnotherPlayersBalanceChangeAndStatisticsReachThePlayersWhoSeeThePlayer()
+		{
+			using var e = DiceGameTests.Lobby();
+			using var eve = new BarePlayer(GameServer.Instance.DicePort, "eve", "eve12345", true);
+			eve.Send(new Msg.LongM((short) Protocol.C_SET_PLAY_BALANCE, 12340000));
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/top3List/playerList"));
+			var row = new Regex("(player_row\\(Clone\\)(\\[\\d\\])?)\n((?!.*player_row).*\n)*? *playerCoins \"1,234\"\n *playerName \"eve\"");
+			Assert.True(ScreenText.Tap(row.Match(e.RunUntil(s => row.IsMatch(s), 10)).Groups[1].Value + "/avatarButton"));
+			e.RunUntil(s => s.Contains("profileName \"eve\"") && s.Contains("coinVal \"1,234\"") && Regex.IsMatch(s, "statisticValue\\(Clone\\)\\[0\\] \"\\d+\""), 10);
+		}
+
+		/// The lobby's player list shows a row for each player of the room, with the name and coins.
+		[Fact]
+		public void ThePlayerListShowsARowForEachPlayerOfTheRoom()
+		{
+			using var e = DiceGameTests.Lobby();
+			using var dan = new BarePlayer(GameServer.Instance.DicePort, "dan", "dan12345", true);
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/top3List/playerList"));
+			e.RunUntil(s => Regex.IsMatch(s, "playerCoins \"[1-9][0-9,]*\"\n *playerName \"dan\"") && s.Contains("playerName \"demo\""), 10);
 		}
 	}
 }

@@ -56,5 +56,32 @@ namespace Tests
 			Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
 			e.RunUntil(s => !string.IsNullOrEmpty(Env.GetString(DefaultKeySet.SELMEREN_API_ACCESS_TOKEN, null)), 10);
 		}
+
+		/// The own profile's savings button opens the savings wallet; its scrollbar dragged to the
+		/// start keeps a tenth of a new player's 10,000 coins to play and saves the rest
+		/// (C_SET_PLAY_BALANCE): the top bar shows 1,000, and the wallet opened again counts the
+		/// 9,000 that the server keeps (S_SAVINGS_BALANCE) in the total.
+		[Fact]
+		public void TheSavingsWalletSavesCoinsThatTheServerKeeps()
+		{
+			using var e = new Engine(false, GameServer.Instance.Port);
+			e.RunUntil("newUserText", 60);
+			Assert.True(ScreenText.Tap("SignInView(Clone)/newUserText"));
+			e.RunUntil("ChooseNameView(Clone)", 10);
+			Assert.True(ScreenText.Type("ChooseNameView(Clone)/nameText", "s" + Random.Shared.Next(10000000, 99999999)));
+			Assert.True(ScreenText.Tap("ChooseNameView(Clone)/playButton"));
+			e.RunUntil(s => s.Contains("Bronze Cup") && s.Contains("balance \"10,000\""), 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/avatar"));
+			e.RunUntil("walletVal \"0\"", 10);
+			Assert.True(ScreenText.Tap("BasicUserTooltip(Clone)/saveDepositBtn"));
+			e.RunUntil("totalBalance \"10,000\"", 10);
+			e.Frames(30);
+			Assert.True(ScreenText.Drag("SavingWalletDialog(Clone)/coinScroll", 0));
+			e.RunUntil("savingCoins \"9,000\"", 10);
+			Assert.True(ScreenText.Tap("SavingWalletDialog(Clone)/confirmButton"));
+			e.RunUntil(s => s.Contains("walletVal \"9,000\"") && Regex.IsMatch(s, "\n    balance \"1,000\""), 10);
+			Assert.True(ScreenText.Tap("BasicUserTooltip(Clone)/saveDepositBtn"));
+			e.RunUntil(s => s.Contains("totalBalance \"10,000\"") && s.Contains("ingameCoins \"1,000\""), 10);
+		}
 	}
 }
