@@ -3,7 +3,8 @@
 // account's buddies and ignored players, kept in memory for the server's run. A request
 // (C_ADD_BUDDY) asks the other player to accept (S_ADD_BUDDY with BUDDY_AUTHORIZATION_REQUIRED);
 // the answer (C_ACK_ADD_BUDDY) makes both buddies or drops the request; C_REMOVE_BUDDY ends it
-// for both; C_IGNORE sets what of a player is ignored. The list (S_BUDDY_LIST) comes with the
+// for both, as the asking player's C_CANCEL_AUTHORIZATION_REQUEST ends a request not yet
+// answered; C_IGNORE sets what of a player is ignored. The list (S_BUDDY_LIST) comes with the
 // loading, and buddies learn (S_UPDATE_BUDDY) when a player comes or goes. A won stage is shared
 // with the buddies online (S_SHARE_THAT_I_WON), who may congratulate (C_GRATS, S_GRATS).
 using System.Collections.Generic;
@@ -191,6 +192,16 @@ namespace GameServer
 			Session other = Online(uid);
 			if (other != null)
 				other.Send(new Msg.Int((short) Protocol.S_REMOVE_BUDDY, Account.Id));
+		}
+
+		/// C_CANCEL_AUTHORIZATION_REQUEST: the asking player takes a request back, gone for both.
+		private void CancelRequest(int uid)
+		{
+			int attr;
+			lock (buddies)
+				if (!Of(buddies, Account.Id).TryGetValue(uid, out attr) || attr != (Protocol.BUDDY_AUTHORIZATION_REQUIRED | Protocol.BUDDY_AUTHORIZATION_FLAG_OUTGOING))
+					return;
+			RemoveBuddy(uid);
 		}
 
 		/// C_IGNORE: a positive value adds what is ignored, a negative one takes it away.

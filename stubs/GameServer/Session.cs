@@ -147,7 +147,6 @@ namespace GameServer
 				case Protocol.C_PONG:
 				case Protocol.C_CONTINUE_LOADING:
 				case Protocol.C_MOBILE_PAYMENT_DEBUG_DATA:
-				case Protocol.C_PERSONAL_STATUS_MSG:
 					break;
 				case Protocol.C_REQ_BANK_BALANCE:
 					SendBalance();
@@ -185,7 +184,7 @@ namespace GameServer
 					loaded = false;
 					break;
 				default:
-					if (!HandleGame(m))
+					if (!HandleGame(m) && !HandleChat(m))
 						Program.Log("[" + Id + "] not handled: " + m.getId());
 					break;
 			}
