@@ -14,7 +14,8 @@
 //                             GetComponent), its objects make a Type, as a prefab made for a
 //                             subclass answers
 //   field[i].member value     a member of entry i of an array of plain serializable objects
-//                             (inspector data): an enum name, a number, true/false or a word
+//                             (inspector data): an enum name, a number, true/false or a word;
+//                             of an array of sprites, "field[i].name n" names a blank sprite
 //   object a/b/c Type f=v ..  the prefab holds at that path below its root ("." the root) an
 //                             object with a Type whose fields have those values (made with the
 //                             prefab, in the order of the lines: the rows the code finds among
@@ -28,7 +29,8 @@
 //   scale object param s      the clip that the parameter plays ends with the object at the
 //                             local scale s
 //   click Type path method    a Button at that path below a Type's object calls the Type's
-//                             method when clicked (a listener set in the inspector)
+//                             method when clicked (a listener set in the inspector); a Toggle
+//                             there calls it when turned on
 // (see Placeholders and Animator).
 using System;
 using System.Collections.Generic;
