@@ -177,5 +177,76 @@ namespace Tests
 				Directory.Delete(dir, true);
 			}
 		}
+
+		/// The typed commands of the settings (COMMAND_*): "/ignore" and the ignore list, "/unignore
+		/// all" (C_STOP_IGNORE_ALL, answered S_STOP_IGNORE_ALL) and "/info" (S_ACK_SERVER_INFO's lines).
+		[Fact]
+		public void TheTypedIgnoreCommandsAndInfoReachTheirResults()
+		{
+			var server = GameServer.Instance;
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("chat(Clone)", 60);
+			Action<string, string> say = (line, shown) =>
+			{
+				Assert.True(ScreenText.Type("chat(Clone)/inputField", line));
+				Assert.True(ScreenText.Tap("chat(Clone)/chat"));
+				e.RunUntil(shown, 10);
+			};
+			say("/ignore demo2", "TextSegment \"You ignore demo2: everything\"");
+			say("/ignorelist", "TextSegment \"You ignore:\"");
+			say("/unignore all", "TextSegment \"You no longer ignore anyone (");
+			say("/info", "TextSegment \"Players online: ");
+		}
+
+		/// A private message from a name that the client does not know (an IRC nick in other
+		/// letters) is checked (C_CHECK_NAME): the private chat takes the account's own spelling
+		/// (S_CHECK_NAME).
+		[Fact]
+		public void APrivateMessageFromAnUnknownNameTakesTheAccountsSpelling()
+		{
+			var server = GameServer.Instance;
+			string dir = Directory.CreateTempSubdirectory("chat-test").FullName;
+			var ngircd = StartIrcServer(server.Port + 3, dir);
+			try
+			{
+				using var irc = new Irc(server.Port + 3, "BOB");
+				using var e = new Engine(false, server.Port);
+				e.RunUntil(s => irc.Text.Contains(" 001 "), 20);
+				irc.Send("JOIN #lobby." + server.Port);
+				e.LogIn();
+				e.RunUntil(s => irc.Text.Contains(":demo!"), 60);
+				irc.Send("PRIVMSG demo :hi there");
+				e.RunUntil("privateChatToggle(Clone)", 20);
+				Assert.True(ScreenText.Tap("privateChatToggle(Clone)/toggle"));
+				e.RunUntil(s => s.Contains("labelPlayerName \"bob\"") && s.Contains("TextSegment[2] \"hi there\""), 20);
+			}
+			finally
+			{
+				ngircd.Kill();
+				ngircd.WaitForExit(5000);
+				Directory.Delete(dir, true);
+			}
+		}
+
+		/// A room player's status text (C_PERSONAL_STATUS_MSG) and personal status
+		/// (C_PERSONAL_STATUS) reach the others: the player list's status icon (S_UPDATE_PLAYER_STATUS)
+		/// and the player's profile (S_UPDATE_PLAYER_STATUS_MSG).
+		[Fact]
+		public void ARoomPlayersStatusAndStatusTextShowInThePlayerListAndProfile()
+		{
+			var server = GameServer.Instance;
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("chat(Clone)", 60);
+			using var dan = new BarePlayer(server.Port, "dan", "dan12345");
+			dan.Send(new com.selmeren.nio.Msg.Str((short) com.selmeren.client.nio.Protocol.C_PERSONAL_STATUS_MSG, "gone fishing"));
+			dan.Send(new com.selmeren.nio.Msg.Int((short) com.selmeren.client.nio.Protocol.C_PERSONAL_STATUS, 6));
+			Assert.True(ScreenText.Tap("chat(Clone)/statusPanel/playerList"));
+			string s = e.RunUntil(t => t.Contains("statusOnlineImage <status_busy>") && t.Contains("playerName \"dan\""), 20);
+			string row = s.Split("player_row(Clone)[").Skip(1).First(r => r.Contains("playerName \"dan\"")).Split(']')[0];
+			Assert.True(ScreenText.Tap("player_row(Clone)[" + row + "]/avatarButton"));
+			e.RunUntil("Text \"gone fishing\"", 10);
+		}
 	}
 }

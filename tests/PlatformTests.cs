@@ -188,5 +188,29 @@ namespace Tests
 				File.Delete(shared);
 			}
 		}
+
+		/// A friend request sent from the friends dialog's search is cancelled from its row among
+		/// the sent requests (C_CANCEL_AUTHORIZATION_REQUEST): gone there and for the other player
+		/// (S_REMOVE_BUDDY).
+		[Fact]
+		public void ASentFriendRequestIsCancelledForBothPlayers()
+		{
+			var server = GameServer.Instance;
+			using var dan = new BarePlayer(server.Port, "dan", "dan12345");
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("Bronze Cup", 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/friends"));
+			e.RunUntil("searchTableButton [", 10);
+			Assert.True(ScreenText.Tap("FriendList(Clone)/searchTableButton"));
+			e.RunUntil("searchingInput [input", 10);
+			Assert.True(ScreenText.Type("FriendList(Clone)/searchingInput", "dan"));
+			Assert.True(ScreenText.Tap("FriendList(Clone)/addButton"));
+			Assert.True(ScreenText.Tap("FriendList(Clone)/friendsTableButton"));
+			e.RunUntil("playerName \"dan\"", 10);
+			var asked = (com.selmeren.client.nio.cmd.SAddBuddy) dan.Wait(m => m is com.selmeren.client.nio.cmd.SAddBuddy a && a.name == "demo");
+			Assert.True(ScreenText.Tap("pendingFriendRow(Clone)/redButton"));
+			e.RunUntil(s => !s.Contains("pendingFriendRow(Clone)") && dan.Has(m => m.getId() == com.selmeren.client.nio.Protocol.S_REMOVE_BUDDY && ((com.selmeren.nio.Msg.Int) m).Value == asked.uid), 10);
+		}
 	}
 }
