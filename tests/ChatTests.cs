@@ -199,27 +199,32 @@ namespace Tests
 			say("/info", "TextSegment \"Players online: ");
 		}
 
-		/// A private message from a name that the client does not know (an IRC nick in other
-		/// letters) is checked (C_CHECK_NAME): the private chat takes the account's own spelling
-		/// (S_CHECK_NAME).
+		/// A private message from a name that the client does not know (a player of another room,
+		/// whose IRC nick is in other letters) is checked (C_CHECK_NAME): the private chat takes the
+		/// account's own spelling (S_CHECK_NAME). The players are eve and a new one, whose nicks no
+		/// other test's chat takes.
 		[Fact]
 		public void APrivateMessageFromAnUnknownNameTakesTheAccountsSpelling()
 		{
 			var server = GameServer.Instance;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
 			string dir = Directory.CreateTempSubdirectory("chat-test").FullName;
 			var ngircd = StartIrcServer(server.Port + 3, dir);
 			try
 			{
-				using var irc = new Irc(server.Port + 3, "BOB");
+				using var pal = RoomPlayer(server.DicePort, name);
+				using var irc = new Irc(server.Port + 3, name.ToUpper());
 				using var e = new Engine(false, server.Port);
 				e.RunUntil(s => irc.Text.Contains(" 001 "), 20);
 				irc.Send("JOIN #lobby." + server.Port);
-				e.LogIn();
-				e.RunUntil(s => irc.Text.Contains(":demo!"), 60);
-				irc.Send("PRIVMSG demo :hi there");
+				e.LogIn("eve", "eve12345");
+				e.RunUntil(s => irc.Text.Contains(":eve!"), 60);
+				irc.Send("PRIVMSG eve :hi there");
+				// the private chat shows the name it has when opened: it is opened once the check is back
 				e.RunUntil("privateChatToggle(Clone)", 20);
+				e.Frames(60);
 				Assert.True(ScreenText.Tap("privateChatToggle(Clone)/toggle"));
-				e.RunUntil(s => s.Contains("labelPlayerName \"bob\"") && s.Contains("TextSegment[2] \"hi there\""), 20);
+				e.RunUntil(s => s.Contains("labelPlayerName \"" + name + "\"") && s.Contains("TextSegment[2] \"hi there\""), 20);
 			}
 			finally
 			{
