@@ -110,5 +110,20 @@ namespace Tests
 				File.WriteAllText(file, before);
 			}
 		}
+
+		/// The same account on a second phone is refused as a name in use; Force login tells the
+		/// first phone to quit (S_PLZ_DIE), and the second plays.
+		[Fact]
+		public void AForcedLoginEndsTheOtherPhonesSession()
+		{
+			var server = GameServer.Instance;
+			using var first = new BarePlayer(server.Port, "ann", "ann12345");
+			using var e = new Engine(false, server.Port);
+			e.LogIn("ann", "ann12345");
+			e.RunUntil("You are already playing Bingo Tournament on another device.", 30);
+			Assert.True(ScreenText.Tap("NameInUseErrorDialog(Clone)/forceButton"));
+			e.RunUntil(_ => first.Has(m => m.getId() == com.selmeren.client.nio.Protocol.S_PLZ_DIE), 20);
+			e.RunUntil(s => s.Contains("Bronze Cup") && s.Contains("settings [button]"), 60);
+		}
 	}
 }

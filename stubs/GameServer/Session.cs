@@ -134,6 +134,9 @@ namespace GameServer
 					LoggedIn(a);
 					break;
 				}
+				case Protocol.C_FORCE_LOGOUT:
+					ForceLogout((CForceLogout) m);
+					break;
 				case Protocol.C_LOADED:
 					Loaded();
 					break;
@@ -195,6 +198,8 @@ namespace GameServer
 		/// asked for the balance, then the login is confirmed.
 		private void LoggedIn(Account a)
 		{
+			if (InUse(a))
+				return;
 			Account = a;
 			Send(new SWaitingForBankAnswer(a.Id, GameId, a.Name));
 			Send(new SLoginOK(a.Id, GameId, a.Name));

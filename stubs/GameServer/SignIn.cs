@@ -1,8 +1,12 @@
 // Part of the game's server stand-in (no counterpart in the game): the account requests of the
 // sign-in screens. A lost password is asked for by name or e-mail (the answer says whether such a
 // player exists; no mail is sent), and a guest registers with an e-mail and a password, which
-// turns the guest's account into a full one that logs in with them.
+// turns the guest's account into a full one that logs in with them. An account that plays on another
+// device is refused (name in use) until the client forces the login: the other device is told to
+// quit and its link closed.
+using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
+using com.selmeren.nio;
 
 namespace GameServer
 {
@@ -27,6 +31,29 @@ namespace GameServer
 			Account.Password = m.password;
 			Account.Guest = false;
 			Send(new SGuestRegisterResult(true, Account.Password, false, ""));
+		}
+
+		/// Whether another session plays the account; the login is then refused as the name in use
+		/// in this game (the client offers to force it).
+		private bool InUse(Account a)
+		{
+			Session other = Online(a.Id);
+			if (other == null || other == this)
+				return false;
+			Send(Versioned(new SLoginFailed(Protocol.LOGIN_FAILED_NAME_IN_USE) { gameId = GameId, port = LocalPort }, 1));
+			return true;
+		}
+
+		/// The forced login's first step: the account's other session is told to quit (S_PLZ_DIE)
+		/// and its link is closed.
+		private void ForceLogout(CForceLogout m)
+		{
+			Account a = Accounts.Login(m.user, m.password);
+			Session other = a != null ? Online(a.Id) : null;
+			if (other == null || other == this)
+				return;
+			other.Send(new Msg((short) Protocol.S_PLZ_DIE));
+			other.Wire.Close();
 		}
 	}
 
