@@ -58,6 +58,23 @@ namespace Tests
 		{
 			string name = "g" + System.Random.Shared.Next(10000000, 99999999);
 			using var e = new Engine(false, GameServer.Instance.Port);
+			SignUpAsGuest(e, name);
+			// the client logs in again with the new password, then has the name confirmed
+			e.RunUntil("nameField [input \"" + name + "\"]", 30);
+			Assert.True(ScreenText.Tap("ConfirmInfoDialog(Clone)/playButton"));
+			e.RunUntil("CongratulationsDialog(Clone)", 10);
+			Assert.True(ScreenText.Tap("CongratulationsDialog(Clone)/playButton"));
+			Assert.True(ScreenText.Tap("TopBar(Clone)/settings"));
+			e.RunUntil("logoutBtn", 10);
+			Assert.True(ScreenText.Tap("MainMenu(Clone)/logoutBtn"));
+			string screen = e.RunUntil("Do you want to log out?", 10);
+			Assert.DoesNotContain("PersonalizeInfoDialog(Clone)", screen);
+		}
+
+		/// A new guest of the name signs up with an e-mail and a password, up to the name's
+		/// confirmation.
+		static void SignUpAsGuest(Engine e, string name)
+		{
 			e.RunUntil("newUserText", 60);
 			Assert.True(ScreenText.Tap("SignInView(Clone)/newUserText"));
 			e.RunUntil("ChooseNameView(Clone)", 10);
@@ -76,17 +93,20 @@ namespace Tests
 			Assert.True(ScreenText.Type("SignUpWithEmailDialog(Clone)/repeatePassField", "secret99"));
 			Assert.True(ScreenText.Tap("SignUpWithEmailDialog(Clone)/termsToggle"));
 			Assert.True(ScreenText.Tap("SignUpWithEmailDialog(Clone)/playButton"));
+		}
 
-			// the client logs in again with the new password, then has the name confirmed
+		/// A name changed in the confirmation is checked and taken: the client logs in under it.
+		[Fact]
+		public void AChangedNameInTheConfirmationIsTaken()
+		{
+			string name = "g" + System.Random.Shared.Next(10000000, 99999999);
+			using var e = new Engine(false, GameServer.Instance.Port);
+			SignUpAsGuest(e, name);
 			e.RunUntil("nameField [input \"" + name + "\"]", 30);
+			Assert.True(ScreenText.Type("ConfirmInfoDialog(Clone)/nameField", name + "x"));
 			Assert.True(ScreenText.Tap("ConfirmInfoDialog(Clone)/playButton"));
-			e.RunUntil("CongratulationsDialog(Clone)", 10);
-			Assert.True(ScreenText.Tap("CongratulationsDialog(Clone)/playButton"));
-			Assert.True(ScreenText.Tap("TopBar(Clone)/settings"));
-			e.RunUntil("logoutBtn", 10);
-			Assert.True(ScreenText.Tap("MainMenu(Clone)/logoutBtn"));
-			string screen = e.RunUntil("Do you want to log out?", 10);
-			Assert.DoesNotContain("PersonalizeInfoDialog(Clone)", screen);
+			e.RunUntil("CongratulationsDialog(Clone)", 30);
+			Assert.Equal(name + "x", com.selmeren.client.Env.GetMe().getName());
 		}
 
 		/// A build older than the server's oldest playable version gets the update dialog with no

@@ -142,6 +142,16 @@ namespace GameServer
 					Action(x, "createGuestResult", "result", "1", "name", a.Name, "encryptedPassword", a.Password);
 					break;
 				}
+				case "changeUsername":
+				{
+					// The confirmed name, taken when it is free.
+					Account a = Accounts.Find(int.Parse(q["uid"]));
+					bool free = a != null && Accounts.NameFree(q["name"]);
+					if (free)
+						Accounts.Rename(a, q["name"]);
+					Action(x, "changeUsernameResult", "result", free ? "1" : "0");
+					break;
+				}
 				case "gifts":
 					Gifts.Actions(x, q);
 					break;

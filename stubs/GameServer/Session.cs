@@ -134,6 +134,9 @@ namespace GameServer
 					LoggedIn(a);
 					break;
 				}
+				case Protocol.C_CHANGE_NAME:
+					Send(new SElritecCall((short) Protocol.C_CHANGE_NAME, "action=changeUsername&uid=" + Account.Id + "&name=" + Uri.EscapeDataString(((Msg.Str) m).value), false));
+					break;
 				case Protocol.C_FORCE_LOGOUT:
 					ForceLogout((CForceLogout) m);
 					break;
