@@ -25,6 +25,8 @@ namespace Host
 			rootPane.transform.SetParent(canvas.transform, false);
 
 			new GameObject("Listeners");
+			// The object that takes the device's picture picker's answer.
+			new GameObject("ImagePickerListener").AddComponent<Plugins.ImagePickerListener>();
 
 			var eventSystem = new GameObject("EventSystem");
 			eventSystem.AddComponent<EventSystem>();

@@ -188,5 +188,40 @@ namespace Tests
 				File.Delete(shared);
 			}
 		}
+
+		/// The profile's avatar button takes the picture that the device's picker hands back (the
+		/// stand-in's file) and uploads it: the server serves it at the player's avatar address,
+		/// and the blank picture again once it is removed.
+		[Fact]
+		public void APickedAvatarIsUploadedServedAndRemoved()
+		{
+			var server = GameServer.Instance;
+			byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAMAAAACCAYAAACddGYaAAAAEUlEQVR4nGM4YWT0H4YZkDkAp0UNAwLmgl8AAAAASUVORK5CYII=");
+			string picture = Path.Combine(Directory.CreateTempSubdirectory("avatar-test").FullName, "picture.png");
+			File.WriteAllBytes(picture, png);
+			string address = "http://127.0.0.1:" + (server.Port + 1) + "/avatars/128x128/cid.png";
+			using var http = new HttpClient();
+			Environment.SetEnvironmentVariable("PICKER_STANDIN_PICTURE", picture);
+			try
+			{
+				using var e = new Engine(false, server.Port);
+				e.LogIn("cid", "cid12345");
+				e.RunUntil(s => s.Contains("Bronze Cup") && s.Contains("avatar [tap]"), 60);
+				Assert.True(ScreenText.Tap("TopBar(Clone)/avatar"));
+				e.RunUntil("avatarEditBtn [button]", 10);
+				Assert.True(ScreenText.Tap("BasicUserTooltip(Clone)/avatarEditBtn"));
+				e.RunUntil("browseFromGalleryBtn [button]", 10);
+				Assert.True(ScreenText.Tap("ChangeAvatar(Clone)/browseFromGalleryBtn"));
+				e.RunUntil(_ => http.GetByteArrayAsync(address).Result.SequenceEqual(png), 10);
+				Assert.True(ScreenText.Tap("BasicUserTooltip(Clone)/avatarEditBtn"));
+				e.RunUntil("removePhotoBtn [button]", 10);
+				Assert.True(ScreenText.Tap("ChangeAvatar(Clone)/removePhotoBtn"));
+				e.RunUntil(_ => !http.GetByteArrayAsync(address).Result.SequenceEqual(png), 10);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PICKER_STANDIN_PICTURE", null);
+			}
+		}
 	}
 }

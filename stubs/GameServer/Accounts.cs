@@ -23,6 +23,8 @@ namespace GameServer
 		public int Level = 1;
 		public int Played;
 		public int Won;
+		/// The avatar picture that the player uploaded, or null (Avatars.cs).
+		public byte[] Picture;
 	}
 
 	public static partial class Accounts

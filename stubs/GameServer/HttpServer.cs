@@ -2,8 +2,9 @@
 // settings point the client at. /elritec answers the Elritec calls (the server's SElritecCall
 // URLs and the client's own version check) with the <actions> XML that the client reads;
 // /scripts/checkname answers the name check ("1" or "0:message:suggestions"); /avatars serves a
-// small picture for every player and takes uploads; /api/accesstokens gives the web API's token
-// (other /api calls are a JSON error); anything else is 404.
+// player's uploaded picture (Avatars.cs), else a small blank one, and takes uploads;
+// /api/accesstokens gives the web API's token (other /api calls are a JSON error); anything else
+// is 404.
 using System;
 using System.Collections.Specialized;
 using System.IO;
@@ -19,7 +20,7 @@ namespace GameServer
 	{
 		private readonly HttpListener listener = new HttpListener();
 
-		// A 1x1 PNG, the picture of every avatar.
+		// A 1x1 PNG, the picture of an avatar that no one uploaded.
 		private static readonly byte[] Avatar = Convert.FromBase64String(
 			"iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8z8BQDwAEhQGAhKmMIQAAAABJRU5ErkJggg==");
 
@@ -85,11 +86,11 @@ namespace GameServer
 				}
 				else if (path == "/avatars/upload")
 				{
-					body = Encoding.UTF8.GetBytes("1");
+					body = Encoding.UTF8.GetBytes(Avatars.Upload(ctx.Request));
 				}
 				else if (path.StartsWith("/avatars/") || path.StartsWith("/achievs/"))
 				{
-					body = Avatar;
+					body = (path.StartsWith("/avatars/") ? Avatars.Picture(path) : null) ?? Avatar;
 					type = "image/png";
 				}
 				else

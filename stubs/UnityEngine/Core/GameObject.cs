@@ -141,6 +141,15 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		/// Calls the method of that name on every script of the object that has it, as Unity does
+		/// (a device plugin's answer comes this way).
+		public void SendMessage(string methodName, object value)
+		{
+			foreach (Component c in m_Components.ToArray())
+				if (c is MonoBehaviour mb)
+					Messages.Call(mb, methodName, value);
+		}
+
 		/// An active object of the scene by name, or by a path "a/b/c".
 		public static GameObject Find(string name)
 		{
