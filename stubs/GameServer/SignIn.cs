@@ -34,13 +34,13 @@ namespace GameServer
 		}
 
 		/// Whether another session plays the account; the login is then refused as the name in use
-		/// in this game (the client offers to force it).
+		/// in that session's game (the client offers to force it).
 		private bool InUse(Account a)
 		{
 			Session other = Online(a.Id);
 			if (other == null || other == this)
 				return false;
-			Send(Versioned(new SLoginFailed(Protocol.LOGIN_FAILED_NAME_IN_USE) { gameId = GameId, port = LocalPort }, 1));
+			Send(Versioned(new SLoginFailed(Protocol.LOGIN_FAILED_NAME_IN_USE) { gameId = other.GameId, port = other.LocalPort }, 1));
 			return true;
 		}
 
