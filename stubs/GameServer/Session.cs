@@ -134,6 +134,12 @@ namespace GameServer
 					LoggedIn(a);
 					break;
 				}
+				case Protocol.C_CHANGE_NAME:
+					Send(new SElritecCall((short) Protocol.C_CHANGE_NAME, "action=changeUsername&uid=" + Account.Id + "&name=" + Uri.EscapeDataString(((Msg.Str) m).value), false));
+					break;
+				case Protocol.C_FORCE_LOGOUT:
+					ForceLogout((CForceLogout) m);
+					break;
 				case Protocol.C_LOADED:
 					Loaded();
 					break;
@@ -198,6 +204,8 @@ namespace GameServer
 		/// asked for the balance, then the login is confirmed.
 		private void LoggedIn(Account a)
 		{
+			if (InUse(a))
+				return;
 			Account = a;
 			Send(new SWaitingForBankAnswer(a.Id, GameId, a.Name));
 			Send(new SLoginOK(a.Id, GameId, a.Name));
