@@ -4,7 +4,9 @@
 // the player out of the diceQueue. A player may create a table (C_CREATE_GAME, its settings with
 // C_GAME_SETTINGS) that the room's players see and join (C_JOIN) until its creator starts it
 // (C_START_GAME, robots taking the seats still free). Anyone may watch a table in play
-// (C_SNOOP until C_DESNOOP). A player whose link drops keeps the seat for a while; the others
+// (C_SNOOP until C_DESNOOP). The creator may challenge a player of the room to the table
+// (C_JOIN_OFFER, S_JOIN_OFFER), kick a seated player out (C_KICK_OUT) and, where the table needs
+// the creator's approval, accept or decline who asks to join (S_JOIN_MAKE_APPROVAL). A player whose link drops keeps the seat for a while; the others
 // are told, and the next login restores the game (S_RESTORE_GAME).
 using System;
 using System.Collections.Generic;
@@ -26,6 +28,10 @@ namespace GameServer
 		/// A quick play's table (it starts when its players are ready).
 		public bool Queue;
 		private readonly List<Session> watchers = new List<Session>();
+		/// The creator approves each join (the join options of C_GAME_SETTINGS); the players
+		/// who asked wait.
+		private bool approval;
+		private readonly List<Session> asking = new List<Session>();
 
 		/// The open tables of the room.
 		public static List<DiceTable> Tables
@@ -95,7 +101,7 @@ namespace GameServer
 
 		/// C_GAME_SETTINGS from the creator: the mode and bet of the table, and the creator's bet
 		/// is taken.
-		public void Settings(Session session, int mode, int bet)
+		public void Settings(Session session, int mode, int bet, string joinOptions)
 		{
 			lock (sync)
 			{
@@ -103,6 +109,7 @@ namespace GameServer
 					return;
 				this.mode = mode;
 				this.bet = bet;
+				approval = joinOptions.Length > 1 && joinOptions[1] == '1';
 				foreach (Seat s in seats)
 					s.Card = new YACard(1, mode);
 				Session.ToRoom(new SUpdateGame(GameId, SAddGame.MODE, mode));
@@ -111,33 +118,78 @@ namespace GameServer
 			}
 		}
 
-		/// C_JOIN: a free seat of a table not yet started.
-		public void Join(Session session)
+		/// C_JOIN: a free seat of a table not yet started; where the creator approves joins, the
+		/// player waits (S_JOIN_NEED_APPROVAL) and the creator is asked (S_JOIN_MAKE_APPROVAL).
+		/// False when the join failed.
+		public bool Join(Session session, bool approved = false)
 		{
 			lock (sync)
 			{
 				if (started || over || seats.Count >= Size || SeatOf(session) != null)
 				{
 					session.Send(new Msg.Int((short) Protocol.S_JOIN_FAILED, started ? Protocol.JOIN_GAME_STARTED : 0));
-					return;
+					return false;
+				}
+				if (approval && !approved)
+				{
+					asking.Add(session);
+					session.Send(new Msg((short) Protocol.S_JOIN_NEED_APPROVAL));
+					seats[0].Session.Send(new SJoinMakeApproval(session.Account.Id, seats.Count));
+					return true;
 				}
 				Sit(session);
 				Session.ToRoom(new SUpdateGame(GameId, 5, SeatText(seats.Count - 1)));
 				Session.ToRoom(new SUpdatePlayerGame(session.Account.Id, GameId), session);
 				session.Send(new Message(Protocol.S_JOIN_SUCCESSFUL, GameId, Size));
+				return true;
+			}
+		}
+
+		/// The creator's answer to a player who asked to join (C_JOIN_ACCEPT; C_JOIN_DECLINE, or
+		/// C_JOIN_NOT_AVAILABLE when the seat is taken: the join fails), or the player withdraws
+		/// (C_JOIN_WITHDRAW: the creator is told, S_JOIN_WITHDRAWN).
+		public void Answer(Session session, int uid, int answer)
+		{
+			Session player;
+			lock (sync)
+			{
+				player = asking.Find(s => s.Account.Id == uid);
+				if (player == null || (answer == Protocol.C_JOIN_WITHDRAW ? player != session : seats[0].Session != session))
+					return;
+				asking.Remove(player);
+			}
+			if (answer == Protocol.C_JOIN_ACCEPT)
+				Join(player, true);
+			else if (answer == Protocol.C_JOIN_WITHDRAW)
+				seats[0].Session.Send(new Msg.Int((short) Protocol.S_JOIN_WITHDRAWN, uid));
+			else
+				player.Send(new Msg.Int((short) Protocol.S_JOIN_FAILED, answer == Protocol.C_JOIN_DECLINE ? Protocol.JOIN_REFUSED : Protocol.JOIN_POS_IS_NOT_AVAILABLE));
+		}
+
+		/// C_KICK_OUT from the creator before the start: the player is told (S_KICKED_OUT) and the
+		/// seat is freed.
+		public void Kick(Session session, int uid)
+		{
+			lock (sync)
+			{
+				Seat seat = seats.Find(s => s.Uid == uid && s.Session != null);
+				if (started || seats[0].Session != session || seat == null || seat == seats[0])
+					return;
+				seat.Session.Send(new Msg((short) Protocol.S_KICKED_OUT));
+				Unseat(seat, true, Protocol.GAME_FINISH_REASON_YOU_KICKED);
 			}
 		}
 
 		/// A player who joined a created table leaves it before the start: the bet is given back,
 		/// the seats after move up and the room is told.
-		private void Unseat(Seat seat, bool setFree)
+		private void Unseat(Seat seat, bool setFree, int reason = Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME)
 		{
 			int from = seats.IndexOf(seat);
 			seats.Remove(seat);
 			Session session = seat.Session;
 			if (seat.Paid)
 				seat.Account.Balance += bet;
-			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
+			session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, reason));
 			if (setFree)
 				session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
 			session.DiceOver(this);
@@ -421,7 +473,7 @@ namespace GameServer
 				{
 					var c = (Message) m;
 					if (table != null)
-						table.Settings(this, c.getIntAt(0), c.getIntAt(1));
+						table.Settings(this, c.getIntAt(0), c.getIntAt(1), c.length() > 4 ? c.getStringAt(4) : "");
 					return true;
 				}
 				case Protocol.C_JOIN:
@@ -436,6 +488,57 @@ namespace GameServer
 					}
 					return true;
 				}
+				case Protocol.C_JOIN_OFFER:
+				{
+					// The creator challenges a player of the room who is at no table.
+					Session to = DiceRoom().Find(s => s.Account.Id == ((Msg.Int) m).Value);
+					if (table == null || to == null || to.table != null)
+						Send(new Msg((short) Protocol.S_INVITE_FAILED));
+					else
+						to.Send(new SJoinOffer(Account.Id, table.GameId));
+					return true;
+				}
+				case Protocol.C_WITHDRAW_JOIN_OFFER:
+				{
+					Session to = DiceRoom().Find(s => s.Account.Id == ((Msg.Int) m).Value);
+					if (to != null)
+						to.Send(new Msg.Int((short) Protocol.S_JOIN_OFFER_WITHDRAWN, Account.Id));
+					return true;
+				}
+				case Protocol.C_ACCEPT_JOIN_OFFER:
+				{
+					// The challenged player's answer: accepted, the player takes a seat.
+					var c = (CAcceptJoinOffer) m;
+					Session from = DiceRoom().Find(s => s.Account.Id == c.uid);
+					DiceTable t = DiceTable.Tables.Find(x => x.GameId == c.gameId);
+					if (from == null || t == null)
+						return true;
+					if (!c.accept)
+						from.Send(new Msg.Str((short) Protocol.S_JOIN_OFFER_DECLINED, Account.Name));
+					else
+					{
+						LeaveDice();
+						from.Send(t.Join(this, true) ? new Msg((short) Protocol.S_JOIN_OFFER_ACCEPTED) : new Msg((short) Protocol.S_INVITE_FAILED));
+					}
+					return true;
+				}
+				case Protocol.C_KICK_OUT:
+					if (table != null)
+						table.Kick(this, ((Msg.Int) m).Value);
+					return true;
+				case Protocol.C_JOIN_ACCEPT:
+					if (table != null)
+						table.Answer(this, ((CJoinAccept) m).uid, m.getId());
+					return true;
+				case Protocol.C_JOIN_DECLINE:
+				case Protocol.C_JOIN_NOT_AVAILABLE:
+					if (table != null)
+						table.Answer(this, ((Msg.Int) m).Value, m.getId());
+					return true;
+				case Protocol.C_JOIN_WITHDRAW:
+					foreach (DiceTable t in DiceTable.Tables)
+						t.Answer(this, Account.Id, m.getId());
+					return true;
 				case Protocol.C_START_GAME:
 					if (table != null)
 						table.StartGame(this);

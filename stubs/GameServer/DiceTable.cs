@@ -38,7 +38,8 @@ namespace GameServer
 	public partial class DiceTable
 	{
 		private const int Dice = YAProtocol.DICE_COUNT;
-		private const int MoveSeconds = 60;
+		/// A player's move time (the game's clock); the others are told when it runs out.
+		public static int MoveSeconds = 60;
 		private static int nextGameId = 100;
 		private static readonly Random random = new Random();
 
@@ -66,6 +67,9 @@ namespace GameServer
 		private bool started;
 		private volatile bool over;
 		private bool closed;
+		/// The turns so far (the move clock belongs to one), and the player whose move time ran out.
+		private int moves;
+		private Seat timedOut;
 		/// How long the round's result is shown at the table before the game is over (the
 		/// result's nextRoundDelay).
 		private const int ResultSeconds = 5;
@@ -194,9 +198,26 @@ namespace GameServer
 			rollsLeft = YACard.MAX_DROP_COUNT;
 			Array.Clear(held, 0, Dice);
 			dice = new int[Dice];
+			timedOut = null;
+			int move = ++moves;
 			Send(new Msg.Int((short) Protocol.S_OPP_MAKE_MOVE, Current.Uid), Current.Session);
 			if (Current.Session != null)
+			{
 				Current.Session.Send(new Msg((short) Protocol.S_YOU_MAKE_MOVE));
+				var clock = new Thread(delegate ()
+				{
+					Thread.Sleep(MoveSeconds * 1000);
+					lock (sync)
+						if (!over && moves == move && Current.Session != null)
+						{
+							timedOut = Current;
+							Send(new Msg.Str((short) Protocol.S_OPP_TIMEDOUT, Current.Name), Current.Session);
+							Program.Log("dice " + GameId + ": " + Current.Name + "'s move time ran out");
+						}
+				});
+				clock.IsBackground = true;
+				clock.Start();
+			}
 			else if (Current.Robot)
 			{
 				var t = new Thread(RobotTurn);
@@ -251,6 +272,28 @@ namespace GameServer
 					return;
 				}
 				Move(Current, col, row);
+			}
+		}
+
+		/// C_WAIT (another move time: the turn starts afresh) or C_CLAIM_WIN (the game ends, won by the
+		/// claimant) from another player of the table, once a player's move time ran out
+		/// (S_VOTE_RESULT closes the others' dialogs).
+		public void TimedOutAnswer(Session session, bool win)
+		{
+			lock (sync)
+			{
+				Seat seat = SeatOf(session);
+				if (over || timedOut == null || seat == null || seat == timedOut)
+					return;
+				if (!win)
+				{
+					Send(new Msg.Int((short) Protocol.S_VOTE_RESULT, Protocol.VOTE_RESULT_WAIT));
+					StartTurn();
+					return;
+				}
+				Send(new Msg.Int((short) Protocol.S_VOTE_RESULT, Protocol.VOTE_RESULT_KICK), timedOut.Session);
+				timedOut.Session.Send(new Msg.Int((short) Protocol.S_VOTE_RESULT, Protocol.VOTE_RESULT_YOU_KICKED));
+				Finish(seat);
 			}
 		}
 
@@ -351,14 +394,20 @@ namespace GameServer
 			return best;
 		}
 
-		private void Finish()
+		/// The round's result: the best score wins, or the winner given (who claimed the win).
+		private void Finish(Seat winner = null)
 		{
 			over = true;
 			var order = new List<Seat>(seats);
 			order.Sort((x, y) => y.Card.getTotalPoints() - x.Card.getTotalPoints());
+			if (winner != null)
+			{
+				order.Remove(winner);
+				order.Insert(0, winner);
+			}
 			long pot = (long) bet * seats.Count;
 			int top = order[0].Card.getTotalPoints();
-			int winners = order.FindAll(x => x.Card.getTotalPoints() == top).Count;
+			int winners = winner != null ? 1 : order.FindAll(x => x.Card.getTotalPoints() == top).Count;
 			var scores = new Dictionary<string, int>();
 			foreach (Seat s in seats)
 				scores[s.Name] = s.Card.getTotalPoints();
@@ -370,9 +419,9 @@ namespace GameServer
 				Seat s = order[i];
 				Account a = s.Account;
 				int points = s.Card.getTotalPoints();
-				long gain = (points == top ? pot / winners : 0) + jackpots[s.Name];
 				// Places count from 0 (the client shows place + 1); equal scores share a place.
-				int place = order.FindIndex(x => x.Card.getTotalPoints() == points);
+				int place = s == winner ? 0 : order.FindIndex(winner != null ? 1 : 0, x => x.Card.getTotalPoints() == points);
+				long gain = (place == 0 ? pot / winners : 0) + jackpots[s.Name];
 				if (!s.Robot)
 				{
 					a.Balance += gain;
@@ -528,6 +577,11 @@ namespace GameServer
 						table.PlayerMove(this, c.col, c.row);
 					return true;
 				}
+				case Protocol.C_WAIT:
+				case Protocol.C_CLAIM_WIN:
+					if (table != null)
+						table.TimedOutAnswer(this, m.getId() == Protocol.C_CLAIM_WIN);
+					return true;
 				case Protocol.C_BUY_GAME_ITEM:
 					BuyItem(((Msg.Int) m).Value);
 					return true;

@@ -4,7 +4,7 @@
 // port, the URLs that its settings give the client (Elritec calls, name checks, avatars).
 //
 // Usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--party-port 7781] [--irc 6667] [--data DIR]
-//                   [--timed-gift-seconds 600] [--robot-pause 1500] [--quiet]
+//                   [--timed-gift-seconds 600] [--robot-pause 1500] [--move-seconds 60] [--quiet]
 // Environment: GAME_PORT, GAME_HTTP_PORT, GAME_DICE_PORT, GAME_IRC_PORT, GAME_TIMED_GIFT_SECONDS
 // (as the options).
 // As the game's rooms do, each room has its own port: the bingo tournaments (game 42) on --port,
@@ -53,8 +53,9 @@ namespace GameServer
 					case "--quiet": Quiet = true; break;
 					case "--timed-gift-seconds": Gifts.TimedSeconds = int.Parse(args[++i]); break;
 					case "--robot-pause": RobotPause = int.Parse(args[++i]); break;
+					case "--move-seconds": DiceTable.MoveSeconds = int.Parse(args[++i]); break;
 					default:
-						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--party-port 7781] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--robot-pause 1500] [--quiet]");
+						Console.Error.WriteLine("usage: GameServer [--port 7777] [--http 7778] [--dice-port 7779] [--party-port 7781] [--irc 6667] [--data DIR] [--timed-gift-seconds 600] [--robot-pause 1500] [--move-seconds 60] [--quiet]");
 						return 2;
 				}
 			}
