@@ -32,6 +32,30 @@ namespace Tests
 			e.RunUntil(s => s.Contains("normalBtn [button]") && !s.Contains("OverlayPanel(Clone)"), 10);
 		}
 
+		/// The player creates a table from the room (where given, with that join option of the create
+		/// screen's second tab) and waits at it.
+		static void CreateTable(Engine e, string joinOption = null)
+		{
+			e.RunUntil("RoomScreenMoney(Clone)", 10);
+			Assert.True(ScreenText.Tap("RoomScreenMoney(Clone)/createGame"));
+			e.RunUntil(s => s.Contains("YACreateGameDialogV2") && !s.Contains("lobbyScreen"), 10);
+			if (joinOption != null)
+			{
+				Assert.True(ScreenText.Tap("YACreateGameDialogV2/togglePrivacyOptions"));
+				e.RunUntil("toggleGroup", 10);
+				Assert.True(ScreenText.Tap("YACreateGameDialogV2/options/tabJoinOptions(Clone)/toggleGroup/" + joinOption));
+			}
+			Assert.True(ScreenText.Tap("YACreateGameDialogV2/createButton"));
+			e.RunUntil("startButton [button]", 10);
+		}
+
+		/// The creator leaves the table before the start.
+		static void LeaveWaiting(Engine e)
+		{
+			Assert.True(ScreenText.Tap("WFPScreen(Clone)/backButton"));
+			e.RunUntil("normalBtn [button]", 10);
+		}
+
 		static CEnqueue SameTable()
 		{
 			return new CEnqueue(0, 500000, 2);
@@ -69,11 +93,7 @@ namespace Tests
 			var server = GameServer.Instance;
 			using var e = DiceGameTests.Lobby("cid", "cid12345");
 			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
-			e.RunUntil("RoomScreenMoney(Clone)", 10);
-			Assert.True(ScreenText.Tap("RoomScreenMoney(Clone)/createGame"));
-			e.RunUntil(s => s.Contains("YACreateGameDialogV2") && !s.Contains("lobbyScreen"), 10);
-			Assert.True(ScreenText.Tap("YACreateGameDialogV2/createButton"));
-			e.RunUntil("startButton [button]", 10);
+			CreateTable(e);
 
 			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == "cid");
 			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
@@ -135,6 +155,85 @@ namespace Tests
 			again.RunUntil("hud_playerturn(Clone)", 60);
 			bob.Wait(m => m.getId() == Protocol.S_RESUME_GAME);
 			LeaveTable(again);
+		}
+
+		/// bob lets his move time run out: the player is told, waits once (bob's turn starts again
+		/// with another move time), then claims the win, which ends the game with the player first.
+		[Fact]
+		public void AnOpponentsMoveTimeRunsOutAndThePlayerWaitsThenClaimsTheWin()
+		{
+			var server = GameServer.Instance;
+			using var e = DiceGameTests.Lobby("demo2", "demo1234");
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
+			bob.Send(SameTable());
+			QuickPlay(e);
+			e.RunUntil("bob has run out of time", 20);
+			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));
+			e.RunUntil(s => !s.Contains("OverlayPanel(Clone)"), 10);
+			e.RunUntil("bob has run out of time", 20);
+			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[1]"));
+			e.RunUntil("result_screen_finished(Clone)", 10);
+			bob.Wait(m => m.getId() == Protocol.S_VOTE_RESULT && ((Msg.Int) m).Value == Protocol.VOTE_RESULT_YOU_KICKED);
+			var result = (SRoundResult) bob.Wait(m => m is SRoundResult);
+			Assert.Equal("demo2", result.players.Single(p => p.place == 0).name);
+		}
+
+		/// The creator challenges bob from the waiting screen; bob accepts and takes the seat.
+		[Fact]
+		public void TheCreatorChallengesAPlayerWhoAcceptsAndTakesASeat()
+		{
+			var server = GameServer.Instance;
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
+			using var e = DiceGameTests.Lobby("ann", "ann12345");
+			CreateTable(e);
+			Assert.True(ScreenText.Tap("WFPScreen(Clone)/challengeButton"));
+			e.RunUntil("ChallengePopup(Clone)", 10);
+			Assert.True(ScreenText.Tap("ChallengePopup(Clone)/toggleAll"));
+			var row = new System.Text.RegularExpressions.Regex("(ChallengePopupItem\\(Clone\\)(\\[\\d+\\])?)\n(?:(?! *ChallengePopupItem).*\n)*? *playerName \"bob\"");
+			string path = row.Match(e.RunUntil(s => row.IsMatch(s), 10)).Groups[1].Value;
+			Assert.True(ScreenText.Tap("ChallengePopup(Clone)/scrollContainer/playerTable(Clone)/rowContainer/" + path + "/buttonChallenge"));
+			e.RunUntil("Waiting for bob to answer", 10);
+
+			var offer = (SJoinOffer) bob.Wait(m => m is SJoinOffer);
+			bob.Send(new CAcceptJoinOffer(offer.uid, offer.gameId, true));
+			e.RunUntil(s => s.Contains("playerName \"bob\"") && !s.Contains("Waiting for bob to answer"), 10);
+			LeaveWaiting(e);
+		}
+
+		/// The creator kicks bob out of his seat: bob is told and the seat is free again.
+		[Fact]
+		public void TheCreatorKicksASeatedPlayerOut()
+		{
+			var server = GameServer.Instance;
+			using var e = DiceGameTests.Lobby("cid", "cid12345");
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
+			CreateTable(e);
+			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == "cid");
+			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
+			e.RunUntil("kick [button]", 10);
+			Assert.True(ScreenText.Tap("WFPScreen(Clone)/slotsContainer/WFPScreenSlot[1]/WFPScreenFullSlotView(Clone)/kick"));
+			e.RunUntil(s => !s.Contains("playerName \"bob\"") && s.Contains("WFPScreenEmptySlotView(Clone)"), 10);
+			bob.Next(Protocol.S_KICKED_OUT);
+			LeaveWaiting(e);
+		}
+
+		/// A table made to need the creator's approval: bob who joins waits, and is seated when the
+		/// creator accepts.
+		[Fact]
+		public void ATableThatNeedsApprovalSeatsAPlayerTheCreatorAccepts()
+		{
+			var server = GameServer.Instance;
+			using var e = DiceGameTests.Lobby("dan", "dan12345");
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
+			CreateTable(e, "toggles[2]");
+			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == "dan");
+			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
+			bob.Next(Protocol.S_JOIN_NEED_APPROVAL);
+			e.RunUntil("bob wants to join your game", 10);
+			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));
+			e.RunUntil("playerName \"bob\"", 10);
+			bob.Next(Protocol.S_JOIN_SUCCESSFUL);
+			LeaveWaiting(e);
 		}
 	}
 }

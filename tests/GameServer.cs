@@ -42,10 +42,10 @@ namespace Tests
 
 			Port = FreePorts(5);
 			data = FastData(Path.Combine(Path.GetDirectoryName(dll), "data"));
-			// the timed gift comes every 3 s and the dice robots pause a tenth as long, so that each
-			// ends within a test's time
+			// the timed gift comes every 3 s, the dice robots pause a tenth as long and a dice
+			// player's move time is 5 s, so that each ends within a test's time
 			var psi = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
-			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data, "--timed-gift-seconds", "3", "--robot-pause", "150" })
+			foreach (string a in new[] { dll, "--port", Port.ToString(), "--irc", (Port + 3).ToString(), "--data", data, "--timed-gift-seconds", "3", "--robot-pause", "150", "--move-seconds", "5" })
 				psi.ArgumentList.Add(a);
 			process = Process.Start(psi);
 			process.OutputDataReceived += (s, a) => { lock (log) log.AppendLine(a.Data); };
