@@ -301,6 +301,9 @@ namespace GameServer
 		{
 			s.Card.move(col, row, true);
 			Send(new SYAMoveMsg(s.Uid, col, row));
+			// A move after the move time ran out closes the others' dialog.
+			if (timedOut != null)
+				Send(new Msg.Int((short) Protocol.S_VOTE_RESULT, Protocol.VOTE_RESULT_MOVED));
 			NextTurn();
 		}
 
