@@ -49,6 +49,13 @@ namespace Tests
 			e.RunUntil("startButton [button]", 10);
 		}
 
+		/// bob joins the table that the creator made, as the room announced it.
+		static void Join(BarePlayer bob, string creator)
+		{
+			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == creator);
+			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
+		}
+
 		/// The creator leaves the table before the start.
 		static void LeaveWaiting(Engine e)
 		{
@@ -95,8 +102,7 @@ namespace Tests
 			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
 			CreateTable(e);
 
-			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == "cid");
-			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
+			Join(bob, "cid");
 			e.RunUntil("playerName \"bob\"", 10);
 			bob.Wait(m => m.getId() == Protocol.S_PAY_TRANSACTION);
 			Thread.Sleep(500);
@@ -208,8 +214,7 @@ namespace Tests
 			using var e = DiceGameTests.Lobby("cid", "cid12345");
 			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
 			CreateTable(e);
-			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == "cid");
-			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
+			Join(bob, "cid");
 			e.RunUntil("kick [button]", 10);
 			Assert.True(ScreenText.Tap("WFPScreen(Clone)/slotsContainer/WFPScreenSlot[1]/WFPScreenFullSlotView(Clone)/kick"));
 			e.RunUntil(s => !s.Contains("playerName \"bob\"") && s.Contains("WFPScreenEmptySlotView(Clone)"), 10);
@@ -226,8 +231,7 @@ namespace Tests
 			using var e = DiceGameTests.Lobby("dan", "dan12345");
 			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
 			CreateTable(e, "toggles[2]");
-			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == "dan");
-			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
+			Join(bob, "dan");
 			bob.Next(Protocol.S_JOIN_NEED_APPROVAL);
 			e.RunUntil("bob wants to join your game", 10);
 			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));

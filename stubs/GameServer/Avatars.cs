@@ -9,6 +9,8 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Web;
+using Microsoft.AspNetCore.WebUtilities;
+using Microsoft.Net.Http.Headers;
 
 namespace GameServer
 {
@@ -44,45 +46,24 @@ namespace GameServer
 		private static Dictionary<string, byte[]> Form(HttpListenerRequest request)
 		{
 			var fields = new Dictionary<string, byte[]>();
-			var body = new MemoryStream();
-			request.InputStream.CopyTo(body);
-			byte[] data = body.ToArray();
 			string type = request.ContentType ?? "";
-			int b = type.IndexOf("boundary=", StringComparison.Ordinal);
-			if (b < 0)
+			if (!type.StartsWith("multipart/", StringComparison.Ordinal))
 			{
-				var q = HttpUtility.ParseQueryString(Encoding.UTF8.GetString(data));
+				var q = HttpUtility.ParseQueryString(new StreamReader(request.InputStream).ReadToEnd());
 				foreach (string k in q.AllKeys)
 					if (k != null)
 						fields[k] = Encoding.UTF8.GetBytes(q[k]);
 				return fields;
 			}
-			byte[] boundary = Encoding.ASCII.GetBytes("--" + type.Substring(b + 9).Trim('"'));
-			int at = Find(data, boundary, 0);
-			while (at >= 0)
+			var reader = new MultipartReader(HeaderUtilities.RemoveQuotes(MediaTypeHeaderValue.Parse(type).Boundary).Value, request.InputStream);
+			MultipartSection section;
+			while ((section = reader.ReadNextSectionAsync().Result) != null)
 			{
-				int start = at + boundary.Length;
-				int next = Find(data, boundary, start);
-				int head = Find(data, Encoding.ASCII.GetBytes("\r\n\r\n"), start);
-				if (next < 0 || head < 0 || head > next)
-					break;
-				string headers = Encoding.UTF8.GetString(data, start, head - start);
-				int n = headers.IndexOf("name=\"", StringComparison.Ordinal);
-				if (n >= 0)
-				{
-					string name = headers.Substring(n + 6, headers.IndexOf('"', n + 6) - n - 6);
-					int end = next - 2; // the CRLF before the boundary
-					fields[name] = data.AsSpan(head + 4, Math.Max(0, end - head - 4)).ToArray();
-				}
-				at = next;
+				var body = new MemoryStream();
+				section.Body.CopyTo(body);
+				fields[HeaderUtilities.RemoveQuotes(ContentDispositionHeaderValue.Parse(section.ContentDisposition).Name).Value] = body.ToArray();
 			}
 			return fields;
-		}
-
-		private static int Find(byte[] data, byte[] what, int from)
-		{
-			int i = data.AsSpan(from).IndexOf(what);
-			return i < 0 ? -1 : from + i;
 		}
 	}
 }

@@ -169,10 +169,7 @@ namespace GameServer
 		{
 			if (Account == null)
 				return;
-			Msg m = Versioned(new SUpdatePlayerRating(Account.Id, 0, Account.Balance, Account.Experience, 0, 0, 0, 0), 2);
-			Send(m);
-			foreach (Session s in RoomOthers())
-				s.Send(m);
+			ToRoomAndMe(Versioned(new SUpdatePlayerRating(Account.Id, 0, Account.Balance, Account.Experience, 0, 0, 0, 0), 2));
 		}
 
 		/// Any account's statistics (the profile of a player of the room or of a friend).
