@@ -3,6 +3,7 @@ using games.renranex.client;
 using games.renranex.client.panels;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.EndToEndTests;
 
 namespace Tests
 {
@@ -79,20 +80,6 @@ namespace Tests
 
 		static readonly string[] Rows = { "aces", "twos", "threes", "fours", "fives", "sixes", "kindOf3", "kindOf4", "fullHouse", "smallStraight", "largeStraight", "royalDice", "chance" };
 
-		/// The lines under the first line that is the node (its subtree).
-		static List<string> Under(string screen, string node)
-		{
-			var all = screen.Split('\n').Select(l => l.TrimEnd('\r')).ToList();
-			int at = all.FindIndex(l => l.Trim() == node);
-			var r = new List<string>();
-			if (at < 0)
-				return r;
-			int indent = all[at].Length - all[at].TrimStart().Length;
-			for (int k = at + 1; k < all.Count && all[k].Length - all[k].TrimStart().Length > indent; k++)
-				r.Add(all[k]);
-			return r;
-		}
-
 		/// In the party room (entered from the room list) a card is bought for the round and played: each move the dice are
 		/// rolled and the best cell the card offers is written, until the card is full and the
 		/// round's result comes.
@@ -115,7 +102,7 @@ namespace Tests
 					Assert.True(ScreenText.Tap("score_confirm(Clone)/confirmButton"));
 					return false;
 				}
-				var offers = Rows.Select(r => (row: r, lines: Under(Under(screen, "card_portrait_party(Clone)") is var c && c.Count > 0 ? string.Join("\n", c) : "", r)))
+				var offers = Rows.Select(r => (row: r, lines: Under(Under(screen, "card_portrait_party(Clone)"), r)))
 					.Where(x => x.lines.Any(l => l.Trim() == "score0Button [button]"))
 					.Select(x => (x.row, points: int.Parse(x.lines.First(l => l.Trim().StartsWith("score0 \"")).Trim().Split('"')[1])))
 					.ToList();
