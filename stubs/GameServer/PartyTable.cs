@@ -357,7 +357,7 @@ namespace GameServer
 				case Protocol.C_START_PRACTISING:
 				case Protocol.C_STOP_PRACTISING:
 					// The practice is played by the client alone; the room sees the player practise.
-					SendToRoom(LocalPort, new SUpdatePlayerStatus(Account.Id, m.getId() == Protocol.C_START_PRACTISING ? Protocol.STATUS_PRACTISING : Protocol.STATUS_PLAYING, 0));
+					ToRoomAndMe(new SUpdatePlayerStatus(Account.Id, m.getId() == Protocol.C_START_PRACTISING ? Protocol.STATUS_PRACTISING : Protocol.STATUS_PLAYING, 0));
 					return true;
 				case YAProtocol.C_REQUEST_SYNCH:
 					PartyTable.Instance.Resynch(this);
