@@ -31,6 +31,8 @@
 //   click Type path method    a Button at that path below a Type's object calls the Type's
 //                             method when clicked (a listener set in the inspector); a Toggle
 //                             there calls it when turned on
+//   inactive a/b/c            the object at that path starts inactive (unticked in the inspector)
+//   off a/b/c Type            the Type on the object at that path starts disabled
 // (see Placeholders and Animator).
 using System;
 using System.Collections.Generic;
@@ -47,6 +49,8 @@ namespace UnityEngine
 		private readonly List<AnimatorLine> m_Animators = new List<AnimatorLine>();
 		private readonly List<string[]> m_Objects = new List<string[]>();
 		private readonly List<string[]> m_Clicks = new List<string[]>();
+		private readonly HashSet<string> m_Inactive = new HashSet<string>();
+		private readonly HashSet<string> m_Off = new HashSet<string>();
 		private readonly Dictionary<string, SortedDictionary<int, Dictionary<string, string>>> m_Entries = new Dictionary<string, SortedDictionary<int, Dictionary<string, string>>>();
 		private static readonly System.Text.RegularExpressions.Regex s_Entry = new System.Text.RegularExpressions.Regex(@"^(\w+)\[(\d+)\]\.(\w+)$");
 
@@ -74,7 +78,11 @@ namespace UnityEngine
 				if (line.Length == 0 || line.StartsWith("#")) continue;
 				string[] parts = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
 				int n;
-				if (parts.Length == 2 && int.TryParse(parts[1], out n))
+				if (parts.Length == 2 && parts[0] == "inactive")
+					sheet.m_Inactive.Add(parts[1]);
+				else if (parts.Length == 3 && parts[0] == "off")
+					sheet.m_Off.Add(parts[1] + " " + parts[2]);
+				else if (parts.Length == 2 && int.TryParse(parts[1], out n))
 					sheet.m_Counts[parts[0]] = n;
 				else if (parts.Length >= 3 && parts[0] == "object")
 					sheet.m_Objects.Add(parts);
@@ -149,6 +157,12 @@ namespace UnityEngine
 			string p;
 			return m_Paths.TryGetValue(field, out p) ? p : null;
 		}
+
+		/// Whether the object at that path below the prefab's root starts inactive.
+		internal bool StartsInactive(string path) { return m_Inactive.Contains(path); }
+
+		/// Whether a component of that type on the object at that path starts disabled.
+		internal bool StartsOff(string path, string type) { return m_Off.Contains(path + " " + type); }
 
 		/// The component type named for the field, or null.
 		internal string TypeName(string field)
