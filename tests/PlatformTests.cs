@@ -207,6 +207,31 @@ namespace Tests
 			e.RunUntil(s => s.Contains("profileName \"eve\"") && s.Contains("coinVal \"1,234\"") && Regex.IsMatch(s, "statisticValue\\(Clone\\)\\[0\\] \"\\d+\""), 10);
 		}
 
+		/// A friend's coins are the friend's statistics (S_STATISTICS): the friend list's row shows
+		/// them from the login on, and follows the friend's balance outside the room (the friend,
+		/// on the dice game's port, saves coins: C_SET_PLAY_BALANCE).
+		[Fact]
+		public void AFriendsRowShowsTheFriendsCoinsFromTheLoginAndAfterABalanceChange()
+		{
+			var server = GameServer.Instance;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			var demo = new BarePlayer(server.Port, "demo", "demo1234");
+			using var pal = ChatTests.RoomPlayer(server.DicePort, name);
+			using (demo)
+			{
+				new com.selmeren.nio.Connection(pal, null).send(new Msg.Str((short) Protocol.C_ADD_BUDDY, "demo"), true);
+				var asked = (com.selmeren.client.nio.cmd.SAddBuddy) demo.Wait(m => m is com.selmeren.client.nio.cmd.SAddBuddy a && a.name == name);
+				demo.Send(new com.selmeren.client.nio.cmd.AckAddBuddy((short) Protocol.C_ACK_ADD_BUDDY, 0, asked.uid, true));
+			}
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("Bronze Cup", 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/friends"));
+			e.RunUntil(s => Regex.IsMatch(s, "playerCoins \"[1-9][0-9,]*\"\n *playerName \"" + name + "\""), 10);
+			new com.selmeren.nio.Connection(pal, null).send(new Msg.LongM((short) Protocol.C_SET_PLAY_BALANCE, 12340000), true);
+			e.RunUntil(s => Regex.IsMatch(s, "playerCoins \"1,234\"\n *playerName \"" + name + "\""), 10);
+		}
+
 		/// The lobby's player list shows a row for each player of the room, with the name and coins.
 		[Fact]
 		public void ThePlayerListShowsARowForEachPlayerOfTheRoom()

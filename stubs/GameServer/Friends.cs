@@ -5,7 +5,8 @@
 // the answer (C_ACK_ADD_BUDDY) makes both buddies or drops the request; C_REMOVE_BUDDY ends it
 // for both, as the asking player's C_CANCEL_AUTHORIZATION_REQUEST ends a request not yet
 // answered; C_IGNORE sets what of a player is ignored. The list (S_BUDDY_LIST) comes with the
-// loading, and buddies learn (S_UPDATE_BUDDY) when a player comes or goes. A won stage is shared
+// loading, each buddy with its statistics (S_STATISTICS, its coins; again to the buddies online
+// when a balance changes), and buddies learn (S_UPDATE_BUDDY) when a player comes or goes. A won stage is shared
 // with the buddies online (S_SHARE_THAT_I_WON), who may congratulate (C_GRATS, S_GRATS).
 using System.Collections.Generic;
 using System.IO;
@@ -72,8 +73,8 @@ namespace GameServer
 			}), 8);
 		}
 
-		/// On loading: the buddies and the ignored players; the buddies online learn that the
-		/// player came.
+		/// On loading: the buddies and the ignored players, each buddy with its statistics (the
+		/// friend list's coins); the buddies online learn that the player came.
 		private void SendBuddyList()
 		{
 			var list = Versioned(new SBuddyList(), 1);
@@ -94,7 +95,10 @@ namespace GameServer
 			}
 			Send(list);
 			foreach (SBuddyList.Add b in list.addList)
+			{
 				Send(BuddyUpdate(Accounts.Find(b.uid)));
+				SendStatistics(b.uid);
+			}
 			BuddiesLearn(told);
 		}
 

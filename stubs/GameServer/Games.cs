@@ -164,12 +164,15 @@ namespace GameServer
 			Send(m);
 		}
 
-		/// The balance to the player and to the room's other players, who see the player.
+		/// The balance to the player and to the room's other players, who see the player; the
+		/// buddies online take the player's statistics (a buddy's coins are its statistics' balance).
 		public void SendBalance()
 		{
 			if (Account == null)
 				return;
 			ToRoomAndMe(Versioned(new SUpdatePlayerRating(Account.Id, 0, Account.Balance, Account.Experience, 0, 0, 0, 0), 2));
+			foreach (Session s in BuddiesOnline())
+				s.SendStatistics(Account.Id);
 		}
 
 		/// Any account's statistics (the profile of a player of the room or of a friend).
