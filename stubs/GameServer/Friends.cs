@@ -6,8 +6,9 @@
 // for both, as the asking player's C_CANCEL_AUTHORIZATION_REQUEST ends a request not yet
 // answered; C_IGNORE sets what of a player is ignored. The list (S_BUDDY_LIST) comes with the
 // loading, each buddy with its statistics (S_STATISTICS, its coins; again to the buddies online
-// when a balance changes), and buddies learn (S_UPDATE_BUDDY) when a player comes or goes. A won stage is shared
-// with the buddies online (S_SHARE_THAT_I_WON), who may congratulate (C_GRATS, S_GRATS).
+// when a balance changes), and buddies learn (S_UPDATE_BUDDY) when a player comes or goes. A
+// won stage is shared with the buddies online (S_SHARE_THAT_I_WON), who may congratulate
+// (C_GRATS, S_GRATS).
 using System.Collections.Generic;
 using System.IO;
 using com.selmeren.client.nio;
