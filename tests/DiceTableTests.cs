@@ -1,3 +1,4 @@
+using com.selmeren.client;
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
@@ -238,6 +239,25 @@ namespace Tests
 			e.RunUntil("playerName \"bob\"", 10);
 			bob.Next(Protocol.S_JOIN_SUCCESSFUL);
 			LeaveWaiting(e);
+		}
+
+		/// The creator leaves the table before the start: the creator and bob, who joined and paid,
+		/// get their bets back.
+		[Fact]
+		public void TheCreatorLeavesBeforeTheStartAndEachPaidSeatGetsItsBetBack()
+		{
+			var server = GameServer.Instance;
+			using var e = DiceGameTests.Lobby("eve", "eve12345");
+			using var bob = new BarePlayer(server.DicePort, "bob", "bob12345", true);
+			long before = Env.GetMe().getBalance();
+			int uid = ((SLoginOK) bob.Wait(m => m is SLoginOK)).uid;
+			CreateTable(e);
+			Join(bob, "eve");
+			var paid = (SPayTransaction) bob.Wait(m => m is SPayTransaction);
+			e.RunUntil(s => Env.GetMe().getBalance() < before, 10);
+			LeaveWaiting(e);
+			e.RunUntil(s => Env.GetMe().getBalance() == before, 10);
+			bob.Wait(m => m is SUpdatePlayerRating r && r.uid == uid && r.balance > paid.balance);
 		}
 	}
 }

@@ -513,9 +513,15 @@ namespace GameServer
 					session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
 					Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_CREATOR_LEFT_GAME));
 					Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+					// Every paid seat gets its bet back (as a joiner's leave does, Unseat).
 					foreach (Seat s in seats)
+					{
+						if (s.Paid)
+							s.Account.Balance += bet;
 						if (s.Session != null)
 							s.Session.DiceOver(this);
+					}
+					session.DiceOver(this);
 				}
 				if (setFree)
 					session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
