@@ -94,6 +94,15 @@ namespace Tests
 			return Wait(m => m.getId() == id, seconds);
 		}
 
+		/// The first message that matches, taken out of those that came (the next one is found next).
+		public Msg Take(Func<Msg, bool> match, double seconds = 20)
+		{
+			Msg m = Wait(match, seconds);
+			lock (got)
+				got.Remove(m);
+			return m;
+		}
+
 		/// A dice player leaves its table, if any (so that no seat is kept for it in the tests
 		/// after); then the link drops, as a lost link does.
 		public void Dispose()

@@ -259,5 +259,41 @@ namespace Tests
 			e.RunUntil(s => Env.GetMe().getBalance() == before, 10);
 			bob.Wait(m => m is SUpdatePlayerRating r && r.uid == uid && r.balance > paid.balance);
 		}
+
+		/// eve plays quick play against a robot, keeping the most frequent value, until she scores
+		/// a renranex (five of a kind in its box); her statistics then count it.
+		[Fact]
+		public void AScoredRenranexCountsInThePlayersStatistics()
+		{
+			using var eve = new BarePlayer(GameServer.Instance.DicePort, "eve", "eve12345", true);
+			int uid = 0;
+			for (bool scored = false; !scored; )
+			{
+				eve.Send(new CEnqueue(0, 750000, 2));
+				uid = ((SYANewRoundMsg) eve.Take(m => m is SYANewRoundMsg, 30)).players.Single(p => p.name == "eve").id;
+				var card = new YACard(1, 0);
+				for (int turn = 0; turn < YACard.ACTIVE_CELL_COUNT && !scored; turn++)
+				{
+					eve.Take(m => m.getId() == Protocol.S_YOU_MAKE_MOVE, 30);
+					int[] dice = null;
+					for (int roll = 0; roll < YACard.MAX_DROP_COUNT; roll++)
+					{
+						int keep = dice == null ? 0 : dice.GroupBy(d => d).OrderByDescending(g => g.Count()).First().Key;
+						for (int i = 0; dice != null && i < dice.Length; i++)
+							eve.Send(new CYAHoldMsg(i, dice[i] == keep));
+						eve.Send(new Msg((short) YAProtocol.C_DIES_REQUEST));
+						dice = ((SYARollMsg) eve.Take(m => m is SYARollMsg r && r.playerId == uid)).dice;
+					}
+					card.initDies(dice);
+					scored = dice.Distinct().Count() == 1 && card.getPoints(0, YACard.YATHZEE_INDEX) > 0;
+					int row = scored ? YACard.YATHZEE_INDEX : Enumerable.Range(0, YACard.ROW_COUNT).First(r => card.getPoints(0, r) >= 0 && (r != YACard.YATHZEE_INDEX || turn == YACard.ACTIVE_CELL_COUNT - 1));
+					card.move(0, row, true);
+					eve.Send(new CYAMoveMsg(row, 0));
+				}
+			}
+			eve.Send(new Msg.Int((short) Protocol.C_STATISTICS, uid));
+			var stats = (SStatistics) eve.Wait(m => m is SStatistics);
+			Assert.Equal("1", stats.stats.GetValueOrDefault(Protocol.STAT_RENRANEX_RENRANEX));
+		}
 	}
 }

@@ -25,6 +25,8 @@ namespace GameServer
 		public int Level = 1;
 		public int Played;
 		public int Won;
+		/// The renranex (the five-of-a-kind box scored with points) that the player scored.
+		public int Renranex;
 		/// The avatar picture that the player uploaded, or null (Avatars.cs).
 		public byte[] Picture;
 	}

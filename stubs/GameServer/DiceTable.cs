@@ -300,6 +300,8 @@ namespace GameServer
 		private void Move(Seat s, int col, int row)
 		{
 			s.Card.move(col, row, true);
+			if (!s.Robot && row == YACard.YATHZEE_INDEX && s.Card.getValue(col, row) > 0)
+				s.Account.Renranex++;
 			Send(new SYAMoveMsg(s.Uid, col, row));
 			// A move after the move time ran out closes the others' dialog.
 			if (timedOut != null)

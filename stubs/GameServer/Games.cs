@@ -186,6 +186,7 @@ namespace GameServer
 				m.stats[Protocol.STAT_PLAYED_ROUNDS] = a.Played.ToString();
 				m.stats[Protocol.STAT_WON_ROUNDS] = a.Won.ToString();
 				m.stats[Protocol.STAT_LOST_ROUNDS] = (a.Played - a.Won).ToString();
+				m.stats[Protocol.STAT_RENRANEX_RENRANEX] = a.Renranex.ToString();
 			}
 			Send(m);
 		}

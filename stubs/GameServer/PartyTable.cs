@@ -264,6 +264,8 @@ namespace GameServer
 				if (p == null || p.RollsLeft == YACard.MAX_DROP_COUNT || col != 0 || row < 0 || row >= YACard.ROW_COUNT || p.Card.getPoints(col, row) < 0)
 					return;
 				p.Card.move(col, row, true);
+				if (row == YACard.YATHZEE_INDEX && p.Card.getValue(col, row) > 0)
+					s.Account.Renranex++;
 				p.RollsLeft = YACard.MAX_DROP_COUNT;
 				Array.Clear(p.Held, 0, Dice);
 				s.Send(new SYAMoveMsg(s.Account.Id, col, row));
