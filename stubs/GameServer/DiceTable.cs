@@ -300,6 +300,8 @@ namespace GameServer
 		private void Move(Seat s, int col, int row)
 		{
 			s.Card.move(col, row, true);
+			if (!s.Robot && row == YACard.YATHZEE_INDEX && s.Card.getValue(col, row) > 0)
+				s.Account.Renranex++;
 			Send(new SYAMoveMsg(s.Uid, col, row));
 			// A move after the move time ran out closes the others' dialog.
 			if (timedOut != null)
@@ -513,9 +515,15 @@ namespace GameServer
 					session.Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_YOU_LEFT_GAME));
 					Send(new Msg.Int((short) Protocol.S_GAME_FINISHED, Protocol.GAME_FINISH_REASON_GAME_CREATOR_LEFT_GAME));
 					Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
+					// Every paid seat gets its bet back (as a joiner's leave does, Unseat).
 					foreach (Seat s in seats)
+					{
+						if (s.Paid)
+							s.Account.Balance += bet;
 						if (s.Session != null)
 							s.Session.DiceOver(this);
+					}
+					session.DiceOver(this);
 				}
 				if (setFree)
 					session.Send(new Msg((short) Protocol.S_RESET_STATE_TO_FREE));
