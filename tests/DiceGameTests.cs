@@ -160,5 +160,19 @@ namespace Tests
 			var timer = System.Text.RegularExpressions.Regex.Match(ScreenText.Print(), "timer\\s+min \"(\\d+)\"\\s+sec \"(\\d+)\"");
 			Assert.True(int.Parse(timer.Groups[1].Value) * 60 + int.Parse(timer.Groups[2].Value) <= 302 - practice.Elapsed.TotalSeconds, timer.Value);
 		}
+
+		/// A practice left midway (the in-game menu's leave) takes its hint away with it.
+		[Fact]
+		public void APracticeLeftMidwayTakesItsHintAway()
+		{
+			using var e = PartyRoom();
+			e.RunUntil("tittle \"Round ends\"", 60);
+			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
+			e.RunUntil("TutorialHintOverlay(Clone)", 20);
+			Assert.True(ScreenText.Tap("ingame_header(Clone)/settingsButton"));
+			e.RunUntil("BackToMenu [button]", 10);
+			Assert.True(ScreenText.Tap("settings_ingame_portrait(Clone)/BackToMenu"));
+			e.RunUntil(s => s.Contains("joinBox") && !s.Contains("TutorialHintOverlay(Clone)"), 10);
+		}
 	}
 }

@@ -123,6 +123,9 @@ namespace games.renranex.client
                         //YATopBar.GAME_ACTION_LEAVE_GAME;
                         sendMsg(new Msg(513));
                         sendMsg(Protocol.MC_STOP_PRACTISING);
+                        // Mended: a practice left midway kept its hint over the party screen (only
+                        // the finished practice's OK hides it before this leave).
+                        listener.tutorialHideHint();
                         gamePanel.finishTutorial();
                         break;
 
