@@ -1,11 +1,13 @@
 // Stand-in for UnityEngine.Animator (Unity engine): keeps the parameters it is given. No clip
 // runs; what a prefab's controller does that the code waits for is given by its prefab sheet
 // (see PrefabSheet): when the animator is given a parameter (a trigger, a bool set true, an int
-// set to non-zero, or an int set to the value that a line names) that an "event", "exit" or
-// "scale" line names for its object, the clip "plays" until the next frame; then the animation
-// event is sent to the scripts on the animator's object, the StateMachineBehaviours of the state
-// get OnStateExit, and the object takes the scale that the clip ends with. An animator that is
-// not active and enabled by then drops the clip, as a disabled animator resets its controller.
+// set to non-zero, or an int set to the value that a line names) that an "event", "exit",
+// "scale", "show" or "hide" line names for its object, the clip "plays" until the next frame;
+// then the animation event is sent to the scripts on the animator's object, the
+// StateMachineBehaviours of the state get OnStateExit, the object takes the scale that the clip
+// ends with, and the objects below it that the clip shows or hides turn active or inactive. An
+// animator that is not active and enabled by then drops the clip, as a disabled animator resets
+// its controller.
 using System;
 using System.Collections.Generic;
 
@@ -136,6 +138,11 @@ namespace UnityEngine
 				a.m_Playing.Clear();
 				foreach (PrefabSheet.AnimatorLine l in ended)
 				{
+					if (l.IsShow || l.IsHide)
+					{
+						a.transform.Find(l.Target).gameObject.SetActive(l.IsShow);
+						continue;
+					}
 					if (l.IsScale)
 					{
 						float s = float.Parse(l.Target, System.Globalization.CultureInfo.InvariantCulture);

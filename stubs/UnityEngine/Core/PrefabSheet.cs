@@ -28,6 +28,8 @@
 //                             of that Type, which gets OnStateExit when the clip ends
 //   scale object param s      the clip that the parameter plays ends with the object at the
 //                             local scale s
+//   show object param a/b/c   the clip that the parameter plays ends with the object at that
+//   hide object param a/b/c   path below the animator's object active (show) or inactive (hide)
 //   click Type path method    a Button at that path below a Type's object calls the Type's
 //                             method when clicked (a listener set in the inspector); a Toggle
 //                             there calls it when turned on
@@ -59,6 +61,8 @@ namespace UnityEngine
 		{
 			internal bool IsExit;
 			internal bool IsScale;
+			internal bool IsShow;
+			internal bool IsHide;
 			internal string Object;
 			internal string Parameter;
 			internal string Target;
@@ -88,8 +92,8 @@ namespace UnityEngine
 					sheet.m_Objects.Add(parts);
 				else if (parts.Length == 4 && parts[0] == "click")
 					sheet.m_Clicks.Add(parts);
-				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit" || parts[0] == "scale"))
-					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", IsScale = parts[0] == "scale", Object = parts[1], Parameter = parts[2], Target = parts[3] });
+				else if (parts.Length == 4 && (parts[0] == "event" || parts[0] == "exit" || parts[0] == "scale" || parts[0] == "show" || parts[0] == "hide"))
+					sheet.m_Animators.Add(new AnimatorLine { IsExit = parts[0] == "exit", IsScale = parts[0] == "scale", IsShow = parts[0] == "show", IsHide = parts[0] == "hide", Object = parts[1], Parameter = parts[2], Target = parts[3] });
 				else if (parts.Length == 2 && s_Entry.IsMatch(parts[0]))
 				{
 					var m = s_Entry.Match(parts[0]);
