@@ -19,7 +19,8 @@
 //   object a/b/c Type f=v ..  the prefab holds at that path below its root ("." the root) an
 //                             object with a Type whose fields have those values (made with the
 //                             prefab, in the order of the lines: the rows the code finds among
-//                             children)
+//                             children); a field of a component type takes a path ("." the
+//                             root): that object's component (a Toggle's m_Group)
 //   event object param func   the Animator on the object of that name, given the parameter (a
 //                             trigger, a bool set true, an int set to non-zero; "param=n" an int
 //                             set to n), plays a clip whose animation event calls func on the
