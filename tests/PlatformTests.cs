@@ -241,6 +241,30 @@ namespace Tests
 			e.RunUntil(s => !s.Contains("pendingFriendRow(Clone)") && dan.Has(m => m.getId() == com.selmeren.client.nio.Protocol.S_REMOVE_BUDDY && ((com.selmeren.nio.Msg.Int) m).Value == asked.uid), 10);
 		}
 
+		/// Another player's status text (C_PERSONAL_STATUS_MSG) shows on the profile each time it
+		/// opens: the status input, on only while the own status is edited, leaves the label alone.
+		[Fact]
+		public void AnotherPlayersStatusTextShowsOnAReopenedProfile()
+		{
+			var server = GameServer.Instance;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using var pal = ChatTests.RoomPlayer(server.Port, name);
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("Bronze Cup", 60);
+			new com.selmeren.nio.Connection(pal, null).send(new Msg.Str((short) Protocol.C_PERSONAL_STATUS_MSG, "Gone fishing"), true);
+			Assert.True(ScreenText.Tap("statusPanel/playerList"));
+			var row = new Regex("(player_row\\(Clone\\)(\\[\\d+\\])?)\n((?!.*player_row).*\n)*? *playerName \"" + name + "\"");
+			string avatar = row.Match(e.RunUntil(s => row.IsMatch(s), 10)).Groups[1].Value + "/avatarButton";
+			for (int i = 0; i < 2; i++)
+			{
+				Assert.True(ScreenText.Tap(avatar));
+				e.RunUntil(s => s.Contains("profileName \"" + name + "\"") && s.Contains("Text \"Gone fishing\""), 10);
+				Assert.True(ScreenText.Tap("BasicUserTooltip(Clone)/closeBtn"));
+				e.RunUntil(s => !s.Contains("BasicUserTooltip(Clone)"), 10);
+			}
+		}
+
 		/// The profile's avatar button takes the picture that the device's picker hands back (the
 		/// stand-in's file) and uploads it: the server serves it at the player's avatar address,
 		/// and the blank picture again once it is removed.
