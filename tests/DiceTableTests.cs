@@ -266,11 +266,13 @@ namespace Tests
 		public void AScoredRenranexCountsInThePlayersStatistics()
 		{
 			using var eve = new BarePlayer(GameServer.Instance.DicePort, "eve", "eve12345", true);
-			int uid = 0;
+			int uid = ((SLoginOK) eve.Wait(m => m is SLoginOK)).uid;
+			eve.Send(new Msg.Int((short) Protocol.C_STATISTICS, uid));
+			int before = int.Parse(((SStatistics) eve.Take(m => m is SStatistics s && s.uid == uid)).stats[Protocol.STAT_RENRANEX_RENRANEX]);
 			for (bool scored = false; !scored; )
 			{
 				eve.Send(new CEnqueue(0, 750000, 2));
-				uid = ((SYANewRoundMsg) eve.Take(m => m is SYANewRoundMsg, 30)).players.Single(p => p.name == "eve").id;
+				eve.Take(m => m is SYANewRoundMsg, 30);
 				var card = new YACard(1, 0);
 				for (int turn = 0; turn < YACard.ACTIVE_CELL_COUNT && !scored; turn++)
 				{
@@ -292,8 +294,8 @@ namespace Tests
 				}
 			}
 			eve.Send(new Msg.Int((short) Protocol.C_STATISTICS, uid));
-			var stats = (SStatistics) eve.Wait(m => m is SStatistics);
-			Assert.Equal("1", stats.stats.GetValueOrDefault(Protocol.STAT_RENRANEX_RENRANEX));
+			var stats = (SStatistics) eve.Take(m => m is SStatistics s && s.uid == uid);
+			Assert.Equal((before + 1).ToString(), stats.stats.GetValueOrDefault(Protocol.STAT_RENRANEX_RENRANEX));
 		}
 	}
 }
