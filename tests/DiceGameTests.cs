@@ -169,9 +169,7 @@ namespace Tests
 			e.RunUntil("tittle \"Round ends\"", 60);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
 			e.RunUntil("TutorialHintOverlay(Clone)", 20);
-			Assert.True(ScreenText.Tap("ingame_header(Clone)/settingsButton"));
-			e.RunUntil("BackToMenu [button]", 10);
-			Assert.True(ScreenText.Tap("settings_ingame_portrait(Clone)/BackToMenu"));
+			DiceTableTests.TapMenuLeave(e);
 			e.RunUntil(s => s.Contains("joinBox") && !s.Contains("TutorialHintOverlay(Clone)"), 10);
 		}
 	}

@@ -25,12 +25,18 @@ namespace Tests
 		/// The player leaves the game from its menu (so that no seat is kept for the tests after).
 		internal static void LeaveTable(Engine e)
 		{
-			Assert.True(ScreenText.Tap("ingame_header(Clone)/settingsButton"));
-			e.RunUntil("BackToMenu [button]", 10);
-			Assert.True(ScreenText.Tap("settings_ingame_portrait(Clone)/BackToMenu"));
+			TapMenuLeave(e);
 			e.RunUntil("OverlayPanel(Clone)", 10);
 			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));
 			e.RunUntil(s => s.Contains("normalBtn [button]") && !s.Contains("OverlayPanel(Clone)"), 10);
+		}
+
+		/// The in-game menu's leave.
+		internal static void TapMenuLeave(Engine e)
+		{
+			Assert.True(ScreenText.Tap("ingame_header(Clone)/settingsButton"));
+			e.RunUntil("BackToMenu [button]", 10);
+			Assert.True(ScreenText.Tap("settings_ingame_portrait(Clone)/BackToMenu"));
 		}
 
 		/// The player creates a table from the room (where given, with that join option of the create
