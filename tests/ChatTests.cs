@@ -217,6 +217,9 @@ namespace Tests
 				using var e = new Engine(false, server.Port);
 				e.RunUntil(s => irc.Text.Contains(" 001 "), 20);
 				irc.Send("JOIN #lobby." + server.Port);
+				// joined before eve comes, so that her join is seen (the server may hold a new
+				// client's commands a while)
+				e.RunUntil(s => irc.Text.Contains(" 366 "), 20);
 				e.LogIn("eve", "eve12345");
 				e.RunUntil(s => irc.Text.Contains(":eve!"), 60);
 				irc.Send("PRIVMSG eve :hi there");
