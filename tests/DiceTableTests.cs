@@ -56,10 +56,12 @@ namespace Tests
 			e.RunUntil("startButton [button]", 10);
 		}
 
-		/// bob joins the table that the creator made, as the room announced it.
+		/// bob joins the table that the creator made, as the room announced it, once its
+		/// settings (the bet) are in.
 		static void Join(BarePlayer bob, string creator)
 		{
 			var table = (SAddGame) bob.Wait(m => m is SAddGame a && a.creator == creator);
+			bob.Wait(m => m is SUpdateGame u && u.gameId == table.gameId && u.key == SAddGame.JOIN);
 			bob.Send(new CJoin(Protocol.C_JOIN, table.gameId));
 		}
 
