@@ -70,8 +70,9 @@ namespace Tests
 		}
 
 		/// Another player asks to be friends (C_ADD_BUDDY): the request shows in the notify panel
-		/// (S_ADD_BUDDY), its accept (C_ACK_ADD_BUDDY) puts the player in the friend list, and the
-		/// account keeps the friend, online, for the next login (S_BUDDY_LIST, S_UPDATE_BUDDY).
+		/// (S_ADD_BUDDY), its accept (C_ACK_ADD_BUDDY) puts the player in the friend list with the
+		/// player's coins (S_STATISTICS), and the account keeps the friend, online, for the next
+		/// login (S_BUDDY_LIST, S_UPDATE_BUDDY).
 		[Fact]
 		public void AFriendRequestIsAcceptedFromItsNoticeAndTheFriendIsKept()
 		{
@@ -86,7 +87,7 @@ namespace Tests
 				e.RunUntil(s => s.Contains("ProfileName \"" + name + "\"") && s.Contains("Action \"wants to be your friend\""), 20);
 				Assert.True(ScreenText.Tap("NotifyBasicPlayer(Clone)/GreenButton"));
 				Assert.True(ScreenText.Tap("TopBar(Clone)/friends"));
-				e.RunUntil("playerName \"" + name + "\"", 10);
+				e.RunUntil(s => Regex.IsMatch(s, "playerCoins \"[1-9][0-9,]*\"\n *playerName \"" + name + "\""), 10);
 			}
 			using (var e = new Engine(false, server.Port))
 			{

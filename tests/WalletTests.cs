@@ -44,6 +44,28 @@ namespace Tests
 			Assert.Equal(amount, balance.Match(ScreenText.Print()).Groups[1].Value);
 		}
 
+		/// Each login makes a new shop, which shows the server's products as the first one did.
+		[Fact]
+		public void TheShopOfASecondLoginShowsTheServersProducts()
+		{
+			using var e = new Engine(false, GameServer.Instance.Port);
+			for (int login = 1; ; login++)
+			{
+				e.LogIn();
+				e.RunUntil(s => s.Contains("buyCoins [button]") && !s.Contains("PreloadPanel"), 60);
+				Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
+				e.RunUntil("textLabel \"1,000 coins\"", 10);
+				if (login == 2)
+					break;
+				Assert.True(ScreenText.Tap("PaymentDialog(Clone)/closeButton"));
+				Assert.True(ScreenText.Tap("TopBar(Clone)/settings"));
+				e.RunUntil("logoutBtn", 10);
+				Assert.True(ScreenText.Tap("MainMenu(Clone)/logoutBtn"));
+				e.RunUntil("Do you want to log out?", 10);
+				Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));
+			}
+		}
+
 		/// Opening the shop asks the web API for its access token (the video reward's calls carry
 		/// it), which the server's HTTP side gives for the player's id and password.
 		[Fact]

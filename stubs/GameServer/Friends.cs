@@ -157,8 +157,8 @@ namespace GameServer
 			}
 		}
 
-		/// C_ACK_ADD_BUDDY: the asked player accepts (both are buddies, the asking one is told) or
-		/// declines (the request is dropped for both).
+		/// C_ACK_ADD_BUDDY: the asked player accepts (both are buddies, the asking one is told, and
+		/// each gets the other's statistics) or declines (the request is dropped for both).
 		private void AckAddBuddy(AckAddBuddy m)
 		{
 			Account asker = Accounts.Find(m.bid);
@@ -177,11 +177,13 @@ namespace GameServer
 			}
 			Send(new SAddBuddy(asker.Name, asker.Id, Protocol.BUDDY_AUTHORIZATION_GRANTED));
 			Send(BuddyUpdate(asker));
+			SendStatistics(asker.Id);
 			Session other = Online(asker.Id);
 			if (other != null)
 			{
 				other.Send(new SAddBuddy(Account.Name, Account.Id, Protocol.BUDDY_AUTHORIZATION_FLAG_NEW | Protocol.BUDDY_AUTHORIZATION_GRANTED));
 				other.Send(BuddyUpdate(Account));
+				other.SendStatistics(Account.Id);
 			}
 		}
 

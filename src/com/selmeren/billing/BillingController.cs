@@ -62,6 +62,11 @@ namespace com.selmeren.billing
         private bool loadingProducts;
 
         /// <summary>
+        /// The wallet's callback that has been handed the products; a wallet made since gets all.
+        /// </summary>
+        private Action<Dictionary<string, SelmeRenProduct>> productsHandedTo;
+
+        /// <summary>
         /// Puts the one controller under the given parent. With initBilling the device's store is
         /// set up at once; otherwise on the first request.
         /// </summary>
@@ -155,6 +160,11 @@ namespace com.selmeren.billing
                 products[pair.Key] = pair.Value;
             }
 
+            if (SelmeRenProductUpdated != productsHandedTo)
+            {
+                added = new Dictionary<string, SelmeRenProduct>(products);
+                productsHandedTo = SelmeRenProductUpdated;
+            }
             if (added.Count > 0 && SelmeRenProductUpdated != null)
             {
                 SelmeRenProductUpdated(added);
