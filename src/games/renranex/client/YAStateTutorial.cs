@@ -123,8 +123,8 @@ namespace games.renranex.client
                         //YATopBar.GAME_ACTION_LEAVE_GAME;
                         sendMsg(new Msg(513));
                         sendMsg(Protocol.MC_STOP_PRACTISING);
-                        // Mended: a practice left midway kept its hint over the party screen (only
-                        // the finished practice's OK hides it before this leave).
+                        // A practice left midway takes its hint away (the finished practice's OK
+                        // has hidden it already).
                         listener.tutorialHideHint();
                         gamePanel.finishTutorial();
                         break;
