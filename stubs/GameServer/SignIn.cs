@@ -3,7 +3,7 @@
 // player exists; no mail is sent), and a guest registers with an e-mail and a password, which
 // turns the guest's account into a full one that logs in with them. An account that plays on another
 // device is refused (name in use) until the client forces the login: the other device is told to
-// quit and its link closed.
+// quit, its link closed and its chat nick freed (the chat server's KILL).
 using com.selmeren.client.nio;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
@@ -44,8 +44,8 @@ namespace GameServer
 			return true;
 		}
 
-		/// The forced login's first step: the account's other session is told to quit (S_PLZ_DIE)
-		/// and its link is closed.
+		/// The forced login's first step: the account's other session is told to quit (S_PLZ_DIE),
+		/// its link is closed and its chat nick freed.
 		private void ForceLogout(CForceLogout m)
 		{
 			Account a = Accounts.Login(m.user, m.password);
@@ -54,6 +54,29 @@ namespace GameServer
 				return;
 			other.Send(new Msg((short) Protocol.S_PLZ_DIE));
 			other.Wire.Close();
+			KillChatNick(a.Name);
+		}
+
+		/// The chat server's operator (ngircd.conf's [Operator]) closes the chat link of the nick
+		/// (KILL), so that the session that takes the account gets the nick; done once the chat
+		/// server has closed the operator's own link (QUIT), or no chat server answers.
+		private static void KillChatNick(string nick)
+		{
+			try
+			{
+				using var irc = new System.Net.Sockets.TcpClient("127.0.0.1", Program.IrcPort);
+				irc.ReceiveTimeout = 10000;
+				var stream = irc.GetStream();
+				byte[] lines = System.Text.Encoding.UTF8.GetBytes("NICK gs" + System.Random.Shared.Next(1000000) + "\r\nUSER gs 0 * :game server\r\nOPER gameserver gameserver\r\nKILL " + nick + " :Logged in elsewhere\r\nQUIT\r\n");
+				stream.Write(lines, 0, lines.Length);
+				while (stream.Read(new byte[4096], 0, 4096) > 0)
+				{
+				}
+			}
+			catch (System.Exception e)
+			{
+				Program.Log("chat nick " + nick + " not freed: " + e.Message);
+			}
 		}
 	}
 
