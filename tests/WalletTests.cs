@@ -35,7 +35,7 @@ namespace Tests
 				// coins_small of data/products.xml: its price and text.
 				var item = new Regex("\n\\s*(ShopItem\\(Clone\\)(\\[\\d+\\])?)\n\\s*buyButton \\[button\\]\n\\s*buyButtonText \"0.99\"\n\\s*itemIcons\n\\s*textLabel \"1,000 coins\"");
 				string label = item.Match(e.RunUntil(s => item.IsMatch(s), 10)).Groups[1].Value;
-				Assert.True(ScreenText.Tap("PaymentDialog(Clone)/moneyContainer/" + label + "/buyButton"));
+				Assert.True(ScreenText.Tap("PaymentDialog(Clone)/coinsGameObject/moneyContainer/" + label + "/buyButton"));
 				e.RunUntil(s => Regex.IsMatch(s, "\n\\s*statusLabel \"Purchase failed! [^\"\n]*coins_small was not paid") && s.Contains("okButton [button]"), 10);
 				Assert.True(ScreenText.Tap("InfoPopup(Clone)/okButton"));
 				e.RunUntil(s => !s.Contains("PaymentDialog(Clone)") && !s.Contains("InfoPopup(Clone)"), 10);
