@@ -1,13 +1,13 @@
 // Stand-in for UnityEngine.Animator (Unity engine): keeps the parameters it is given. No clip
 // runs; what a prefab's controller does that the code waits for is given by its prefab sheet
 // (see PrefabSheet): when the animator is given a parameter (a trigger, a bool set true, an int
-// set to non-zero, or an int set to the value that a line names) that an "event", "exit",
-// "scale", "show" or "hide" line names for its object, the clip "plays" until the next frame;
-// then the animation event is sent to the scripts on the animator's object, the
-// StateMachineBehaviours of the state get OnStateExit, the object takes the scale that the clip
-// ends with, and the objects below it that the clip shows or hides turn active or inactive. An
-// animator that is not active and enabled by then drops the clip, as a disabled animator resets
-// its controller.
+// set to non-zero, or an int or a bool set to the value that a line names: "param=n",
+// "param=false") that an "event", "exit", "scale", "show" or "hide" line names for its object,
+// the clip "plays" until the next frame; then the animation event is sent to the scripts on the
+// animator's object, the StateMachineBehaviours of the state get OnStateExit, the object takes
+// the scale that the clip ends with, and the objects below it that the clip shows or hides turn
+// active or inactive. An animator that is not active and enabled by then drops the clip, as a
+// disabled animator resets its controller.
 using System;
 using System.Collections.Generic;
 
@@ -46,7 +46,7 @@ namespace UnityEngine
 		public void SetBool(string name, bool value)
 		{
 			m_Bools[name] = value;
-			if (value) Play(name);
+			Play(value ? name : name + "=false");
 		}
 
 		public void SetTrigger(string name)

@@ -24,8 +24,8 @@
 //                             root): that object's component (a Toggle's m_Group)
 //   event object param func   the Animator on the object of that name, given the parameter (a
 //                             trigger, a bool set true, an int set to non-zero; "param=n" an int
-//                             set to n), plays a clip whose animation event calls func on the
-//                             object's scripts
+//                             set to n, "param=false" a bool set false), plays a clip whose
+//                             animation event calls func on the object's scripts
 //   exit object param Type    the state that the parameter leads to has a StateMachineBehaviour
 //                             of that Type, which gets OnStateExit when the clip ends
 //   scale object param s      the clip that the parameter plays ends with the object at the
