@@ -22,7 +22,7 @@ namespace Tests
 			e.LogIn("demo2", "demo1234");
 			e.RunUntil(s => s.Contains("dialogTitle \"Daily gift\"") && s.Contains("balance \"10,500\""), 60);
 			Assert.True(ScreenText.Tap("GiftOverlayView(Clone)/dailyGitView/thanksBtn"));
-			e.RunUntil(s => s.Contains("giftMessage \"Next gift in 00:00\"") && !s.Contains("GiftOverlayView(Clone)"), 20);
+			e.RunUntil(s => s.Contains("giftMessage \"Next gift in 00:00\"") && s.Contains("collect [button]") && !s.Contains("GiftOverlayView(Clone)"), 20);
 			Assert.True(ScreenText.Tap("BTSubHeader(Clone)/timedGift/collect"));
 			e.RunUntil(s => s.Contains("dialogTitle \"Your gift\"") && s.Contains("balance \"10,600\""), 20);
 		}
