@@ -126,8 +126,10 @@ namespace Tests
 		public void ThePracticeButtonStartsTheTutorialAndItsStepsRun()
 		{
 			using var e = PartyRoom();
-			// the practice is offered while the round runs without the player
-			e.RunUntil("tittle \"Round ends\"", 60);
+			// the practice is offered while the round runs without the player; it starts with a
+			// minute of the round left at least, so that the same round runs when it ends
+			var timer = new System.Text.RegularExpressions.Regex("timer\\s+min \"(\\d+)\"\\s+sec \"(\\d+)\"");
+			e.RunUntil(s => s.Contains("tittle \"Round ends\"") && timer.Match(s).Groups[1].Value is string min && min != "" && min != "00", 120);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
 			var practice = System.Diagnostics.Stopwatch.StartNew();
 			// a part of each hint, then what the player taps for it
@@ -157,8 +159,8 @@ namespace Tests
 			Assert.Contains("[id=350.0]", GameServer.Instance.Log);
 			// back from the practice, the round's timer reads the time left in the round
 			e.Frames(30);
-			var timer = System.Text.RegularExpressions.Regex.Match(ScreenText.Print(), "timer\\s+min \"(\\d+)\"\\s+sec \"(\\d+)\"");
-			Assert.True(int.Parse(timer.Groups[1].Value) * 60 + int.Parse(timer.Groups[2].Value) <= 302 - practice.Elapsed.TotalSeconds, timer.Value);
+			var left = timer.Match(ScreenText.Print());
+			Assert.True(int.Parse(left.Groups[1].Value) * 60 + int.Parse(left.Groups[2].Value) <= 302 - practice.Elapsed.TotalSeconds, left.Value);
 		}
 
 		/// A practice left midway (the in-game menu's leave) takes its hint away with it.
