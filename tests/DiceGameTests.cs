@@ -129,7 +129,7 @@ namespace Tests
 			// the practice is offered while the round runs without the player; it starts with a
 			// minute of the round left at least, so that the same round runs when it ends
 			var timer = new System.Text.RegularExpressions.Regex("timer\\s+min \"(\\d+)\"\\s+sec \"(\\d+)\"");
-			e.RunUntil(s => s.Contains("tittle \"Round ends\"") && timer.Match(s).Groups[1].Value is string min && min != "" && min != "00", 120);
+			e.RunUntil(s => s.Contains("tittle \"Round ends\"") && int.TryParse(timer.Match(s).Groups[1].Value, out int min) && min > 0, 120);
 			Assert.True(ScreenText.Tap("buyCardsPart/joinBox/practice"));
 			var practice = System.Diagnostics.Stopwatch.StartNew();
 			// a part of each hint, then what the player taps for it

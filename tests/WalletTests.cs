@@ -49,21 +49,22 @@ namespace Tests
 		public void TheShopOfASecondLoginShowsTheServersProducts()
 		{
 			using var e = new Engine(false, GameServer.Instance.Port);
-			for (int login = 1; ; login++)
+			void ShopShowsTheProducts()
 			{
-				e.LogIn();
 				e.RunUntil(s => s.Contains("buyCoins [button]") && !s.Contains("PreloadPanel"), 60);
 				Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
 				e.RunUntil("textLabel \"1,000 coins\"", 10);
-				if (login == 2)
-					break;
-				Assert.True(ScreenText.Tap("PaymentDialog(Clone)/closeButton"));
-				Assert.True(ScreenText.Tap("TopBar(Clone)/settings"));
-				e.RunUntil("logoutBtn", 10);
-				Assert.True(ScreenText.Tap("MainMenu(Clone)/logoutBtn"));
-				e.RunUntil("Do you want to log out?", 10);
-				Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));
 			}
+			e.LogIn();
+			ShopShowsTheProducts();
+			Assert.True(ScreenText.Tap("PaymentDialog(Clone)/closeButton"));
+			Assert.True(ScreenText.Tap("TopBar(Clone)/settings"));
+			e.RunUntil("logoutBtn", 10);
+			Assert.True(ScreenText.Tap("MainMenu(Clone)/logoutBtn"));
+			e.RunUntil("Do you want to log out?", 10);
+			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[0]"));
+			e.LogIn();
+			ShopShowsTheProducts();
 		}
 
 		/// Opening the shop asks the web API for its access token (the video reward's calls carry
