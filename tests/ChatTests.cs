@@ -256,5 +256,23 @@ namespace Tests
 			Assert.True(ScreenText.Tap("player_row(Clone)[" + row + "]/avatarButton"));
 			e.RunUntil("Text \"gone fishing\"", 10);
 		}
+
+		/// The status text that a player set is kept for the account: after the next login the own
+		/// profile shows it.
+		[Fact]
+		public void APlayersStatusTextIsKeptForTheNextLogin()
+		{
+			var server = GameServer.Instance;
+			using (var ann = new BarePlayer(server.Port, "ann", "ann12345"))
+			{
+				ann.Send(new com.selmeren.nio.Msg.Str((short) com.selmeren.client.nio.Protocol.C_PERSONAL_STATUS_MSG, "at the beach"));
+				ann.Next(com.selmeren.client.nio.Protocol.S_UPDATE_PLAYER_STATUS_MSG);
+			}
+			using var e = new Engine(false, server.Port);
+			e.LogIn("ann", "ann12345");
+			e.RunUntil(s => s.Contains("Bronze Cup") && s.Contains("avatar [tap]"), 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/avatar"));
+			e.RunUntil("Text \"at the beach\"", 10);
+		}
 	}
 }

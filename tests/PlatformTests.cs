@@ -258,8 +258,8 @@ namespace Tests
 			e.RunUntil("searchTableButton [", 10);
 			Assert.True(ScreenText.Tap("FriendList(Clone)/searchTableButton"));
 			e.RunUntil("searchingInput [input", 10);
-			Assert.True(ScreenText.Type("FriendList(Clone)/searchingInput", "dan"));
-			Assert.True(ScreenText.Tap("FriendList(Clone)/addButton"));
+			Assert.True(ScreenText.Type("FriendList(Clone)/searchingDialog/searchingInput", "dan"));
+			Assert.True(ScreenText.Tap("FriendList(Clone)/searchingDialog/addButton"));
 			Assert.True(ScreenText.Tap("FriendList(Clone)/friendsTableButton"));
 			e.RunUntil("playerName \"dan\"", 10);
 			var asked = (com.selmeren.client.nio.cmd.SAddBuddy) dan.Wait(m => m is com.selmeren.client.nio.cmd.SAddBuddy a && a.name == "demo");

@@ -29,6 +29,8 @@ namespace GameServer
 		public int Renranex;
 		/// The avatar picture that the player uploaded, or null (Avatars.cs).
 		public byte[] Picture;
+		/// The personal status text that the player set (C_PERSONAL_STATUS_MSG), or null for none.
+		public string StatusMsg;
 	}
 
 	public static partial class Accounts

@@ -44,7 +44,7 @@ namespace GameServer
 		{
 			return Versioned(new SAddPlayer(a.Id, status, a.Name, 0, a.Balance, false)
 			{
-				icon = "", guest = a.Guest, game = game, exp = a.Experience, personalStatusMsg = "", showcase = "",
+				icon = "", guest = a.Guest, game = game, exp = a.Experience, personalStatusMsg = a.StatusMsg, showcase = "",
 				avatarVersion = 0, energy = 0, gems = 0, tokens = 0,
 			}, 2);
 		}

@@ -45,6 +45,7 @@ namespace GameServer
 					return true;
 				}
 				case Protocol.C_PERSONAL_STATUS_MSG:
+					Account.StatusMsg = ((Msg.Str) m).value;
 					ToRoomAndMe(new SUpdatePlayerStatusMsg(Account.Id, ((Msg.Str) m).value));
 					return true;
 				case Protocol.C_PERSONAL_STATUS:
