@@ -46,7 +46,7 @@ namespace GameServer
 				}
 				case Protocol.C_PERSONAL_STATUS_MSG:
 					Account.StatusMsg = ((Msg.Str) m).value;
-					ToRoomAndMe(new SUpdatePlayerStatusMsg(Account.Id, ((Msg.Str) m).value));
+					ToRoomAndMe(new SUpdatePlayerStatusMsg(Account.Id, Account.StatusMsg));
 					return true;
 				case Protocol.C_PERSONAL_STATUS:
 					ToRoomAndMe(new SUpdatePlayerStatus(Account.Id, ((Msg.Int) m).Value, ((Msg.Int) m).Value));
