@@ -244,8 +244,8 @@ namespace Tests
 		}
 
 		/// A friend request sent from the friends dialog's search is cancelled from its row among
-		/// the sent requests (C_CANCEL_AUTHORIZATION_REQUEST): gone there and for the other player
-		/// (S_REMOVE_BUDDY).
+		/// the sent requests on the Requests tab, which shows no Accept for it
+		/// (C_CANCEL_AUTHORIZATION_REQUEST): gone there and for the other player (S_REMOVE_BUDDY).
 		[Fact]
 		public void ASentFriendRequestIsCancelledForBothPlayers()
 		{
@@ -260,10 +260,10 @@ namespace Tests
 			e.RunUntil("searchingInput [input", 10);
 			Assert.True(ScreenText.Type("FriendList(Clone)/searchingDialog/searchingInput", "dan"));
 			Assert.True(ScreenText.Tap("FriendList(Clone)/searchingDialog/addButton"));
-			Assert.True(ScreenText.Tap("FriendList(Clone)/friendsTableButton"));
-			e.RunUntil("playerName \"dan\"", 10);
+			Assert.True(ScreenText.Tap("FriendList(Clone)/requestTableButton"));
+			e.RunUntil(s => s.Contains("playerName \"dan\"") && !s.Contains("\"Accept\""), 10);
 			var asked = (com.selmeren.client.nio.cmd.SAddBuddy) dan.Wait(m => m is com.selmeren.client.nio.cmd.SAddBuddy a && a.name == "demo");
-			Assert.True(ScreenText.Tap("pendingFriendRow(Clone)/redButton"));
+			Assert.True(ScreenText.Tap("FriendList(Clone)/requestList/rowContainer/pendingFriendRow(Clone)/redButton"));
 			e.RunUntil(s => !s.Contains("pendingFriendRow(Clone)") && dan.Has(m => m.getId() == com.selmeren.client.nio.Protocol.S_REMOVE_BUDDY && ((com.selmeren.nio.Msg.Int) m).Value == asked.uid), 10);
 		}
 

@@ -10,6 +10,8 @@
 //   field at a/b/c            the field refers to the object at that path below the object
 //                             holding the component ("." is that object itself: an Animator on
 //                             the object of the script that drives it)
+//   Type.field at a/b/c       the same for that component type's field alone (two components on
+//                             one object whose fields share a name); it stands before "field at"
 //   field[i] at a/b/c         entry i of an array or list of components stands at that path
 //   component Type            the prefab holds a Type: asked for a base class of Type (field or
 //                             GetComponent), its objects make a Type, as a prefab made for a
