@@ -383,9 +383,12 @@ namespace Plugins.Facebook
 
 			if (result.RawResult != null) 
 			{
-				// Throws a KeyNotFoundException if the raw result has no "paging" key. A missing
-				// "next" link or a null paging value gives an error result instead.
-				paging = (result.ResultDictionary["paging"] as Dictionary<string, object>);
+				// A result that is not a JSON object, a missing "paging" key, a missing "next"
+				// link or a null paging value gives an error result instead.
+				System.Collections.Generic.IDictionary<string, object> resultDictionary = result.ResultDictionary;
+				object pagingValue;
+				if (resultDictionary != null && resultDictionary.TryGetValue("paging", out pagingValue))
+					paging = (pagingValue as Dictionary<string, object>);
 				if (paging != null) 
 				{
 					if (paging.ContainsKey("next")) 
