@@ -190,11 +190,14 @@ namespace Plugins
 
 		private IEnumerator showWithHost(GPMovieClip host)
 		{
-			while (!host.isShowing)
+			while (!host.isShowing && !stopSent)
 			{
 				yield return null;
 			}
-			Show();
+			if (!stopSent)
+			{
+				Show();
+			}
 		}
 
 		private void DisconnectFromExistingSource()
@@ -284,6 +287,8 @@ namespace Plugins
 			if (IsPlaying)
 			{
 				Stop();
+				isInPlayState = true;
+				stopSent = false;
 			}
 
 			if (onPlayEvent != null)
@@ -344,6 +349,10 @@ namespace Plugins
 
 			if (!IsPlaying)
 			{
+				if (texture != MainTexture)
+				{
+					DisconnectFromExistingSource();
+				}
 				Hide();
 				return;
 			}
