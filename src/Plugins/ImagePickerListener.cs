@@ -41,7 +41,7 @@ namespace Plugins
             byte[] avatarTextureBytes;
             try
             {
-                var fileStream = File.Open(imagePath, FileMode.Open);
+                var fileStream = File.Open(imagePath, FileMode.Open, FileAccess.Read);
                 avatarTextureBytes = new byte[fileStream.Length];
                 fileStream.Read(avatarTextureBytes, 0, (int)avatarTextureBytes.Length);
                 fileStream.Flush();
@@ -99,7 +99,7 @@ namespace Plugins
             byte[] avatarTextureBytes;
             try
             {
-                var fileStream = File.Open(imagePath, FileMode.Open);
+                var fileStream = File.Open(imagePath, FileMode.Open, FileAccess.Read);
                 avatarTextureBytes = new byte[fileStream.Length];
                 fileStream.Read(avatarTextureBytes, 0, (int)avatarTextureBytes.Length);
                 fileStream.Flush();
@@ -133,7 +133,7 @@ namespace Plugins
         public static IEnumerator avatarUploadRemoveResponce()
         {
             Logger.debug("Uploading... Wait please!");
-            avatarRequest = new WWW(Env.GetString(DefaultKeySet.URL_AVATAR_UPLOAD_PATH), avatarForm);
+            WWW avatarRequest = new WWW(Env.GetString(DefaultKeySet.URL_AVATAR_UPLOAD_PATH), avatarForm);
             yield return avatarRequest;
             if (string.IsNullOrEmpty(avatarRequest.error))
             {
