@@ -229,7 +229,7 @@ namespace Plugins
                 // Page width is one column width per column of the two-row grid, and never less
                 // than the screen. For example, a 1080 screen with 30 emoticons gives 154 per
                 // column times 15 columns, which is 2310.
-                int width2 = (width / COLUMN_COUNT) * (smiles[category].Count / ROW_COUNT);
+                int width2 = (width / COLUMN_COUNT) * ((smiles[category].Count + ROW_COUNT - 1) / ROW_COUNT);
                 width2 = width2 > width ? width2 : width;
                 container.sizeDelta = new Vector2(width2, CONTENT_HEIGHT);
                 // Cells are one seventh of the screen wide and half of CONTENT_HEIGHT tall, which
