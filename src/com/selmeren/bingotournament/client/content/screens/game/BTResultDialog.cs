@@ -51,7 +51,10 @@ namespace com.selmeren.bingotournament.client.content.screens.game {
 		/// </summary>
 		public void NextStage() {
 			com.selmeren.client.Env.GetClient().contentPane.showScreen(MainScreenType.LOBBY);
-			((BTHomeScreen)com.selmeren.client.Env.GetClient().contentPane.homeScreen).ShowTournamentDialog(TournamentManager.Instance.GetTournament(tournamentId));
+			Tournament tor = TournamentManager.Instance.GetTournament(tournamentId);
+			if (tor != null) {
+				((BTHomeScreen)com.selmeren.client.Env.GetClient().contentPane.homeScreen).ShowTournamentDialog(tor);
+			}
 			Hide();
 		}
 	}
