@@ -110,9 +110,9 @@ namespace com.selmeren.bingotournament.client.content.screens.game.view {
         }
 
         public void Restore(List<byte> balls) {
-            // Replays only the first maxBallsCount balls of the list through the normal spawn
+            // Replays only the last maxBallsCount balls of the list through the normal spawn
             // queue.
-            for (int i = 0; i < System.Math.Min(balls.Count, maxBallsCount); i++) {
+            for (int i = System.Math.Max(0, balls.Count - maxBallsCount); i < balls.Count; i++) {
                 ballsToSpawn.Enqueue(balls[i]);
             }
         }
