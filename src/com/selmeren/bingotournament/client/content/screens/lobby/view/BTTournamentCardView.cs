@@ -75,8 +75,9 @@ namespace com.selmeren.bingotournament.client.content.screens.lobby.view
             Stage3Value.text = UIUtils.moneyToString(ts.payouts.Get((byte)(ts.stages - 2)), true);
 
             enter.SetText(Env.GetString(BTKeySet.LB_ENTER_TOURNAMENT));
-            // Each Init call adds one more listener, so a card that is updated several times opens
-            // the dialog several times per click.
+            // Each Init call replaces the previous listener, so a card that is updated several times
+            // opens the dialog once per click with the latest settings.
+            enter.onClick.RemoveAllListeners();
             enter.onClick.AddListener(() => homeScreen.ShowTournamentDialog(ts));
         }
 
