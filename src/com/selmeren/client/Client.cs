@@ -1293,11 +1293,18 @@ namespace com.selmeren.client
 				if (resourceLoader == null)
 				{
 					GameObject go = new GameObject("ResourceLoader");
-					resourceLoader = go.AddComponent<UnityEngine.MonoBehaviour>();
+					resourceLoader = go.AddComponent<ResourceLoaderBehaviour>();
 				}
 				resourceLoader.gameObject.SetActive(true);
 				return resourceLoader;
 			}
+		}
+
+		/// <summary>
+		/// Empty behaviour that only hosts resource loading coroutines.
+		/// </summary>
+		private sealed class ResourceLoaderBehaviour : UnityEngine.MonoBehaviour
+		{
 		}
 
 		public void createGuest(string name)
