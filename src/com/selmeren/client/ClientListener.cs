@@ -1350,6 +1350,7 @@ namespace com.selmeren.client
 
 		public virtual void doChangeRoom(string address, int port, bool fullReboot)
 		{
+			string previousServer = Env.GetString(DefaultKeySet.GAME_SERVER);
 			if (address != null && address.Length > 0)
 			{
 				Env.Put(DefaultKeySet.GAME_SERVER, address);
@@ -1358,7 +1359,7 @@ namespace com.selmeren.client
 			// the client just reconnects with 308, with no full restart.
 			if (!fullReboot && port == Env.GetInt(DefaultKeySet.GAME_PORT))
 			{
-				if (address == null || address.Equals(Env.GetString(DefaultKeySet.GAME_SERVER), System.StringComparison.OrdinalIgnoreCase))
+				if (address == null || address.Equals(previousServer, System.StringComparison.OrdinalIgnoreCase))
 				{
 					Env.Put(DefaultKeySet.GAME_PORT, port);
 					// The order matters: tables and lists are cleared and the state is set to
@@ -1891,7 +1892,7 @@ namespace com.selmeren.client
 						{
 							// The remaining time is shown as minutes:seconds, with the seconds
 							// padded to two digits, so 125 becomes "2:05".
-							long remaining = m.timeRemaining - JavaSystem.currentTimeMillis() / 1000;
+							long remaining = (m.timeRemaining - JavaSystem.currentTimeMillis()) / 1000;
 							(new OverlayPanel(Env.GetString("LB_STILL_SILENCED_TITLE"), UIUtils.insert(Env.GetString("LB_STILL_SILENCED"), string.Empty + (remaining / 60) + ':' + (remaining % 60 >= 10 ? string.Empty : "0") + (remaining % 60), m.reason), new string[] {Env.GetString(DefaultKeySet.LB_OK)}, new Msg[1], 220, null, null)).showPanel(false);
 						}
 						else
