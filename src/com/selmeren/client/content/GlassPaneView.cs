@@ -14,6 +14,7 @@ namespace com.selmeren.client.content
     {
         UnityEngine.UI.Image glassImage;
         Button glassButton;
+        bool fullScreenActive;
 
         public GlassPaneView(){}
 
@@ -94,13 +95,15 @@ namespace com.selmeren.client.content
         /// </summary>
         public void SetFullScreen(bool fullScreen)
         {
-            if (fullScreen && glassImage.enabled)
+            if (fullScreen)
             {
+                fullScreenActive = true;
                 glassImage.enabled = false;
                 SetJRootPaneVisible(false);
             }
-            else if (!fullScreen && !glassImage.enabled)
+            else if (!fullScreen && fullScreenActive)
             {
+                fullScreenActive = false;
                 glassImage.enabled = true;
                 SetJRootPaneVisible(true);
             }
