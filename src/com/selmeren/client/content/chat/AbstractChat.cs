@@ -137,7 +137,7 @@ namespace com.selmeren.client.content.chat
 
         public static string checkChannelName(string channel)
         {
-            if (channel == null)
+            if (string.IsNullOrEmpty(channel))
             {
                 return channel;
             }
@@ -667,7 +667,7 @@ namespace com.selmeren.client.content.chat
 
             public void OnAddMessage(string message)
             {
-                if (string.IsNullOrEmpty(message))
+                if (string.IsNullOrEmpty(message) || this.timer == null)
                 {
                     return;
                 }
