@@ -277,12 +277,12 @@ namespace com.selmeren.client.content.chat
                 var count = gesturesDictionary[player].Count;
 
                 // Finds the gesture timeLimit places back: with a limit of 3 and 3 queued that is
-                // the head; with 5 queued, index 3.
+                // the head; with 5 queued, index 2.
                 if (count == timeLimit) {
                     oldTime = gesturesDictionary[player].Peek().AddTime;
                 } else if (count > timeLimit) {
                     var pending = gesturesDictionary[player].ToArray();
-                    oldTime = pending[pending.Length - timeLimit + 1].AddTime;
+                    oldTime = pending[pending.Length - timeLimit].AddTime;
                 }
 
                 var newTime = Time.time;
