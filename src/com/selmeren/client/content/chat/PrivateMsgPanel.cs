@@ -92,8 +92,9 @@ namespace com.selmeren.client.content.chat
             Env.GetChat().UpdateLayout();
 
             // The view is cleared before the list, so its update does not reference the removed
-            // channels; selected is left as it was.
+            // channels; selected is reset as no tab remains.
             channels.Clear();
+            selected = -1;
         }
 
         private void addChannel(ChannelPrivate channel, bool select)
@@ -130,10 +131,11 @@ namespace com.selmeren.client.content.chat
 
         public void close(int index)
         {
-            // Closing the open tab deselects; closing an earlier one leaves selected pointing at a
-            // shifted index.
+            // Closing the open tab deselects; closing an earlier one shifts selected down by one.
             if (selected == index) {
                 selected = -1;
+            } else if (selected > index) {
+                selected--;
             }
 
             channels.RemoveAt(index);
