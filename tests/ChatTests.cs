@@ -199,6 +199,21 @@ namespace Tests
 			say("/info", "TextSegment \"Players online: ");
 		}
 
+		/// While a line is typed, a run of one letter stops at MAX_CHARACTER_RETRY (3) copies, and
+		/// another letter after such a run is kept.
+		[Fact]
+		public void ATypedRunOfOneLetterStopsAtThreeAndTheNextLetterIsKept()
+		{
+			using var e = new Engine(false, GameServer.Instance.Port);
+			e.LogIn();
+			e.RunUntil("chat(Clone)", 60);
+			Assert.True(ScreenText.Type("chat(Clone)/inputField", "aaa"));
+			Assert.True(ScreenText.Type("chat(Clone)/inputField", "aaaa"));
+			Assert.Contains("inputField [input \"aaa\"]", ScreenText.Print());
+			Assert.True(ScreenText.Type("chat(Clone)/inputField", "aaab"));
+			Assert.Contains("inputField [input \"aaab\"]", ScreenText.Print());
+		}
+
 		/// A private message from a name that the client does not know (a player of another room,
 		/// whose IRC nick is in other letters) is checked (C_CHECK_NAME): the private chat takes the
 		/// account's own spelling (S_CHECK_NAME). The players are eve and a new one, whose nicks no

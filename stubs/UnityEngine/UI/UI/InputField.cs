@@ -99,6 +99,9 @@ namespace UnityEngine.UI
             set { m_KeyboardType = value; }
         }
 
+        /// <summary>No caret is drawn: the position set is only kept.</summary>
+        public int caretPosition { get; set; }
+
         public int characterLimit
         {
             get { return m_CharacterLimit; }

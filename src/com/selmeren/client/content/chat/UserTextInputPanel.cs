@@ -41,11 +41,11 @@ namespace com.selmeren.client.content.chat
                 int oldInsertPt = charIndex;
                 if (addedChar != 0)
                 {
-                    string str1 = OnInputText(text.Insert(charIndex, addedChar.ToString(CultureInfo.InvariantCulture))
+                    charIndex = oldInsertPt + 1;
+                    string str1 = OnInputText(text.Insert(oldInsertPt, addedChar.ToString(CultureInfo.InvariantCulture))
                                               , ref charIndex);
-                    // The processed string must still hold a character at the returned caret,
-                    // otherwise indexing it below would fail.
-                    if (charIndex < 0 || charIndex >= str1.Length)
+                    // The returned caret must lie within the processed string.
+                    if (charIndex < 0 || charIndex > str1.Length)
                     {
                         var e = new
                                 Exception("[DEBUG_EXEPTION_UserTextInputPanel:inputField.onValidateInput]" +
@@ -53,10 +53,18 @@ namespace com.selmeren.client.content.chat
                                           " Output{str:" + str1 + " charIndex:" + charIndex + "}");
                         throw e;
                     }
+                    // A newline sends the line and a Tab completes a nickname; the processed text
+                    // then replaces the field and the key itself is dropped.
+                    if (addedChar == '\n' || addedChar == '\r' || addedChar == '\t')
+                    {
+                        inputField.text = str1;
+                        inputField.caretPosition = charIndex;
+                        return '\0';
+                    }
                     // The candidate text is run through the same processing as a real edit, and
-                    // the typed character is kept only if it still sits at the caret afterwards;
-                    // returning '\0' drops the keystroke.
-                    return str1[charIndex] != addedChar ? '\0' : addedChar;
+                    // the typed character is kept only if the text grew and it still sits where it
+                    // was inserted; returning '\0' drops the keystroke.
+                    return str1.Length <= text.Length || str1[oldInsertPt] != addedChar ? '\0' : addedChar;
                 }
                 return addedChar;
             };
@@ -164,7 +172,8 @@ namespace com.selmeren.client.content.chat
                         try
                         {
                             // Parsing is used only to test that the text between the brackets is
-                            // numeric; a FormatException means the '<' is copied as plain text.
+                            // numeric; a FormatException or OverflowException means the '<' is
+                            // copied as plain text.
                             int.Parse(input.Substring(i + 1, end - (i + 1)));
                             if (maxIconsCount > 0)
                             {
@@ -178,6 +187,11 @@ namespace com.selmeren.client.content.chat
                             }
                         }
                         catch (FormatException)
+                        {
+                            chars[outPos] = input[i];
+                            ++outPos;
+                        }
+                        catch (OverflowException)
                         {
                             chars[outPos] = input[i];
                             ++outPos;
@@ -349,7 +363,7 @@ namespace com.selmeren.client.content.chat
 
                 int maxLen = Env.GetInt(DefaultKeySet.CHAT_MAX_LINE_LENGTH);
 
-                if (str.Length > maxLen)
+                if (maxLen > 0 && str.Length > maxLen)
                     str = str.Substring(0, maxLen);
                 if (str.Length != 0)
                 {
@@ -432,7 +446,7 @@ namespace com.selmeren.client.content.chat
                             }
                             // A run of maxCharRetry or more rejects the new character by restoring
                             // the previous text.
-                            if (count >= maxCharRetry)
+                            if (maxCharRetry > 0 && count >= maxCharRetry)
                             {
                                 inputText = prevInput;
                                 insertPt -= 1;
