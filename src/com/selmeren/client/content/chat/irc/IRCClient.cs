@@ -162,7 +162,7 @@ namespace com.selmeren.client.content.chat.irc
                 // so an empty text would throw here.
                 char char1 = parameters[3][0];
 
-                ProcessPrivMsg(char1, new string[] { nicknameInHistory, messageInHistory }, channelInHistory, true, true);
+                ProcessPrivMsg(char1, new string[] { channelInHistory, messageInHistory }, nicknameInHistory, true, true);
             }
             else if (command.Equals("historybegin", StringComparison.OrdinalIgnoreCase))
             {
@@ -196,6 +196,9 @@ namespace com.selmeren.client.content.chat.irc
 			} else if (command.Equals ("join", StringComparison.OrdinalIgnoreCase)) {
 				// StartsWith matches our nick followed by "!user@host" in the prefix.
 				if (prefix.StartsWith (this.nick)) {
+					// The next admin join starts again with the main password.
+					if (output.chat.getAdminChannel ().Equals (parameters [0]))
+						this.fallback = false;
 					output.onJoin (parameters [0]);
 				}
 			} else if (command.Equals ("mode", StringComparison.OrdinalIgnoreCase)) {
@@ -224,6 +227,7 @@ namespace com.selmeren.client.content.chat.irc
                     String muid = parameters[1].Substring(markerEndPos, markerEndIndex - markerEndPos);
                     sendMessage(new IRCMessage("muidconfirm", new string[] { muid }));
                     parameters[1] = parameters[1].Substring(markerEndIndex + 1);
+                    markerChar = parameters[1].Length > 0 ? parameters[1][0] : markerChar;
                 }
 				this.ProcessPrivMsg (markerChar, parameters, prefix, isChannel);
 			} else if (command.Equals ("notice", StringComparison.OrdinalIgnoreCase)) {
@@ -267,10 +271,10 @@ namespace com.selmeren.client.content.chat.irc
 			} else if (command.Equals ("464")) {
 				output.onError (parameters [1]);
 			} else if (command.Equals ("475")) {
-				// Retries the admin channel only when the 475 is about us; doJoin then tries the
-				// other password.
+				// Retries the admin channel only when the 475 is about us and the main password was
+				// tried; doJoin then tries the fallback password.
 				if (output.chat.getAdminChannel ().Equals (parameters [1])
-					&& this.nick.Equals (parameters [0])) {
+					&& this.nick.Equals (parameters [0]) && this.fallback) {
 					this.doJoin (output.chat.getAdminChannel ());
 				}
 			} else if (command.Equals("700")) {
