@@ -40,17 +40,23 @@ namespace com.selmeren.client.content.chat.irc
 			}
 			this.parameters = new List<string> ();
 			tokenizer = new StringTokenizer (tokenizer.nextToken (string.Empty), " :", true);
+			bool atStart = true;
 			while (tokenizer.hasMoreTokens ()) {
 				token = tokenizer.nextToken ();
-				if (token.Equals (":")) {
+				if (atStart && token.Equals (":")) {
 					if (tokenizer.hasMoreTokens ()) {
 						// Text after ':' is taken whole, spaces included, as the final parameter.
 						this.parameters.Add (tokenizer.nextToken (string.Empty));
 					} else {
 						this.parameters.Add (string.Empty);
 					}
-				} else if (!token.Equals (" ")) {
+				} else if (token.Equals (" ")) {
+					atStart = true;
+				} else if (atStart) {
 					this.parameters.Add (token);
+					atStart = false;
+				} else {
+					this.parameters [this.parameters.Count - 1] += token;
 				}
 			}
 		}
