@@ -33,7 +33,7 @@ namespace com.selmeren.client.content.chat.textpane
 			{
 				string link = text;
 
-				if (!link.StartsWith("http://"))
+				if (!link.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !link.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
 					link = "http://" + link;
 
 				Logger.debug("open link: " + text);
