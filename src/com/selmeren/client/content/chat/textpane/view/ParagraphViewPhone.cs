@@ -134,7 +134,7 @@ namespace com.selmeren.client.content.chat.textpane.view
                 {
                     // At the start of a line, or when the text cannot fit even alone, it is cut
                     // one character at a time. Otherwise the whole segment moves to the next line.
-                    if (x == 0 || label.preferredWidth > width - x - 1 + GetStartX())
+                    if (x == 0 || label.preferredWidth >= width - GetStartX())
                     {
                         var isOk = false;
                         for (int i = 1; i < text.Length; i++)
@@ -164,12 +164,15 @@ namespace com.selmeren.client.content.chat.textpane.view
                     }
                     else
                     {
+                        // WorldWrapTry left only the first word in the label, so the full text is
+                        // put back before it moves to the next line.
+                        ((Text)label).text = text;
                         nextLabel = label;
                     }
                 }
                 else
                 {
-                    ((Text) label).text = text.Substring(0, k + 1).Trim();
+                    ((Text) label).text = text.Substring(0, Math.Min(k + 1, text.Length)).Trim();
                     line.AddLast(label);
                     size = new Vector2(label.preferredWidth, label.preferredHeight);
                     label.rectTransform.position = new Vector2(x, -y);
@@ -177,7 +180,7 @@ namespace com.selmeren.client.content.chat.textpane.view
                     lineH = Mathf.Max(lineH, size.y);
 
                     nextLabel = (Graphic) s.getLabel();
-                    ((Text) nextLabel).text = text.Substring(k + 1).Trim();
+                    ((Text) nextLabel).text = text.Substring(Math.Min(k + 1, text.Length)).Trim();
                 }
             }
             else
