@@ -280,9 +280,13 @@ namespace com.selmeren.client.content.dialogs
             {
                 View.Hide();
                 Env.GetClient().addMsg(new CJoin(920, current.getGameId(), -1));
-                // Throws if the player's game is no longer in the game list, because the join
-                // price is read from it.
-                Tracker.joinGamePress(Env.GetGame(current.getGameId()).getJoinPrice());
+                // The join price is read from the player's game, so tracking is skipped when
+                // that game is no longer in the game list.
+                BasicGame game = Env.GetGame(current.getGameId());
+                if (game != null)
+                {
+                    Tracker.joinGamePress(game.getJoinPrice());
+                }
             }
         }
 
