@@ -63,12 +63,14 @@ namespace com.selmeren.client.content.dialogs.banking {
         }
 
         /// <summary>
-        /// Opening the wallet abandons the pending game, so the leave message is sent here too.
+        /// Before the game starts, opening the wallet abandons the pending game, so the leave message is sent here too.
         /// </summary>
         public void AddFunds() {
             Env.HideDialog(View);
             Env.GetClient().ShowWalletDialog(false, false, com.selmeren.client.content.dialogs.wallet.WalletDialog.dialogs.COINS);
-            Env.GetClient().addMsg(com.selmeren.client.nio.Protocol.MC_LEAVE_GAME);
+            if (!duringTheGame) {
+                Env.GetClient().addMsg(com.selmeren.client.nio.Protocol.MC_LEAVE_GAME);
+            }
         }
 
         /// <summary>
