@@ -118,20 +118,21 @@ namespace com.selmeren.client.content.dialogs.gameitem {
 		public void show(string title, GameItem.Type type, string iconPrefix, int size = 8) {
 			// Each type is built only once per shop; items added to collections later are not
 			// picked up by this path.
-			if(!types.Contains(type)) {
+			bool created = !types.Contains(type);
+			if(created) {
 				createShopItems(type, iconPrefix, size);
 				types.Add(type);
 			}
 			bool resetPage = false;
 			// Switching type removes the previous type's item views from their pages and lays out
 			// the new type's views from scratch.
-			if(current != type) {
+			if(current != type || created) {
 				view.setTitle(title);
 				view.clear();
 
 				int count = 0;
 				foreach(ShopItem item in shopItems) {
-					if(item.getType() == current) {
+					if(item.getType() == current && current != type) {
 						item.getView().transform.Remove();
 					} else if(item.getType() == type) {
 						// Item index is 1-based for the page check. Row is (count / (size/2)) % 2:
