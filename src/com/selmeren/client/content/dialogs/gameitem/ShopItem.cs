@@ -57,8 +57,8 @@ namespace com.selmeren.client.content.dialogs.gameitem {
 			this.type = type;
 			this.view = createView(type);
 			this.view.init(this, iconPrefix);
-			// Subscribed for the object's lifetime; Destroy does not unsubscribe, so the handler
-			// can still run after the view is destroyed.
+			// Subscribed for the object's lifetime; Destroy unsubscribes, so the handler
+			// does not run after the view is destroyed.
 			Env.GetCollections().gameItemAddedEvent += gameItemAdded;
 		}
 
@@ -237,6 +237,7 @@ namespace com.selmeren.client.content.dialogs.gameitem {
 		/// Destroy this instance.
 		/// </summary>
 		public void Destroy() {
+			Env.GetCollections().gameItemAddedEvent -= gameItemAdded;
 			UnityEngine.Object.Destroy(view.gameObject);
 		}
 	}
