@@ -86,7 +86,7 @@ namespace com.selmeren.client.content.dialogs.guest
 						// With exactly two fields, or an empty third field, the second field is
 						// shown as the message; otherwise the third field holds comma-separated
 						// suggestions, and the first becomes the suggested name.
-						if (array.Length != 2 && (array.Length <= 2 || !array[2].Equals(string.Empty)))
+						if (array.Length > 2 && !array[2].Equals(string.Empty))
 						{
 							string message = (Env.GetString(DefaultKeySet.LB_PLAYER_NAME_EXISTS_ERROR)).ReplaceFirst("%", name).ReplaceFirst("%", array[2]);
 							char[] separator = new char[]{
@@ -100,7 +100,7 @@ namespace com.selmeren.client.content.dialogs.guest
 						}
 						else
 						{
-							this.onNameCheckComleted(false, array[1]);
+							this.onNameCheckComleted(false, array.Length > 1 ? array[1] : "Unknown error");
 						}
 					}
 					else
