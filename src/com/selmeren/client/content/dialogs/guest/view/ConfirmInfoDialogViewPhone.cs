@@ -90,9 +90,8 @@ namespace com.selmeren.client.content.dialogs.guest.view
 	
 		public string GetUserName()
 		{
-			// The name is read from the Text component on the input field's object, not from
-			// InputField.text, which SetUserName writes.
-			return (this.nameField.GetComponent<Text>().text).Trim();
+			// The name is read from InputField.text, which both typing and SetUserName write.
+			return (this.nameField.text).Trim();
 		}
 	
 		public void SetUserName(string text)
