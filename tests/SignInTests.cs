@@ -32,6 +32,19 @@ namespace Tests
 			e.RunUntil(_ => EngineLoop.QuitRequested, 10);
 		}
 
+		/// A tap on the sign-in screen's quit button asks before closing too; No keeps the game.
+		[Fact]
+		public void TheQuitButtonAsksAndNoKeepsTheGame()
+		{
+			using var e = new Engine(false, GameServer.Instance.Port);
+			e.RunUntil("quitButton [button]", 60);
+			Assert.True(ScreenText.Tap("SignInView(Clone)/quitButton"));
+			e.RunUntil("Do you want to close the game?", 10);
+			Assert.True(ScreenText.Tap("OverlayPanel(Clone)/buttons[1]"));
+			e.RunUntil(s => !s.Contains("Do you want to close the game?"), 10);
+			Assert.False(EngineLoop.QuitRequested);
+		}
+
 		/// A lost password asked for by a name that no player has is refused; by an existing
 		/// player's name it is sent.
 		[Fact]

@@ -74,9 +74,10 @@ namespace com.selmeren.client.content.dialogs.guest.view
             // Escape acts like the quit button.
             KeyBinder.AddHotKeyToButton(quitButton, KeyCode.Escape);
             quitButton.onClick.AddListener(() => {
-                // The quit confirmation only opens when no UI element is selected, so Escape while
-                // typing in a field does not offer to quit.
-                if (EventSystem.current.currentSelectedGameObject == null)
+                // The quit confirmation only opens when no UI element other than the quit button is
+                // selected, so Escape while typing in a field does not offer to quit.
+                if (EventSystem.current.currentSelectedGameObject == null
+                    || EventSystem.current.currentSelectedGameObject == quitButton.gameObject)
                     new OverlayPanel(Env.GetString(DefaultKeySet.LB_CLOSE), Env.GetString(DefaultKeySet.LB_CONFIRM_CLOSE_APP),
                         new string[] { Env.GetString(DefaultKeySet.LB_OK), Env.GetString(DefaultKeySet.LB_NO) },
                         new Msg[] { Protocol.MUI_CLOSE_APP }, 310, new int[] { 1, 0 }).showPanel(false);
