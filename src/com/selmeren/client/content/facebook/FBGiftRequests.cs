@@ -65,9 +65,9 @@ namespace com.selmeren.client.content.facebook
             if (!string.IsNullOrEmpty(result.RawResult))
             {
                 UnityEngine.Debug.LogError(result.RawResult);
-                // The "data" cast runs whenever raw text exists, and a response without "data"
-                // throws here.
-                data = (IList)result.ResultDictionary["data"];
+                // The "data" cast runs only when the response has a "data" field; otherwise data
+                // stays null.
+                data = result.ResultDictionary != null && result.ResultDictionary.ContainsKey("data") ? (IList)result.ResultDictionary["data"] : null;
             }
 
             if (data != null && data.Count > 0)
@@ -121,7 +121,7 @@ namespace com.selmeren.client.content.facebook
             {
                 foreach (FBRequest r in requests)
                 {
-                    if (req.from.id == r.from.id && req.createdTime > r.createdTime)
+                    if (req.from.id == r.from.id && req.createdTime < r.createdTime)
                     {
                         return false;
                     }
