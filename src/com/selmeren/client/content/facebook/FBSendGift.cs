@@ -132,11 +132,11 @@ namespace com.selmeren.client.content.facebook
 
             IList friendsData = null;
 
-            if (!string.IsNullOrEmpty(result.RawResult))
+            if (!string.IsNullOrEmpty(result.RawResult) && result.ResultDictionary != null)
             {
-                // An empty raw result leaves friendsData null and no friends are added; a response
-                // without a "data" key would throw here.
-                friendsData = (IList)result.ResultDictionary["data"];
+                // An empty raw result or a response without a "data" key leaves friendsData null
+                // and no friends are added.
+                friendsData = result.ResultDictionary.ContainsKey("data") ? (IList)result.ResultDictionary["data"] : null;
             }
 
             if (friendsData != null && friendsData.Count > 0)
@@ -178,9 +178,9 @@ namespace com.selmeren.client.content.facebook
 
             IList friendsData = null;
 
-            if (!string.IsNullOrEmpty(result.RawResult))
+            if (!string.IsNullOrEmpty(result.RawResult) && result.ResultDictionary != null)
             {
-                friendsData = (IList)result.ResultDictionary["data"];
+                friendsData = result.ResultDictionary.ContainsKey("data") ? (IList)result.ResultDictionary["data"] : null;
             }
 
             // Same paging rule as invitableFriends: a non-empty page arms the next-page request,
@@ -352,7 +352,7 @@ namespace com.selmeren.client.content.facebook
                         {
                             Debug.LogError(res.RawResult);
 
-                            List<object> sentTo = dictionary["to"] as List<object>;
+                            List<object> sentTo = dictionary.ContainsKey("to") ? dictionary["to"] as List<object> : null;
                             if (sentTo != null && sentTo.Count > 0)
                             {
                                 foreach (string friendID in sentTo)
@@ -392,7 +392,7 @@ namespace com.selmeren.client.content.facebook
                             {
                                 Dictionary<string, object> __dictionary = Json.Deserialize(_res.RawResult) as Dictionary<string, object>;
 
-                                Logger.debug("[Facebook] " + mode.Name + " 1: " + __dictionary + ", " + (__dictionary != null ? (__dictionary["to"] as List<object>).ToString() : "null"));
+                                Logger.debug("[Facebook] " + mode.Name + " 1: " + __dictionary + ", " + (__dictionary != null && __dictionary.ContainsKey("to") ? (__dictionary["to"] as List<object>).ToString() : "null"));
 
                                 _callback(_res);
                             });
