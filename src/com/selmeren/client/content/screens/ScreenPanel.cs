@@ -61,11 +61,15 @@ namespace com.selmeren.client.content.screens {
          */
 		public void removeScreen(ScreenType2 type) {
 			// Only the first screen of this type is dropped. Its transform stays a child of the
-			// panel, and if it is the selected one, selected still points to it.
+			// panel, and if it is the selected one, it is hidden and the selection is cleared.
 			for (var i = 0; i < screens.Count; i++) {
 				var screen = screens[i];
 				if (screen.type == type) {
 					screens.RemoveAt(i);
+					if (screen == selected) {
+						selected.Hide();
+						selected = null;
+					}
 					break;
 				}
 			}
