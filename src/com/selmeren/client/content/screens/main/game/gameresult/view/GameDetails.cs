@@ -87,6 +87,7 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 			// Removes the lines from the previous round before adding new ones.
 			foreach (Transform transform in content) {
 				Destroy(transform.gameObject);
+				GetComponent<UnityEngine.UI.LayoutElement>().preferredHeight -= LINE_HEIGHT;
 			}
 
 			// The single stat text is hidden while the multi-line content is in use.
