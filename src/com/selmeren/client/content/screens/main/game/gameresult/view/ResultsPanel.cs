@@ -180,9 +180,11 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view
                 }
             }
 
-            // Also runs when no entry had a place of zero or more, and then creates a row from an
-            // empty list.
-            createTeamEntry(teamMates, m, entriesJComponent);
+            // Skipped when no entry had a place of zero or more.
+            if (!teamMates.IsEmpty())
+            {
+                createTeamEntry(teamMates, m, entriesJComponent);
+            }
         }
 
         private void createTeamEntry(List<SRoundResult.Entry> entries, SRoundResult m, Transform entriesContainer)
@@ -221,7 +223,10 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view
                 }
             }
 
-            createMultiEntry(sameResultEntries, m, entriesContainer);
+            if (!sameResultEntries.IsEmpty())
+            {
+                createMultiEntry(sameResultEntries, m, entriesContainer);
+            }
         }
 
         private void createMultiEntry(List<SRoundResult.Entry> entries, SRoundResult m, Transform entriesContainer)
