@@ -213,11 +213,6 @@ namespace com.selmeren.client.content.screens.main.lobby.room
                     statSecond.text = game.getStatSecond();
                 }
 
-                // This overwrites every value that the money-mode branch above wrote into
-                // statSecond.
-                statSecond.text = game.getStatThird();
-
-
                 Sprite gi = game.getGameIcon();
                 if (gi == null)
                 {
