@@ -351,7 +351,7 @@ namespace com.selmeren.client.content.screens.main.lobby.room
 			int fullYSize = TILE_SIZE.height + TILES_V_GAP;
 			RectTransform scroller = (RectTransform)this.scroller.transform;
 			RectTransform scrollContainer = (RectTransform)this.scrollContainer.transform;
-			scrollContainer.SetHeight(Math.Max(size / TILES_IN_ROW, 0) * (TILE_SIZE.height + TILES_H_GAP));
+			scrollContainer.SetHeight(Math.Max((size + TILES_IN_ROW - 1) / TILES_IN_ROW, 0) * fullYSize);
 			Rect rect = scroller.rect;
 			Rectangle visibleRect = new Rectangle(0, (int)scrollContainer.anchoredPosition.y, (int)rect.width, (int)rect.height);
 			firstVisibleRow = Math.Max(visibleRect.y / fullYSize - VISIBLE_ROWS_OFFSET, 0);
