@@ -835,9 +835,8 @@ namespace com.selmeren.client.data.game
 
 		public int getDuration()
 		{    
-			// Time.time is in seconds, so dividing by 1000 gives roughly thousands of seconds, not
-			// seconds.
-			return (int)(Time.time - startTime)/1000;
+			// Time.time is in seconds, so the difference is the duration in seconds.
+			return (int)(Time.time - startTime);
 		}
 
 		public virtual String getTypeForTracker()
