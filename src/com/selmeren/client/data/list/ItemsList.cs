@@ -83,9 +83,12 @@ namespace com.selmeren.client.data.list
 				listener = ItemEventMulticaster.add(listener, l);
 			}
 		}
-		foreach (Item item in itemsById.Values)
+		lock (mutex)
 		{
-			item.addListener(l);
+			foreach (Item item in itemsById.Values)
+			{
+				item.addListener(l);
+			}
 		}
 	}
 
@@ -101,9 +104,12 @@ namespace com.selmeren.client.data.list
 		{
 			listener = ItemEventMulticaster.remove(listener, l);
 		}
-		foreach (Item item in itemsById.Values)
+		lock (mutex)
 		{
-			item.removeListener(l);
+			foreach (Item item in itemsById.Values)
+			{
+				item.removeListener(l);
+			}
 		}
 	}
 
