@@ -15,9 +15,6 @@ namespace com.selmeren.client.data.player
 
         public virtual int getLevel(long exp)
         {
-            // While this setting is on, every experience value maps to level 0.
-            if (Env.GetBoolean(DefaultKeySet.ENABLE_ROOM_THEME, false))
-                return 0;
             if (exp >= 0)
             {
                 // The level is the floor of (exp/2 + 1)^(1/2.8); for example exp 10 gives
@@ -33,8 +30,6 @@ namespace com.selmeren.client.data.player
         /// </summary>
         public virtual long getLevelExp(int level)
         {
-            if (Env.GetBoolean(DefaultKeySet.ENABLE_ROOM_THEME, false))
-                return 0;
             // The result is cast to int before widening to long, so very high levels overflow the
             // int range.
             return (int) Math.Ceiling((2.0*(Math.Pow(level, 14.0/5.0) - 1)));
