@@ -298,8 +298,11 @@ namespace com.selmeren.client.data.player
 
 		public List<Player> getPlayers()
 		{
-			// A copy made without the lock, so later changes do not show in it.
-			return new List<Player>(playersByName.Values);
+			// A copy made under the lock, so later changes do not show in it.
+			lock (mutex)
+			{
+				return new List<Player>(playersByName.Values);
+			}
 		}
 	}
 }
