@@ -55,10 +55,10 @@ namespace com.selmeren.client.data.room
 					{
 						if (mePlayer.getBalance() - minBalance >= 0L)
 						{
-							// Balance plus savings must not exceed maxBalance; 0 disables the
+							// Balance plus savings must not exceed maxBalance; 0 or below disables the
 							// check. With balance 900, savings 200 and maxBalance 1000 the sum is
 							// 1100, so entry is refused.
-							if (maxBalance == 0L || mePlayer.getBalance() + mePlayer.getSavingsBalance() - maxBalance <= 0L)
+							if (maxBalance <= 0L || mePlayer.getBalance() + mePlayer.getSavingsBalance() - maxBalance <= 0L)
 								return true;
 						}
 					}
