@@ -162,7 +162,7 @@ namespace com.selmeren.client.engine
         public void moveTo(Point dest)
         {
             // A layer of -1 leaves Layer unchanged because only positive layers are applied.
-            moveTo(dest, gameObject.transform.localRotation.z, -1, 0.1f);
+            moveTo(dest, gameObject.transform.localEulerAngles.z, -1, 0.1f);
         }
 		
         public void moveTo(Point dest, float theta, int layer, float endTime = 0.1f)
@@ -204,9 +204,9 @@ namespace com.selmeren.client.engine
                     parent.shift(dest);
                 }
 				
-                // The same layer is passed on, but the Layer setter above has already given each
-                // linked card its own value.
-                next.moveTo(dest, theta, layer, endTime);
+                // The next layer up is passed on, matching the value the Layer setter above has
+                // already given the linked card.
+                next.moveTo(dest, theta, layer > 0 ? layer + 1 : layer, endTime);
             }
         }
 		
