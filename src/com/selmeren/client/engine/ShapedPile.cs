@@ -149,9 +149,9 @@ namespace com.selmeren.client.engine
                     restore(part);
                     return;
                 }
-                int index = cards.Count + offset;
-                // The first empty slot below maxIndex is reused; otherwise the slot is count plus
-                // offset.
+                int index = cards.Count;
+                // The first empty slot below maxIndex is reused; otherwise the slot is count, and
+                // offset is added where the slot is used.
                 for (int i = 0; i < maxIndex; i++)
                 {
                     if (indexes.Get(i) == null)
@@ -178,7 +178,7 @@ namespace com.selmeren.client.engine
                 // anchored position grows upward.
                 location.y = -location.y;
 
-                part.moveTo(location, getCardTheta(index), calcLayer(index), moveTime);
+                part.moveTo(location, getCardTheta(index + offset), calcLayer(index + offset), moveTime);
             }
         }
 
