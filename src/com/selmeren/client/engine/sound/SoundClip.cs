@@ -105,6 +105,10 @@ namespace com.selmeren.client.engine.sound
 					onComplete();
 				}
 			}
+			else
+			{
+				onComplete();
+			}
 		}
 		
 		/// <summary>
