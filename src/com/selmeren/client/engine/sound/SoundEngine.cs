@@ -72,10 +72,11 @@ namespace com.selmeren.client.engine.sound
 
 				// vol becomes the clip's original volume. setMasterVolume right after recomputes
 				// the clip volume from vol × master.
-				SoundClip player = playSound(file, vol, volume, delay, loops);
+				SoundClip player = getPlayer();
 				if (player != null)
 				{
 					gameSounds.Add(player);
+					player.init(file, vol, volume, delay, loops);
 					player.setMasterVolume(Math.Max(0, VolumeMaster));
 					return player;
 				}
