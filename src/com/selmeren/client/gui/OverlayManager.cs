@@ -53,7 +53,7 @@ namespace com.selmeren.client.gui
 
 		/// <summary>
 		/// In-game panels are dropped from the queue. If the visible panel is in-game it is hidden,
-		/// and the next queued panel is not shown here.
+		/// and the next queued panel is shown.
 		/// </summary>
 		public void hideIngameOverlays ()
 		{
@@ -61,8 +61,13 @@ namespace com.selmeren.client.gui
 				return panel.isIngame ();
 			});
 			if (onTop != null && onTop.isIngame ()) {
-				onTop.hidePanel ();
+				OverlayPanel hidden = onTop;
 				onTop = null;
+				hidden.hidePanel ();
+				if (onTop == null && query.Count > 0) {
+					onTop = query [0];
+					onTop.showPanelImpl ();
+				}
 			}
 		}
 	}
