@@ -233,6 +233,30 @@ namespace Tests
 			e.RunUntil(s => Regex.IsMatch(s, "playerCoins \"1,234\"\n *playerName \"" + name + "\""), 10);
 		}
 
+		/// A friend who has gone offline (S_UPDATE_BUDDY, not online) keeps a row in the friend list.
+		[Fact]
+		public void AnOfflineFriendKeepsARowInTheFriendList()
+		{
+			var server = GameServer.Instance;
+			string name = "pal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+			using (var demo = new BarePlayer(server.Port, "demo", "demo1234"))
+			{
+				using (var pal = ChatTests.RoomPlayer(server.Port, name))
+				{
+					new com.selmeren.nio.Connection(pal, null).send(new Msg.Str((short) Protocol.C_ADD_BUDDY, "demo"), true);
+					var asked = (com.selmeren.client.nio.cmd.SAddBuddy) demo.Wait(m => m is com.selmeren.client.nio.cmd.SAddBuddy a && a.name == name);
+					demo.Send(new com.selmeren.client.nio.cmd.AckAddBuddy((short) Protocol.C_ACK_ADD_BUDDY, 0, asked.uid, true));
+					demo.Wait(m => m is com.selmeren.client.nio.cmd.SUpdateBuddy u && u.name == name && u.online);
+				}
+				demo.Wait(m => m is com.selmeren.client.nio.cmd.SUpdateBuddy u && u.name == name && !u.online);
+			}
+			using var e = new Engine(false, server.Port);
+			e.LogIn();
+			e.RunUntil("Bronze Cup", 60);
+			Assert.True(ScreenText.Tap("TopBar(Clone)/friends"));
+			e.RunUntil("playerName \"" + name + "\"", 10);
+		}
+
 		/// The lobby's player list shows a row for each player of the room, with the name and coins.
 		[Fact]
 		public void ThePlayerListShowsARowForEachPlayerOfTheRoom()

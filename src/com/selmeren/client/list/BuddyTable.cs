@@ -64,9 +64,9 @@ namespace com.selmeren.client.list
                 FireOnNumOfFriendRequests();
             }
 
-            // The low 16 bits of the buddy attributes hold the relation type. Only online buddies
-            // pass.
-            return (player.getBuddyAttributes() & 0xFFFF) == buddyAdjustment && player.isOnline();
+            // The low 16 bits of the buddy attributes hold the relation type. Online and offline
+            // buddies pass; the separator has no row of its own in the phone view.
+            return (player.getBuddyAttributes() & 0xFFFF) == buddyAdjustment && player != offlineSeparator;
         }
 
         protected void FireOnNumOfFriendRequests()
@@ -100,8 +100,7 @@ namespace com.selmeren.client.list
                     Processor.fireTableRowsUpdated(offlineSep, offlineSep);
                 }
 
-                // The total includes the separator, so 5 items with 2 online give 2 offline.
-                GetView<BuddyTableViewPhone>().SetBuddiesNumber(buddiesOnline, buddiesTotal - 1 - buddiesOnline);
+                GetView<BuddyTableViewPhone>().SetBuddiesNumber(buddiesOnline, buddiesTotal - buddiesOnline);
             }
         }
 
