@@ -256,7 +256,7 @@ namespace com.selmeren.client.list
                 {
                     contentPos += (itemPrototypes[getItem(i)].Height <= 0 ? 0 : rowGap) + itemPrototypes[getItem(i)].Height;
                     // Returns the index before the first row that ends past the padded window.
-                    // When every row fits, -1 is returned rather than the last index.
+                    // When every row fits, the last index is returned.
                     if (contentPos > scrollPos + scrollRect.rect.height + VISIBLE_CONTENT_OFFSET)
                     {
                         return i - 1;
@@ -275,7 +275,7 @@ namespace com.selmeren.client.list
                 }    
             }
 
-            return -1;
+            return GetItemsCount() - 1;
         }
 
         public List<object> GetVisibleItems(int scrollPos, bool verticalAxis)
