@@ -105,5 +105,15 @@ namespace UnityEngine
 		{
 			return (T)Cloner.Instantiate(original);
 		}
+
+		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
+		{
+			T copy = (T)Cloner.Instantiate(original);
+			Component component = copy as Component;
+			GameObject go = (object)component != null ? component.gameObject : copy as GameObject;
+			if ((object)go != null)
+				go.transform.SetParent(parent, worldPositionStays);
+			return copy;
+		}
 	}
 }

@@ -34,7 +34,7 @@ namespace com.selmeren.client.list.room.view {
         }
 
         public void AddItem(string buddyName) {
-            var go = Instantiate(friendItem);
+            var go = Instantiate(friendItem, backgroundFriend.transform, false);
             go.SetActive(true);
             var text = go.GetComponent<TextMeshProUGUI>();
             text.text = buddyName;
