@@ -187,8 +187,8 @@ namespace com.selmeren.client.list.view
 
         public virtual void UpdateVisibleRows()
         {
-            // Only the content's anchored y is passed, even when verticalAxis is false.
-            RenderItems(processor.GetVisibleItems(Mathf.RoundToInt(scroll.content.anchoredPosition.y), verticalAxis));
+            // The content's anchored y is passed for a vertical axis, and its negated x for a horizontal one.
+            RenderItems(processor.GetVisibleItems(Mathf.RoundToInt(verticalAxis ? scroll.content.anchoredPosition.y : -scroll.content.anchoredPosition.x), verticalAxis));
         }
 
         public T GetPresenter<T>() where T : CachedScrollList
@@ -347,8 +347,7 @@ namespace com.selmeren.client.list.view
         /// <param name="item">Item (row)</param>
         private void ReleaseRowView(CachedScrollListItemView item)
         {
-            // Rows that are not cacheable are only dropped from the visible set, never detached,
-            // reset or destroyed here.
+            // Rows that are not cacheable are destroyed instead of being reset and cached.
             if (item.isCacheable)
             {
                 // Passing false keeps the local layout values instead of changing them to keep the
@@ -362,6 +361,10 @@ namespace com.selmeren.client.list.view
                 }
 
                 viewsCache[item.PrefabPath].Push(item);
+            }
+            else
+            {
+                UnityEngine.Object.Destroy(item.gameObject);
             }
         }
 
