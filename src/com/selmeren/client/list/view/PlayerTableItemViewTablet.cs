@@ -74,9 +74,9 @@ namespace com.selmeren.client.list.view {
 				presenter.ShowPlayerProfile(player);
 			});
 
-			// The player's own row gets no friend, ignore or chat actions; UpdateInfo hides those
-			// buttons for it.
-			if (player != Env.GetMe()) {
+			// The player's own row shows no friend, ignore or chat actions; UpdateInfo hides those
+			// buttons for it, so the listeners are added for every row.
+			{
 				// friends
 				addBuddy.onClick.AddListener(()=>{
 					presenter.ToggleBuddy(player);
