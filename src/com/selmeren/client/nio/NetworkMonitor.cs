@@ -119,7 +119,7 @@ namespace com.selmeren.client.nio {
                             }
                         }
                     }
-                } else {
+                } else if (Env.GetClient().sender != null && Env.GetClient().sender.isBroken()) {
                     // Reconnect system is disabled, display error messages
                     if (!Env.Exists(DefaultKeySet.SOFT_REBOOT) || (!Env.GetBoolean(DefaultKeySet.SOFT_REBOOT, false) && (!Env.Exists(DefaultKeySet.SUPPRESS_DISCONNECT_ERROR) || !Env.GetBoolean(DefaultKeySet.SUPPRESS_DISCONNECT_ERROR, false)))) {
                         if (Env.Exists(DefaultKeySet.DISCONNECTED_BY_SERVER_REQUEST) && Env.GetBoolean(DefaultKeySet.DISCONNECTED_BY_SERVER_REQUEST, false))
