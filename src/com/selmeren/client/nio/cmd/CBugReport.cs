@@ -45,8 +45,8 @@ namespace com.selmeren.client.nio.cmd
 			descriptionSize = @in.ReadInt32();
 			report = readByteArray(@in);
 			complete = @in.ReadSByte() != 0;
-			// The email is read only when the message version is above 1.
-			if (version > 1)
+			// The email is read only when the message version is 1 or above.
+			if (version >= 1)
 			{
 				email = readString(@in);
 			}
