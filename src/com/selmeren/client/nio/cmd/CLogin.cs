@@ -173,7 +173,7 @@ using Msg = com.selmeren.nio.Msg;
 			@out.Append(",user=");
 			@out.Append(user);
 			@out.Append(",password=");
-			@out.Append(password);
+			@out.Append(password == null ? "null" : "***");
 			@out.Append(",gameId=");
 			@out.Append(gameId);
 			@out.Append(",clientVersion=");
