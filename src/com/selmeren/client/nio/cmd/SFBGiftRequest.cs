@@ -54,7 +54,7 @@ namespace com.selmeren.client.nio.cmd
 			}
 			@out.Append("}");
             @out.Append(",itemType={");
-            foreach (int type in itemType)
+            foreach (int type in itemType ?? new List<int>())
             {
                 @out.Append(type.ToString() + ",");
             }
