@@ -20,7 +20,7 @@ namespace com.selmeren.client.nio.cmd
         /// <summary>
         /// Prints only the entry count, not each entry, to keep log lines short.
         /// </summary>
-        protected internal void toStringImpl(StringBuilder out_Renamed)
+        protected internal override void toStringImpl(StringBuilder out_Renamed)
         {
             out_Renamed.Append(",entries=");
             if (this.entries == null)
@@ -39,7 +39,7 @@ namespace com.selmeren.client.nio.cmd
         /// <summary>
         /// A negative count on the wire means null rather than an empty list.
         /// </summary>
-        protected void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
         {
             int size = in_Renamed.ReadInt32();
             if (size < 0)
