@@ -52,9 +52,16 @@ namespace com.selmeren.client.nio.cmd
                 out_Renamed.Write(user.status);
                 out_Renamed.Write(user.rating);
                 out_Renamed.Write(user.balance);
-                // Experience is always written as a long, 8 bytes, while reading takes 4 bytes at
-                // version 0 or below.
-                out_Renamed.Write(user.experience);
+                // Experience is written as an int, 4 bytes, at version 0 or below, and as a long,
+                // 8 bytes, otherwise, matching what reading takes.
+                if (version <= 0)
+                {
+                    out_Renamed.Write((int) user.experience);
+                }
+                else
+                {
+                    out_Renamed.Write(user.experience);
+                }
             }
         }
 
