@@ -403,6 +403,7 @@ namespace com.selmeren.client.nio.elritec
                             else if (action.showErrorMessage == 1)
                             {
                                 SGifts.DailyGiftError dailyGiftError = new SGifts.DailyGiftError(action.errorTextId);
+                                if (action.errorVars != null)
                                 foreach (ErrorVar errorVar in action.errorVars)
                                 {
                                     dailyGiftError.addErrorVar(errorVar.key, errorVar.value, errorVar.type == ErrorVarType.lang);
@@ -433,6 +434,7 @@ namespace com.selmeren.client.nio.elritec
                                 // Timed gift errors are stored in the daily gift error slot, so a
                                 // later one overwrites an earlier daily error.
                                 SGifts.DailyGiftError dailyGiftError = new SGifts.DailyGiftError(action.errorTextId);
+                                if (action.errorVars != null)
                                 foreach (ErrorVar errorVar in action.errorVars)
                                 {
                                     dailyGiftError.addErrorVar(errorVar.key, errorVar.value, errorVar.type == ErrorVarType.lang);
