@@ -211,91 +211,91 @@ namespace com.selmeren.client.nio.elritec
                 {
                     if (reader.Value.ToString() == "firstname")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.firstname, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "lastname")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.lastname, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "gender")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.gender, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "street")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.street, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "streetnr")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.streetnr, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "city")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.city, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "country")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.country, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "language")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.language, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "birthday")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.birthday, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "newsletter")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.newsletter, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "email")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.email, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "zipcode")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.zipcode, reader.Value.ToString());
                         }
                     }
                     else if (reader.Value.ToString() == "password")
                     {
-                        if (reader.Read())
+                        if (reader.Read() && reader.Value != null)
                         {
                             childMsg.fields.Put(CSetUserDataField.password, reader.Value.ToString());
                         }
