@@ -86,13 +86,14 @@ namespace com.selmeren.client.nio.elritec
             pendingRequests = new List<Action<string>>();
             pendingRequests.Add(callback);
             string method = "/accesstokens";
-            // On failure the queued callbacks are not resumed and pendingRequests stays non-null,
-            // so later calls keep queueing until setAccessToken is called.
+            // On failure the queued callbacks are resumed with a null token and pendingRequests
+            // is cleared, so a later call requests a token again.
             SelmeRenAPICallback addTokenCallback = (result) => {
                 if (result.data != null) {
                     setAccessToken(result.data[ACCESS_TOKEN].ToString());
                 } else {
                     Logger.warn("cannot get access token: " + JSONToStringSimple(result.fail));
+                    resumeAPICalls(null);
                 }
             };
             var parameters = new Dictionary<string, object> { 
