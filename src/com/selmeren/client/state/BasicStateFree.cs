@@ -130,10 +130,10 @@ namespace  com.selmeren.client.state{
 					if(!acceptOffer.accept && listener.joinOffers.Count==0){
 						setState(1);
 					}
-					// round is used only when the offer was accepted, so the game has to be known
-					// by then.
+					// round is used only when the offer was accepted and the game is known
+					// locally.
 					BasicGame round = Env.GetGame(acceptOffer.gameId);
-					if(acceptOffer.accept){
+					if(acceptOffer.accept && round != null){
 						Tracker.createRound(round.getJoinPrice(), "FRIEND_JOIN",
 						                    round.getTypeForTracker(), round.isTeamGame(),
 						                    -1, false);
