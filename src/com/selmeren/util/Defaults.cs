@@ -253,13 +253,14 @@ namespace com.selmeren.util
 			if (value is IConvertible) {
 				try {
 					// Convert.ToInt32 on a non-numeric string throws FormatException, which the
-					// catch below does not handle, so it reaches the caller.
+					// catch below handles, so the lookup falls through to the default.
 					int i = System.Convert.ToInt32 (value);
 					if (value is string) {
 						put (key, i);
 					}
 					return i;
 				} catch (System.InvalidCastException) {
+				} catch (System.FormatException) {
 				}
 			}
 
@@ -338,6 +339,7 @@ namespace com.selmeren.util
 					}
 					return d;
 				} catch (System.InvalidCastException) {
+				} catch (System.FormatException) {
 				}
 			}
 
