@@ -74,9 +74,9 @@ namespace com.selmeren.util
 		{
 			// The array grows before it fills completely, so one slot always stays free for the
 			// shift below.
-			if (elements.Length == _size + 1)
+			if (elements.Length <= _size + 1)
 			{
-				E[] newElements = (E[])Array.CreateInstance(elements.GetType().GetElementType(), elements.Length * 2);
+				E[] newElements = (E[])Array.CreateInstance(elements.GetType().GetElementType(), System.Math.Max(elements.Length * 2, _size + 2));
 
 				Array.Copy(elements, 0, newElements, 0, elements.Length);
 				elements = newElements;
