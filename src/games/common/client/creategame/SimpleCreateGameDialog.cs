@@ -88,9 +88,8 @@ namespace games.common.client.creategame
                 s = SpriteManager.GetSprite("icon_players_small");
                 players.AddItem("2", s);
                 players.AddItem("4", s);
-                // Offsets 2 and 4 map to indices 0 and 1; -1 or 2 gives 2 players, while 4 gives
-                // index 2, beyond the two items.
-                players.SelectedIndex = Math.Max(defPlayers - 2, 0);
+                // Counts 2 and 4 map to indices 0 and 1; any other default gives 2 players.
+                players.SelectedIndex = defPlayers == 4 ? 1 : 0;
                 peer.Panel.AddChildAndReset(players.RectTransform, AnchorVertical.Stretch, AnchorHorizontal.Stretch);
 
             }
@@ -106,7 +105,7 @@ namespace games.common.client.creategame
         public virtual void createGame()
         {
             peer.HideAndDispose();
-            // The enqueue message sends getNumOfPlayers(), not the player panel's selection.
+            // The enqueue message sends getNumOfPlayers(), which follows the player panel's selection when shown.
             Env.GetClient().addMsg(new CEnqueue(mode, price[bet.SelectedIndex], getNumOfPlayers()));
             Tracker.createRound(price[bet.SelectedIndex], "QUICKSTART", getModeName(), isTeamGame(), getNumOfPlayers());
             Tracker.quickstart("ACCEPT", getModeName());
@@ -139,6 +138,10 @@ namespace games.common.client.creategame
 
         protected virtual int getNumOfPlayers()
         {
+            if (players != null)
+            {
+                return players.SelectedIndex == 1 ? 4 : 2;
+            }
             return 2;
         }
 
