@@ -29,7 +29,7 @@ namespace games.renranex.client.engine
 
             gamePanelParty.Init(this, client);
             // Registers for item changes so the balance display follows the local player; reset
-            // removes this listener again.
+            // registers this listener again.
             Env.GetMe().addListener(this);
             gamePanel = gamePanelParty;
         }
@@ -186,7 +186,7 @@ namespace games.renranex.client.engine
 
         /// <summary>
         /// Rebuilds the engine around the local player alone. The listener registered in the
-        /// constructor is removed here.
+        /// constructor is registered again here.
         /// </summary>
         public override void reset()
         {
@@ -200,6 +200,7 @@ namespace games.renranex.client.engine
             init(false, 0, num, false, null, myPlayer);
             gamePanel.updateCard();
             gamePanelParty.reset();
+            Env.GetMe().addListener(this);
         }
 
         public override void init(bool snoop, int mode, long roundId, bool isTutorial, YAGame game, YAPlayer myPlayer)
