@@ -29,7 +29,8 @@ namespace games.renranex.client.hybrid
         public override void SetOnClickListener(Action<CardRowType, Vector3, int> action)
         {
             clickEvent = action;
-            // Each call adds a listener, while the stored callback is simply replaced.
+            // Only one listener is kept, while the stored callback is simply replaced.
+            score0Button.onClick.RemoveListener(ScoreButtonClick);
             score0Button.onClick.AddListener(ScoreButtonClick);
         }
 
