@@ -65,8 +65,7 @@ namespace games.renranex.client.hybrid
 
         /// <summary>
         /// The rows listed here are not read from a single column. The delegate computes them from
-        /// the whole card, so the same total is written into every column, though it is still
-        /// scaled by column when it is set.
+        /// the whole card, so the same unscaled total is written into every column.
         /// </summary>
         private readonly Dictionary<CardRowType, CalculateScore> updateScoreSetting = new Dictionary<CardRowType, CalculateScore>
         {
@@ -320,10 +319,10 @@ namespace games.renranex.client.hybrid
                     }
                     else
                     {
-                        value = card.getValue(iCol, (byte)rowType); 
+                        value = card.getValue(iCol, (byte)rowType) * (iCol + 1); 
                     }
                     this.view.SetScore(getLocalPlayerPosition(player.getId()), rowType, iCol,
-                        value * (iCol + 1));
+                        value);
                 }
 
                 UpdateRoyalBonus(player.getId(), card, iCol);
@@ -342,9 +341,9 @@ namespace games.renranex.client.hybrid
             if (highMask == 0)
             {
                 // While the bonus is not yet earned, this shows how far the top score is from the
-                // 63 threshold, and the threshold is scaled by column like every other value. For
-                // example, a top score of 110 in column 1 gives 110 - 126 = -16.
-                score = more63 - 63 * (col + 1);
+                // 63 threshold, and the distance is scaled by column like every other value. For
+                // example, a top score of 55 in column 1 gives (55 - 63) * 2 = -16.
+                score = (more63 - 63) * (col + 1);
             }
             else
             {
