@@ -23,7 +23,7 @@ namespace games.renranex.client.hybrid
 {
     /// <summary>
     /// Portrait content pane with a home, chat and room swipe layout. Passing false skips the home
-    /// screen; every homeScreen cast is guarded by that flag except in SetChatIngameMode.
+    /// screen; every homeScreen cast is guarded by that flag.
     /// </summary>
     public class YAContentPaneHybrid : ContentPanePhonePortrait
     {
@@ -210,7 +210,7 @@ namespace games.renranex.client.hybrid
                 // call.
                 GetView<YAContentPaneHybridView>().ForceSetChat(chat.GetView<ChatViewBase>());
             }
-            else
+            else if (homeScreenEnable)
             {
                 ((YAHomeScreenHybrid)homeScreen).AddChat(chat.GetView<ChatViewBase>());
             }
