@@ -482,7 +482,7 @@ namespace games.renranex.client.hybrid
 
                 case GameState.FinishedHybridGameResultShow:
                     playerPanel.View.HelperButtonClickedEvent.RemoveAllListeners();
-                    playerPanel.View.HelperButtonClickedEvent.AddListener(delegate { gameRoundResultWaiting.View.Show(); });
+                    playerPanel.View.HelperButtonClickedEvent.AddListener(delegate { resultScreen.Show(ingamePlayers, GetMyPlayer()); });
                     break;
 
                 case GameState.FinishedHybridGameResultHide:
