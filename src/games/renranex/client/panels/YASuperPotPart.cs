@@ -36,7 +36,7 @@ namespace games.renranex.client.panels
             Sequence s2 = DOTween.Sequence();
             s2.Append(view.scrollContainerAmount.DOAnchorPosX(0, MOVE_TIME).SetDelay(SHOW_TIME));
             s2.Append(view.scrollContainerAmount.DOAnchorPosX(-125, MOVE_TIME).SetDelay(SHOW_TIME));
-            s.Append(view.scrollContainerAmount.DOAnchorPosX(125, 0));
+            s2.Append(view.scrollContainerAmount.DOAnchorPosX(125, 0));
             s2.SetEase(Ease.Linear).Play().SetLoops(-1);
 
             return view;
