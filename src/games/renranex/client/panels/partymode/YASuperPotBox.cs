@@ -22,6 +22,8 @@ namespace games.renranex.client.panels.partymode
 
         long balance;
 
+        int potValue;
+
         public void Init()
         {
          
@@ -31,7 +33,7 @@ namespace games.renranex.client.panels.partymode
         {
             get
             {
-                return Convert.ToInt16(balanceLabel.text);
+                return (int)balance;
             }
             set
             {
@@ -53,10 +55,11 @@ namespace games.renranex.client.panels.partymode
             get
             {
               
-                return Convert.ToInt16(pot.text);
+                return potValue;
             }
             set
             {
+                potValue = value;
                 pot.text = UIUtils.moneyToString(value);
                
             }
