@@ -58,7 +58,8 @@ namespace games.renranex.client.parts
                         }
                 }
 
-                update();
+                if (players != null)
+                    update();
             }
         }
 
