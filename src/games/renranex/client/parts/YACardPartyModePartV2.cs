@@ -179,9 +179,8 @@ namespace games.renranex.client.parts
             if (_showCursor && perkScoreHelper)
             {
                 scoreHelperUpperIndex = myPlayer.getCard().getScoreHelperUpperIndex(0);
-                // The lower index is read through players[myPlayerIndex], which depends on the
-                // players array passed to Init.
-                scoreHelperLowerIndex = players[myPlayerIndex].getCard().getScoreHelperLowerIndex(0);
+                // The lower index is read from the card owner, like the upper index.
+                scoreHelperLowerIndex = myPlayer.getCard().getScoreHelperLowerIndex(0);
             }
             else
             {
@@ -257,9 +256,8 @@ namespace games.renranex.client.parts
                 // Same clamp as on the three-column card: a sum of 63 or more fills the bar to
                 // 100.
                 int width = System.Math.Max(1, System.Math.Min(100, 100*bonus/63));
-                // The bar color reads currentPlayer's card, while the value and sum come from
-                // myPlayer.
-                if (currentPlayer.getCard().getBonusHelper(0))
+                // The bar color, the value and the sum all come from myPlayer.
+                if (myPlayer.getCard().getBonusHelper(0))
                 {
                     bonus63.GetChild<Image>("red").SetVisible(false);
                     bonus63.GetChild<Image>("green").SetVisible(true);
