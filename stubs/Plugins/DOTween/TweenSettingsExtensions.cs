@@ -114,6 +114,16 @@ namespace DG.Tweening
             return s;
         }
 
+        /// <summary>Puts an interval of the given seconds at the end of the sequence.</summary>
+        public static Sequence AppendInterval(this Sequence s, float interval)
+        {
+            if (s != null)
+            {
+                s.AddInterval(interval);
+            }
+            return s;
+        }
+
         /// <summary>Puts the tween at the given time of the sequence, beside what is there.</summary>
         public static Sequence Insert(this Sequence s, float atPosition, Tween t)
         {

@@ -79,8 +79,8 @@ namespace games.renranex.client.parts
 				
 			color2 = new Color(image.color.r, image.color.g, image.color.b, 0);
 			mySequence
-				.Append(image.DOColor (color2, FADE_IN_TIME))
-				.SetDelay(fadeTime);
+				.AppendInterval(SHOW_IN_TIME)
+				.Append(image.DOColor (color2, FADE_IN_TIME));
 			fadeTime += FADE_IN_TIME;
 			
 			mySequence.OnComplete(() =>
