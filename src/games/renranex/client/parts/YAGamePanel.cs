@@ -204,7 +204,7 @@ namespace games.renranex.client.parts
             cardPart.show();
             playerPanel.Show();
             cup.setVisible(true);
-            superPotPart.SetVisible(true);
+            superPotPart.SetVisible(Env.GetBoolean("JACKPOT_ENABLE"));
             yaHoldPanel.SetVisible(true);
             leaveGame.SetVisible(true);
         }
