@@ -20,8 +20,8 @@ namespace games.renranex.client.parts
         private TextMeshProUGUI jackPotLabel;
 
         /// <summary>
-        /// Exit handlers are added on every enable, so enabling the object again registers
-        /// AnimationFinished once more on the same behaviours.
+        /// Exit handlers are added on every enable and removed on disable, so AnimationFinished is
+        /// registered once on the behaviours.
         /// </summary>
         public void OnEnable()
         {
@@ -29,6 +29,14 @@ namespace games.renranex.client.parts
             foreach (OnStateChange item in animationFinished)
             {
                 item.AddExitEvent(AnimationFinished);
+            }
+        }
+
+        public void OnDisable()
+        {
+            foreach (OnStateChange item in animationFinished)
+            {
+                item.RemoveExitEvent(AnimationFinished);
             }
         }
 

@@ -15,6 +15,11 @@ namespace com.selmeren.client.gui.scripts
             exit += listener;
         }
 
+        public void RemoveExitEvent(Action<Animator, AnimatorStateInfo> listener)
+        {
+            exit -= listener;
+        }
+
         public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
         {
             if (exit != null)
