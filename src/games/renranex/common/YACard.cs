@@ -625,12 +625,12 @@ namespace games.renranex.common
 
 		public bool highestChanceGotten()
 		{
-			bool result = true;
+			bool result = false;
 			for (int c = 0; c < grid.Length; c++)
 			{
 				if (grid[c][CHANCE_INDEX] == 29)
 				{
-					result = false;
+					result = true;
 					break;
 				}
 			}
