@@ -276,6 +276,7 @@ namespace com.selmeren.util
 					}
 					return i;
 				} catch (System.InvalidCastException) {
+				} catch (System.FormatException) {
 				}
 			} 
 
@@ -355,6 +356,7 @@ namespace com.selmeren.util
 					}
 					return d;
 				} catch (System.InvalidCastException) {
+				} catch (System.FormatException) {
 				}
 			} 
 
