@@ -45,7 +45,8 @@ namespace com.selmeren.client.content.screens.main.game.creategame
                  Env.GetClient().addMsg(new CJoin(920,gameId,-1));
             this.view.Hide();
             var game = Env.GetGame(gameId);
-            Tracker.createRound(game.getJoinPrice(), "LOBBY_FRIEND_JOIN", game.getTypeForTracker(), game.isTeamGame(), -1);
+            if (game != null)
+                Tracker.createRound(game.getJoinPrice(), "LOBBY_FRIEND_JOIN", game.getTypeForTracker(), game.isTeamGame(), -1);
         }
 
         public void CreateGame(){

@@ -47,8 +47,8 @@ namespace com.selmeren.client.content.screens.main.game.creategame.view
 			textLevel.text = friend.getLevel().ToString();
 			buttonJoin.onClick.AddListener(OnJoin);
 			// A game id of -1 means the friend is in no game; the id is checked before Env.GetGame
-			// is asked about it.
-			if ((friend.getGameId() != -1) && Env.GetGame(friend.getGameId()).isJoinAllowed())
+			// is asked about it, and a game no longer in the game list is not joined.
+			if ((friend.getGameId() != -1) && Env.GetGame(friend.getGameId()) != null && Env.GetGame(friend.getGameId()).isJoinAllowed())
 			{
 				gameId = friend.getGameId();
 				textStatus.text = UIUtils.insert(Env.GetString(DefaultKeySet.GAME_FRIENDS_DESCRIPTION), Env.GetGame(friend.getGameId()).getType());
