@@ -28,7 +28,7 @@ namespace com.selmeren.client.nio.cmd
 			@out.Append(",success=");
 			@out.Append(success);
 			@out.Append(",encryptedPassword=");
-			@out.Append(encryptedPassword);
+			@out.Append(encryptedPassword == null ? "null" : "***");
 			@out.Append(",retry=");
 			@out.Append(retry);
 			@out.Append(",errorMessage=");

@@ -26,7 +26,7 @@ namespace com.selmeren.client.nio.cmd
 			@out.Append(",success=");
 			@out.Append(success);
 			@out.Append(",encryptedPassword=");
-			@out.Append(encryptedPassword);
+			@out.Append(encryptedPassword == null ? "null" : "***");
 			@out.Append(",errorMsg=");
 			@out.Append(errorMsg);
 		}

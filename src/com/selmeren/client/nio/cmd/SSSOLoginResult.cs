@@ -50,7 +50,7 @@ namespace com.selmeren.client.nio.cmd
             @out.Append(",userName=");
             @out.Append(userName);
             @out.Append(",encryptedPassword=");
-            @out.Append(encryptedPassword);
+            @out.Append(encryptedPassword == null ? "null" : "***");
             @out.Append(",suggestedName=");
             @out.Append(suggestedName);
             @out.Append(",avatarUrl=");

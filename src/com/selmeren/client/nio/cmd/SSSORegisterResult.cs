@@ -39,7 +39,7 @@ namespace com.selmeren.client.nio.cmd
             @out.Append(",success=");
             @out.Append(success);
             @out.Append(",encryptedPassword=");
-            @out.Append(encryptedPassword);
+            @out.Append(encryptedPassword == null ? "null" : "***");
             @out.Append(",showError=");
             @out.Append(showError);
         }
