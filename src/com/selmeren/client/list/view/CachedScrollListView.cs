@@ -187,8 +187,16 @@ namespace com.selmeren.client.list.view
 
         public virtual void UpdateVisibleRows()
         {
-            // The content's anchored y is passed for a vertical axis, and its negated x for a horizontal one.
-            RenderItems(processor.GetVisibleItems(Mathf.RoundToInt(verticalAxis ? scroll.content.anchoredPosition.y : -scroll.content.anchoredPosition.x), verticalAxis));
+            RenderItems(processor.GetVisibleItems(ScrollPosition(), verticalAxis));
+        }
+
+        /// <summary>
+        /// The scroll position along the list's axis: the content's anchored y for a vertical
+        /// axis, and its negated x for a horizontal one.
+        /// </summary>
+        private int ScrollPosition()
+        {
+            return Mathf.RoundToInt(verticalAxis ? scroll.content.anchoredPosition.y : -scroll.content.anchoredPosition.x);
         }
 
         public T GetPresenter<T>() where T : CachedScrollList
@@ -395,8 +403,8 @@ namespace com.selmeren.client.list.view
                 // The loop runs from the lower of the first visible index and firstRow to the
                 // higher of the last visible index and lastRow, so updated rows off screen are
                 // also visited; for example, visible 5..9 with rows 2..3 visits 2..9.
-                var i = Math.Min(processor.GetFirstVisibleItemIndex(Mathf.RoundToInt(scroll.content.anchoredPosition.y), verticalAxis), firstRow);
-                while (i <= Math.Max(processor.GetLastVisibleItemIndex(Mathf.RoundToInt(scroll.content.anchoredPosition.y), verticalAxis), lastRow))
+                var i = Math.Min(processor.GetFirstVisibleItemIndex(ScrollPosition(), verticalAxis), firstRow);
+                while (i <= Math.Max(processor.GetLastVisibleItemIndex(ScrollPosition(), verticalAxis), lastRow))
                 {
                     var item = processor.getItem(i);
                     if (item != null)
@@ -434,7 +442,7 @@ namespace com.selmeren.client.list.view
             {
                 // The position is offset by one pixel before finding the last visible index;
                 // deletes past that index only change the content size.
-                if (row <= processor.GetLastVisibleItemIndex(Mathf.RoundToInt(scroll.content.anchoredPosition.y) + 1,
+                if (row <= processor.GetLastVisibleItemIndex(ScrollPosition() + 1,
                         verticalAxis))
                 {
                     UpdateVisibleRows();
