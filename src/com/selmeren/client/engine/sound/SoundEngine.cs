@@ -91,10 +91,11 @@ namespace com.selmeren.client.engine.sound
 				float volume = Math.Max(0, VolumeMaster);
 				if (volume > 0)
 				{
-					SoundClip player = playSound(file, 1, volume, -1, 1);
+					SoundClip player = getPlayer();
 					if (player != null)
 					{
 						announcements.Add(player);
+						player.init(file, 1, volume, -1, 1);
 						player.setMasterVolume(Math.Max(0, VolumeMaster));
 						return player;
 					}
@@ -134,7 +135,8 @@ namespace com.selmeren.client.engine.sound
 			{
 				player = play(file, vol, -1, loops);
 			}
-			if (player != null) {
+			// A clip that has already ended (its file is missing) has no channel and joins no group.
+			if (player != null && player.getChannel() != null) {
 				group = getGroup(groupName, true);
 				group.add(player);
 			}
