@@ -50,7 +50,7 @@ namespace com.selmeren.client.content.screens.main.game.gameresult {
             for (int i = 0; i < labels.Length; i++) {
                 Transform line = Instantiate(panel.linePrefab).transform;
                 line.SetVisible(false);
-                line.SetParent(panel.content);
+                line.SetParent(panel.content, false);
                 panel.stats[i] = line.transform;
 
                 TextMeshProUGUI statText = line.GetChild<TextMeshProUGUI>("stat");
