@@ -177,14 +177,14 @@ namespace com.selmeren.client.engine
                     if (endTime < 0 || !gameObject.activeInHierarchy)
                     {
                         rectTransform.anchoredPosition = new Vector2(dest.x, dest.y);
-                        rectTransform.eulerAngles = new Vector3(gameObject.transform.localRotation.x, gameObject.transform.localRotation.y, theta);
+                        rectTransform.eulerAngles = new Vector3(gameObject.transform.localEulerAngles.x, gameObject.transform.localEulerAngles.y, theta);
                     }
                     else
                     {
                         // The snapping flag rounds the tweened position to whole units.
                         rectTransform.DOAnchorPos(new Vector2(dest.x, dest.y), endTime, true).Play();
 
-                        rectTransform.transform.DORotate(new Vector3(gameObject.transform.localRotation.x, gameObject.transform.localRotation.y, theta), endTime).Play();
+                        rectTransform.transform.DORotate(new Vector3(gameObject.transform.localEulerAngles.x, gameObject.transform.localEulerAngles.y, theta), endTime).Play();
                     }
                 }
             }
