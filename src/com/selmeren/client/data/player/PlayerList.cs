@@ -28,16 +28,22 @@ namespace com.selmeren.client.data.player
 			    if (listener == null || !ItemEventMulticaster.contains(listener, l))
 				    listener = ItemEventMulticaster.add(listener, l);
 			}
-			foreach (BasicPlayer player in playersByName.Values)
-				player.addListener(l);
+			lock (mutex)
+			{
+				foreach (BasicPlayer player in playersByName.Values)
+					player.addListener(l);
+			}
 		}
 
 		public override void removeListener(ItemListener l)
 		{
 			if (listener != null)
 				listener = ItemEventMulticaster.remove(listener, l);
-			foreach (BasicPlayer player in playersByName.Values)
-				player.removeListener(l);
+			lock (mutex)
+			{
+				foreach (BasicPlayer player in playersByName.Values)
+					player.removeListener(l);
+			}
 		}
 
 		public override void clear(bool removeListener)
