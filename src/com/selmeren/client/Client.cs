@@ -968,7 +968,7 @@ namespace com.selmeren.client
 			{
 				url = url + "?avatarVersion=" + avatarVersion;
 			}
-			if (!url.StartsWith("http://"))
+			if (!url.StartsWith("http://") && !url.StartsWith("https://"))
 			{
 				url = Env.GetString(DefaultKeySet.MOBILE_BASE_URL) + "/" + url;
 			}
@@ -1230,7 +1230,7 @@ namespace com.selmeren.client
 		public IEnumerator LoadImageWWW(string name, Texture2D texture, Action<int, int> runAfterLoad = null)
 		{
 			string path = Env.GetURL(DefaultKeySet.IMAGE_BASE_URL) + "/" + name;
-			if (!path.StartsWith("http://"))
+			if (!path.StartsWith("http://") && !path.StartsWith("https://"))
 			{
 				path = "http://" + path;
 			}
