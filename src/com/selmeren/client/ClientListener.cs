@@ -1899,9 +1899,9 @@ namespace com.selmeren.client
 						{
 							if (Env.GetBoolean(DefaultKeySet.ENABLE_INGAME_SILENCED_NOTIFY, false))
 							{
-								(new OverlayPanel(Env.GetString("LB_SILENCED_TITLE"), UIUtils.insert(Env.GetString("LB_SILENCED"), System.Convert.ToString(m.timeRemaining / 60000), m.reason), new string[] {Env.GetString(DefaultKeySet.LB_OK)}, new Msg[1], 220, null, null)).showPanel(false);
+								(new OverlayPanel(Env.GetString("LB_SILENCED_TITLE"), UIUtils.insert(Env.GetString("LB_SILENCED"), System.Convert.ToString((m.timeRemaining - JavaSystem.currentTimeMillis()) / 60000), m.reason), new string[] {Env.GetString(DefaultKeySet.LB_OK)}, new Msg[1], 220, null, null)).showPanel(false);
 							}
-							com.selmeren.client.data.tracking.Tracker.communityReceivedSanctionSilence((int)(m.timeRemaining / 1000));
+							com.selmeren.client.data.tracking.Tracker.communityReceivedSanctionSilence((int)((m.timeRemaining - JavaSystem.currentTimeMillis()) / 1000));
 						}
 						Env.InvokeLaterJSFunction("game_error_silenced_user(" + m.banId + ");");
 					}
