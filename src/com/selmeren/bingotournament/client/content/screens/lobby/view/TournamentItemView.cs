@@ -52,8 +52,9 @@ namespace com.selmeren.bingotournament.client.content.screens.lobby.view
             // currentStage is zero-based; adding one shows "1" for the first stage.
             stageValue.text = (t.currentStage+1).ToString();
 
-            // Adds a listener without clearing, so calling Init twice on one item opens the dialog
-            // twice per click.
+            // Each Init call replaces the previous listener, so the dialog opens once per click
+            // with the latest tournament.
+            button.onClick.RemoveAllListeners();
             button.onClick.AddListener(() =>
             {
                 presenter.ShowTournamentDialog(t);
