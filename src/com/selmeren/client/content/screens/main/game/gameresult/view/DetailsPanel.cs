@@ -80,8 +80,6 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 			// before this runs.
 			SRoundResult msg = gameResults.m;
 
-			// Each setStatText call adds one line of height, so calling init repeatedly keeps
-			// making the time and pot rows taller.
 			time.setStatText(GameResultScreen.formatTime(msg.roundTime));
 			pot.setStatText(gameResults.getPotInfo());
 			gameInfo.init(gameResults.getGameSpecificInfo());

@@ -45,6 +45,8 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 		[SerializeField]
 		private GameObject linePrefab;
 
+		private bool statLineAdded;
+
 		/// <summary>
 		/// Constructor of the class.
 		/// </summary>
@@ -71,8 +73,11 @@ namespace com.selmeren.client.content.screens.main.game.gameresult.view {
 		/// @param text the new stat text
 		/// </summary>
 		public void setStatText(string text) {
-			// Height only grows here; it is never reset, so every call adds another 30.
-			GetComponent<UnityEngine.UI.LayoutElement>().preferredHeight += LINE_HEIGHT;
+			// The stat line's height is added on the first call only.
+			if (!statLineAdded) {
+				GetComponent<UnityEngine.UI.LayoutElement>().preferredHeight += LINE_HEIGHT;
+				statLineAdded = true;
+			}
 			stat.SetVisible(true);
 			stat.text = text;
 		}
