@@ -19,25 +19,25 @@ namespace games.renranex.common.cmd
 		{
 		}
 		
-		override protected internal void  readImpl(System.IO.BinaryReader in_Renamed)
+		override protected internal void  readImpl(System.IO.BinaryReader @in)
 		{
 			// Read the base fields first. The wire order must match the server exactly: base, then
 			// mode, joinPrice, turnMode, each as a 4-byte int.
-			base.readImpl(in_Renamed);
-			mode = in_Renamed.ReadInt32();
-			joinPrice = in_Renamed.ReadInt32();
-			turnMode = in_Renamed.ReadInt32();
+			base.readImpl(@in);
+			mode = @in.ReadInt32();
+			joinPrice = @in.ReadInt32();
+			turnMode = @in.ReadInt32();
 		}
 		
-		override protected internal void  toStringImpl(System.Text.StringBuilder out_Renamed)
+		override protected internal void  toStringImpl(System.Text.StringBuilder @out)
 		{
-			base.toStringImpl(out_Renamed);
-			out_Renamed.Append(",mode=");
-			out_Renamed.Append(mode);
-			out_Renamed.Append(",joinPrice=");
-			out_Renamed.Append(joinPrice);
-			out_Renamed.Append(",turnMode=");
-			out_Renamed.Append(turnMode);
+			base.toStringImpl(@out);
+			@out.Append(",mode=");
+			@out.Append(mode);
+			@out.Append(",joinPrice=");
+			@out.Append(joinPrice);
+			@out.Append(",turnMode=");
+			@out.Append(turnMode);
 		}
 	}
 }

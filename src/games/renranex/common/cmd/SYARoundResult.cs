@@ -33,55 +33,55 @@ namespace games.renranex.common.cmd
 			this.roundId = roundId;
 		}
 		
-		override protected internal void  toStringImpl(System.Text.StringBuilder out_Renamed)
+		override protected internal void  toStringImpl(System.Text.StringBuilder @out)
 		{
-			base.toStringImpl(out_Renamed);
-			out_Renamed.Append(",nextRoundDelay=");
-			out_Renamed.Append(nextRoundDelay);
-			out_Renamed.Append(",entryHash=");
+			base.toStringImpl(@out);
+			@out.Append(",nextRoundDelay=");
+			@out.Append(nextRoundDelay);
+			@out.Append(",entryHash=");
 			// readImpl sets entryHash to null when the count is negative, so null has to be
 			// printed here rather than iterated.
 			if (entryHash == null)
 			{
-				out_Renamed.Append("null");
+				@out.Append("null");
 			}
 			else
 			{
-				out_Renamed.Append('{');
+				@out.Append('{');
 				foreach (string name in entryHash.Keys)
 				{
 					YAResultEntry entry = entryHash.Get(name);
-					out_Renamed.Append(name);
-					out_Renamed.Append(':');
-					out_Renamed.Append('[');
-					out_Renamed.Append("name=");
-					out_Renamed.Append(entry.name);
-					out_Renamed.Append(",scores=");
-					out_Renamed.Append(entry.scores);
-					out_Renamed.Append(",renraNexs=");
-					out_Renamed.Append(entry.renraNexs);
-					out_Renamed.Append(",time=");
-					out_Renamed.Append(entry.time);
-					out_Renamed.Append(",totalTopPoints=");
-					out_Renamed.Append(entry.totalTopPoints);
-					out_Renamed.Append(",totalBottomPoints=");
-					out_Renamed.Append(entry.totalBottomPoints);
-					out_Renamed.Append(']');
-					out_Renamed.Append(',');
+					@out.Append(name);
+					@out.Append(':');
+					@out.Append('[');
+					@out.Append("name=");
+					@out.Append(entry.name);
+					@out.Append(",scores=");
+					@out.Append(entry.scores);
+					@out.Append(",renraNexs=");
+					@out.Append(entry.renraNexs);
+					@out.Append(",time=");
+					@out.Append(entry.time);
+					@out.Append(",totalTopPoints=");
+					@out.Append(entry.totalTopPoints);
+					@out.Append(",totalBottomPoints=");
+					@out.Append(entry.totalBottomPoints);
+					@out.Append(']');
+					@out.Append(',');
 				}
-				out_Renamed.Append('}');
+				@out.Append('}');
 			}
-			out_Renamed.Append(",balanceJackpot=");
-			out_Renamed.Append(balanceJackpot);
+			@out.Append(",balanceJackpot=");
+			@out.Append(balanceJackpot);
 		}
 		
-		override protected internal void  readImpl(System.IO.BinaryReader in_Renamed)
+		override protected internal void  readImpl(System.IO.BinaryReader @in)
 		{
-			base.readImpl(in_Renamed);
-			nextRoundDelay = in_Renamed.ReadInt32();
+			base.readImpl(@in);
+			nextRoundDelay = @in.ReadInt32();
             // Negative count means "no table", giving null. Zero gives an empty dictionary. Each
             // entry is a key string, the name string, then five int16 values in field order.
-            int entryCount = in_Renamed.ReadInt32();
+            int entryCount = @in.ReadInt32();
 			if (entryCount < 0)
 			{
 				entryHash = null;
@@ -91,21 +91,21 @@ namespace games.renranex.common.cmd
 				entryHash = new System.Collections.Generic.Dictionary<string, YAResultEntry>(entryCount);
 				for (int i = 0; i < entryCount; i++)
 				{
-					string playerName = Msg.readString(in_Renamed);
+					string playerName = Msg.readString(@in);
 					YAResultEntry entry = new YAResultEntry();
-					entry.name = Msg.readString(in_Renamed);
-					entry.scores = in_Renamed.ReadInt16();
-					entry.renraNexs = in_Renamed.ReadInt16();
-					entry.time = in_Renamed.ReadInt16();
-					entry.totalTopPoints = in_Renamed.ReadInt16();
-					entry.totalBottomPoints = in_Renamed.ReadInt16();
+					entry.name = Msg.readString(@in);
+					entry.scores = @in.ReadInt16();
+					entry.renraNexs = @in.ReadInt16();
+					entry.time = @in.ReadInt16();
+					entry.totalTopPoints = @in.ReadInt16();
+					entry.totalBottomPoints = @in.ReadInt16();
 					// If a key repeats on the wire, the later entry replaces the earlier one.
 					entryHash.Put(playerName, entry);
 				}
 			}
 			// The jackpot comes after the entries, so the loop must consume every entry before
 			// this read.
-			balanceJackpot = in_Renamed.ReadInt64();
+			balanceJackpot = @in.ReadInt64();
 		}
 
 		public void  transform()

@@ -35,30 +35,30 @@ namespace games.renranex.common.cmd
 	{
 		public static readonly games.renranex.common.cmd.YATop13ItemSerializator INSTANCE = new games.renranex.common.cmd.YATop13ItemSerializator();
 
-		public void  write(System.IO.BinaryWriter out_Renamed, object t)
+		public void  write(System.IO.BinaryWriter @out, object t)
 		{
 			YATop13Item item = t as YATop13Item;
 			if (item != null)
 			{
-				out_Renamed.Write((sbyte) 1);
-				Msg.writeString(out_Renamed, item.name);
-				out_Renamed.Write(item.score);
-				out_Renamed.Write(item.moveCount);
+				@out.Write((sbyte) 1);
+				Msg.writeString(@out, item.name);
+				@out.Write(item.score);
+				@out.Write(item.moveCount);
 			}
 			else
 			{
-				out_Renamed.Write((sbyte) 0);
+				@out.Write((sbyte) 0);
 			}
 		}
 		
-		public System.Object read(System.IO.BinaryReader in_Renamed)
+		public System.Object read(System.IO.BinaryReader @in)
 		{
 			// Any marker other than 1 reads as null. C# evaluates constructor arguments left to
 			// right, so the name is read before score and moveCount, in the order write used.
-			sbyte present = (sbyte) in_Renamed.ReadSByte();
+			sbyte present = (sbyte) @in.ReadSByte();
 			if (present == 1)
 			{
-				return new YATop13Item(Msg.readString(in_Renamed), in_Renamed.ReadInt32(), in_Renamed.ReadInt32());
+				return new YATop13Item(Msg.readString(@in), @in.ReadInt32(), @in.ReadInt32());
 			}
 			else
 			{
@@ -69,21 +69,21 @@ namespace games.renranex.common.cmd
 		/// <summary>
 		/// Starts with a comma because it is appended after the enclosing message's own fields.
 		/// </summary>
-		public void  toString(System.Text.StringBuilder out_Renamed, object t)
+		public void  toString(System.Text.StringBuilder @out, object t)
 		{
 			YATop13Item item = t as YATop13Item;
 			if (item != null)
 			{
-				out_Renamed.Append(",name=");
-				out_Renamed.Append(item.name);
-				out_Renamed.Append(",score=");
-				out_Renamed.Append(item.score);
-				out_Renamed.Append(",moveCount=");
-				out_Renamed.Append(item.moveCount);
+				@out.Append(",name=");
+				@out.Append(item.name);
+				@out.Append(",score=");
+				@out.Append(item.score);
+				@out.Append(",moveCount=");
+				@out.Append(item.moveCount);
 			}
 			else
 			{
-				out_Renamed.Append("null");
+				@out.Append("null");
 			}
 		}
 	}

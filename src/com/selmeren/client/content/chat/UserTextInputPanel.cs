@@ -479,7 +479,7 @@ namespace com.selmeren.client.content.chat
             // The counter is a byte, so it wraps past 255, which matters only when maxCharRetry is
             // above 256.
             byte counter = 0;
-            int out_Renamed = 0;
+            int outPos = 0;
             char prev = '\0';
             char[] chars = source.ToCharArray();
 
@@ -490,20 +490,20 @@ namespace com.selmeren.client.content.chat
                     if (counter + 1 < maxCharRetry)
                     {
                         ++counter;
-                        ++out_Renamed;
+                        ++outPos;
                     }
                 }
                 else
                 {
-                    ++out_Renamed;
+                    ++outPos;
                     counter = 0;
                 }
 
                 // Compacts in place: the write position never passes the read position, so the
                 // array can be reused for the output.
-                chars[out_Renamed - 1] = prev = ch;
+                chars[outPos - 1] = prev = ch;
             }
-            return new string(chars, 0, out_Renamed);
+            return new string(chars, 0, outPos);
         }
 
         public void enterPressed()

@@ -99,46 +99,46 @@ namespace com.selmeren.client.nio.cmd
 		/// Log text only; admin is printed, but altName precedes buddyId, so the output order
 		/// differs from the wire order.
 		/// </summary>
-		protected internal override void  toStringImpl(System.Text.StringBuilder out_Renamed)
+		protected internal override void  toStringImpl(System.Text.StringBuilder @out)
 		{
-			out_Renamed.Append(",name=");
-			out_Renamed.Append(name);
-			out_Renamed.Append(",altName=");
-			out_Renamed.Append(altName);
-			out_Renamed.Append(",buddyId=");
-			out_Renamed.Append(buddyId);
-			out_Renamed.Append(",online=");
-			out_Renamed.Append(online);
-			out_Renamed.Append(",vip=");
-			out_Renamed.Append(vip);
-			out_Renamed.Append(",specIcon=");
-			out_Renamed.Append(specIcon);
-			out_Renamed.Append(",serverID=");
-			out_Renamed.Append(serverID);
-			out_Renamed.Append(",room=");
-			out_Renamed.Append(room);
-			out_Renamed.Append(",port=");
-			out_Renamed.Append(port);
-			out_Renamed.Append(",admin=");
-			out_Renamed.Append(admin);
-			out_Renamed.Append(",status=");
-			out_Renamed.Append(status);
-			out_Renamed.Append(",statusMsg=");
-			out_Renamed.Append(statusMsg);
-			out_Renamed.Append(",showcase=");
-			out_Renamed.Append(showcase);
-			out_Renamed.Append(",inetAddress=");
-			out_Renamed.Append(inetAddress);
-			out_Renamed.Append(",onlineSince=");
-			out_Renamed.Append(onlineSince);
-			out_Renamed.Append(",rating=");
-			out_Renamed.Append(rating);
-			out_Renamed.Append(",experience=");
-			out_Renamed.Append(experience);
-			out_Renamed.Append(",employee=");
-			out_Renamed.Append(employee);
-			out_Renamed.Append(",avatarVersion=");
-			out_Renamed.Append(avatarVersion);
+			@out.Append(",name=");
+			@out.Append(name);
+			@out.Append(",altName=");
+			@out.Append(altName);
+			@out.Append(",buddyId=");
+			@out.Append(buddyId);
+			@out.Append(",online=");
+			@out.Append(online);
+			@out.Append(",vip=");
+			@out.Append(vip);
+			@out.Append(",specIcon=");
+			@out.Append(specIcon);
+			@out.Append(",serverID=");
+			@out.Append(serverID);
+			@out.Append(",room=");
+			@out.Append(room);
+			@out.Append(",port=");
+			@out.Append(port);
+			@out.Append(",admin=");
+			@out.Append(admin);
+			@out.Append(",status=");
+			@out.Append(status);
+			@out.Append(",statusMsg=");
+			@out.Append(statusMsg);
+			@out.Append(",showcase=");
+			@out.Append(showcase);
+			@out.Append(",inetAddress=");
+			@out.Append(inetAddress);
+			@out.Append(",onlineSince=");
+			@out.Append(onlineSince);
+			@out.Append(",rating=");
+			@out.Append(rating);
+			@out.Append(",experience=");
+			@out.Append(experience);
+			@out.Append(",employee=");
+			@out.Append(employee);
+			@out.Append(",avatarVersion=");
+			@out.Append(avatarVersion);
 		}
 	}
 }

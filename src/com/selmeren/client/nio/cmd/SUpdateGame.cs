@@ -28,21 +28,21 @@ namespace com.selmeren.client.nio.cmd
             this.value = value != null? value.ToString() : null;
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",gameId=");
-            out_Renamed.Append(gameId);
-            out_Renamed.Append(",key=");
-            out_Renamed.Append(key);
-            out_Renamed.Append(",value=");
-            out_Renamed.Append(value);
+            @out.Append(",gameId=");
+            @out.Append(gameId);
+            @out.Append(",key=");
+            @out.Append(key);
+            @out.Append(",value=");
+            @out.Append(value);
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            gameId = in_Renamed.ReadInt32();
-            key = in_Renamed.ReadInt32();
-            value = Msg.readString(in_Renamed);
+            gameId = @in.ReadInt32();
+            key = @in.ReadInt32();
+            value = Msg.readString(@in);
         }
     }
 }

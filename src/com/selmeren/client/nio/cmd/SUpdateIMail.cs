@@ -32,34 +32,34 @@ namespace com.selmeren.client.nio.cmd
             this.value = value;
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
-            mid = in_Renamed.ReadInt32();
-            fieldId = in_Renamed.ReadSByte();
-            value = Msg.readString(in_Renamed);
+            uid = @in.ReadInt32();
+            mid = @in.ReadInt32();
+            fieldId = @in.ReadSByte();
+            value = Msg.readString(@in);
         }
 
-        protected internal override void writeImpl(System.IO.BinaryWriter out_Renamed)
+        protected internal override void writeImpl(System.IO.BinaryWriter @out)
         {
-            out_Renamed.Write(uid);
-            out_Renamed.Write(mid);
+            @out.Write(uid);
+            @out.Write(mid);
             // Cast keeps the write to a single byte, matching ReadSByte in readImpl; negative ids
             // round-trip through the unsigned cast.
-            out_Renamed.Write((System.Byte) fieldId);
-            Msg.writeString(out_Renamed, value);
+            @out.Write((System.Byte) fieldId);
+            Msg.writeString(@out, value);
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",mid=");
-            out_Renamed.Append(mid);
-            out_Renamed.Append(",fieldId=");
-            out_Renamed.Append(fieldId);
-            out_Renamed.Append(",value=");
-            out_Renamed.Append(value);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",mid=");
+            @out.Append(mid);
+            @out.Append(",fieldId=");
+            @out.Append(fieldId);
+            @out.Append(",value=");
+            @out.Append(value);
         }
     }
 }

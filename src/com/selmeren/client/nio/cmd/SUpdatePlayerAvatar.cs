@@ -18,18 +18,18 @@ namespace com.selmeren.client.nio.cmd
             this.avatarVersion = avatarVersion;
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
-            avatarVersion = in_Renamed.ReadInt32();
+            uid = @in.ReadInt32();
+            avatarVersion = @in.ReadInt32();
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",avatarVersion=");
-            out_Renamed.Append(avatarVersion);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",avatarVersion=");
+            @out.Append(avatarVersion);
         }
     }
 }

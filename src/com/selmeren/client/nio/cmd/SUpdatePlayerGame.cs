@@ -21,18 +21,18 @@ namespace com.selmeren.client.nio.cmd
             this.gameId = gameId;
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",gameId=");
-            out_Renamed.Append(gameId);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",gameId=");
+            @out.Append(gameId);
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
-            gameId = in_Renamed.ReadInt32();
+            uid = @in.ReadInt32();
+            gameId = @in.ReadInt32();
         }
     }
 }

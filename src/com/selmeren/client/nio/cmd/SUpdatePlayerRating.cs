@@ -43,42 +43,42 @@ namespace com.selmeren.client.nio.cmd
 		    this.energyBonusNum = energyBonusNum;		    
 		}
 
-		protected internal override void  toStringImpl(System.Text.StringBuilder out_Renamed)
+		protected internal override void  toStringImpl(System.Text.StringBuilder @out)
 		{
-			out_Renamed.Append(",uid=");
-			out_Renamed.Append(uid);
-			out_Renamed.Append(",rating=");
-			out_Renamed.Append(rating);
-			out_Renamed.Append(",balance=");
-			out_Renamed.Append(balance);
-			out_Renamed.Append(",experience=");
-			out_Renamed.Append(experience);
-		    out_Renamed.Append(",energy=");
-		    out_Renamed.Append(energy);
-		    out_Renamed.Append(",gems=");
-		    out_Renamed.Append(gems);
-		    out_Renamed.Append(",tokens=");
-		    out_Renamed.Append(tokens);
-		    out_Renamed.Append(",energyBonusNum=");
-		    out_Renamed.Append(energyBonusNum);
+			@out.Append(",uid=");
+			@out.Append(uid);
+			@out.Append(",rating=");
+			@out.Append(rating);
+			@out.Append(",balance=");
+			@out.Append(balance);
+			@out.Append(",experience=");
+			@out.Append(experience);
+		    @out.Append(",energy=");
+		    @out.Append(energy);
+		    @out.Append(",gems=");
+		    @out.Append(gems);
+		    @out.Append(",tokens=");
+		    @out.Append(tokens);
+		    @out.Append(",energyBonusNum=");
+		    @out.Append(energyBonusNum);
 		}
 
-		protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+		protected internal override void readImpl(System.IO.BinaryReader @in)
 		{
-			uid = in_Renamed.ReadInt32();
-			rating = in_Renamed.ReadInt64();
-			balance = in_Renamed.ReadInt64();
+			uid = @in.ReadInt32();
+			rating = @in.ReadInt64();
+			balance = @in.ReadInt64();
 			// Up to version 1 experience comes as 4 bytes, then as 8, so the default version 1
 			// reads 4 bytes.
-			experience = version <= 1?in_Renamed.ReadInt32():in_Renamed.ReadInt64();
+			experience = version <= 1?@in.ReadInt32():@in.ReadInt64();
 		    // Version 0 stops after experience and leaves energy, gems, tokens and energyBonusNum
 		    // at their constructor values.
 		    if (version > 0)
 		    {
-		        energy = in_Renamed.ReadInt32();
-		        gems = in_Renamed.ReadInt32();
-		        tokens = in_Renamed.ReadInt32();
-		        energyBonusNum = in_Renamed.ReadInt32();
+		        energy = @in.ReadInt32();
+		        gems = @in.ReadInt32();
+		        tokens = @in.ReadInt32();
+		        energyBonusNum = @in.ReadInt32();
 		    }
 		}
 	}

@@ -21,18 +21,18 @@ namespace com.selmeren.client.nio.cmd
             this.showcase = showcase;
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",showcase=");
-            out_Renamed.Append(showcase);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",showcase=");
+            @out.Append(showcase);
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
-            showcase = Msg.readString(in_Renamed);
+            uid = @in.ReadInt32();
+            showcase = Msg.readString(@in);
         }
     }
 }

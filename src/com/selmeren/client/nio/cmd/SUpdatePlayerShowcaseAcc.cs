@@ -20,28 +20,28 @@ namespace com.selmeren.client.nio.cmd
         /// <summary>
         /// Prints only the entry count, not each entry, to keep log lines short.
         /// </summary>
-        protected internal override void toStringImpl(StringBuilder out_Renamed)
+        protected internal override void toStringImpl(StringBuilder @out)
         {
-            out_Renamed.Append(",entries=");
+            @out.Append(",entries=");
             if (this.entries == null)
             {
-                out_Renamed.Append("null");
+                @out.Append("null");
             }
             else
             {
-                out_Renamed.Append('{');
-                out_Renamed.Append("size:");
-                out_Renamed.Append(this.entries.Count);
-                out_Renamed.Append('}');
+                @out.Append('{');
+                @out.Append("size:");
+                @out.Append(this.entries.Count);
+                @out.Append('}');
             }
         }
 
         /// <summary>
         /// A negative count on the wire means null rather than an empty list.
         /// </summary>
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            int size = in_Renamed.ReadInt32();
+            int size = @in.ReadInt32();
             if (size < 0)
             {
                 this.entries = null;
@@ -52,10 +52,10 @@ namespace com.selmeren.client.nio.cmd
                 for (int i = 0; i < size; i++)
                 {
                     SUpdatePlayerShowcaseAccEntry v = new SUpdatePlayerShowcaseAccEntry();
-                    v.uid = in_Renamed.ReadInt32();
+                    v.uid = @in.ReadInt32();
                     // Showcase strings in this batch are read with the ASCII reader, unlike the
                     // single-player showcase message.
-                    v.showcase = Msg.readStringASCII(in_Renamed);
+                    v.showcase = Msg.readStringASCII(@in);
                     this.entries.Add(v);
                 }
             }

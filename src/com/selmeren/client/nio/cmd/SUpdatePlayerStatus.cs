@@ -25,25 +25,25 @@ namespace com.selmeren.client.nio.cmd
             this.personalStatus = personalStatus;
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",status=");
-            out_Renamed.Append(status);
-            out_Renamed.Append(",personalStatus=");
-            out_Renamed.Append(personalStatus);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",status=");
+            @out.Append(status);
+            @out.Append(",personalStatus=");
+            @out.Append(personalStatus);
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
-            status = in_Renamed.ReadInt32();
+            uid = @in.ReadInt32();
+            status = @in.ReadInt32();
             // Version 0 carries no personalStatus, so the field keeps its constructor value, -1 by
             // default.
             if (version > 0)
             {
-                personalStatus = in_Renamed.ReadInt32();
+                personalStatus = @in.ReadInt32();
             }
         }
     }

@@ -21,18 +21,18 @@ namespace com.selmeren.client.nio.cmd
             this.statusMsg = statusMsg;
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",statusMsg=");
-            out_Renamed.Append(statusMsg);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",statusMsg=");
+            @out.Append(statusMsg);
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
-            statusMsg = Msg.readString(in_Renamed);
+            uid = @in.ReadInt32();
+            statusMsg = Msg.readString(@in);
         }
     }
 }

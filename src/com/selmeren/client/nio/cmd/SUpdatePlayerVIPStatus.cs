@@ -27,25 +27,25 @@ namespace com.selmeren.client.nio.cmd
             this.icon = icon;
         }
 
-        protected internal override void toStringImpl(System.Text.StringBuilder out_Renamed)
+        protected internal override void toStringImpl(System.Text.StringBuilder @out)
         {
-            out_Renamed.Append(",uid=");
-            out_Renamed.Append(uid);
-            out_Renamed.Append(",vip=");
-            out_Renamed.Append(vip);
-            out_Renamed.Append(",svip=");
-            out_Renamed.Append(svip);
-            out_Renamed.Append(",icon=");
-            out_Renamed.Append(icon);
+            @out.Append(",uid=");
+            @out.Append(uid);
+            @out.Append(",vip=");
+            @out.Append(vip);
+            @out.Append(",svip=");
+            @out.Append(svip);
+            @out.Append(",icon=");
+            @out.Append(icon);
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
-            uid = in_Renamed.ReadInt32();
+            uid = @in.ReadInt32();
             // Each flag is read in order with readBoolean, then the icon string follows.
-            vip = Msg.readBoolean(in_Renamed);
-            svip = Msg.readBoolean(in_Renamed);
-            icon = Msg.readString(in_Renamed);
+            vip = Msg.readBoolean(@in);
+            svip = Msg.readBoolean(@in);
+            icon = Msg.readString(@in);
         }
     }
 }

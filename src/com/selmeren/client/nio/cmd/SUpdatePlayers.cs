@@ -27,48 +27,48 @@ namespace com.selmeren.client.nio.cmd
             this.users.Add(new User(uid, status, rating, balance, experience));
         }
 
-        protected internal override void readImpl(System.IO.BinaryReader in_Renamed)
+        protected internal override void readImpl(System.IO.BinaryReader @in)
         {
             // Count is a signed 16-bit value: at most 32767 users, and a negative count reads
             // none.
-            for (int size = in_Renamed.ReadInt16(), i = 0; i < size; i++)
+            for (int size = @in.ReadInt16(), i = 0; i < size; i++)
             {
                 // Arguments are evaluated left to right, which keeps wire order: uid, status,
                 // rating, balance, experience.
-                this.users.Add(new User(in_Renamed.ReadInt32(), in_Renamed.ReadInt32(),in_Renamed.ReadInt64(), in_Renamed.ReadInt64(), version <= 0 ? in_Renamed.ReadInt32() : in_Renamed.ReadInt64()));
+                this.users.Add(new User(@in.ReadInt32(), @in.ReadInt32(),@in.ReadInt64(), @in.ReadInt64(), version <= 0 ? @in.ReadInt32() : @in.ReadInt64()));
             }
         }
 
-        protected internal override void writeImpl(System.IO.BinaryWriter out_Renamed)
+        protected internal override void writeImpl(System.IO.BinaryWriter @out)
         {
             int size = this.users.Count;
             // Casting to Int16 truncates counts above 32767, so the written count can disagree
             // with the users that follow.
-            out_Renamed.Write((System.Int16) size);
+            @out.Write((System.Int16) size);
             for (int i = 0; i < size; i++)
             {
                 User user = this.users[i];
-                out_Renamed.Write(user.uid);
-                out_Renamed.Write(user.status);
-                out_Renamed.Write(user.rating);
-                out_Renamed.Write(user.balance);
+                @out.Write(user.uid);
+                @out.Write(user.status);
+                @out.Write(user.rating);
+                @out.Write(user.balance);
                 // Experience is written as an int, 4 bytes, at version 0 or below, and as a long,
                 // 8 bytes, otherwise, matching what reading takes.
                 if (version <= 0)
                 {
-                    out_Renamed.Write((int) user.experience);
+                    @out.Write((int) user.experience);
                 }
                 else
                 {
-                    out_Renamed.Write(user.experience);
+                    @out.Write(user.experience);
                 }
             }
         }
 
-        protected internal override void toStringImpl(StringBuilder out_Renamed)
+        protected internal override void toStringImpl(StringBuilder @out)
         {
-            out_Renamed.Append(",users=");
-            out_Renamed.Append(this.users.Count);
+            @out.Append(",users=");
+            @out.Append(this.users.Count);
         }
 
         public class User
