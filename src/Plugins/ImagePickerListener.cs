@@ -43,7 +43,7 @@ namespace Plugins
             {
                 var fileStream = File.Open(imagePath, FileMode.Open, FileAccess.Read);
                 avatarTextureBytes = new byte[fileStream.Length];
-                fileStream.Read(avatarTextureBytes, 0, (int)avatarTextureBytes.Length);
+                fileStream.Read(avatarTextureBytes, 0, avatarTextureBytes.Length);
                 fileStream.Flush();
                 fileStream.Close();
             }
@@ -101,7 +101,7 @@ namespace Plugins
             {
                 var fileStream = File.Open(imagePath, FileMode.Open, FileAccess.Read);
                 avatarTextureBytes = new byte[fileStream.Length];
-                fileStream.Read(avatarTextureBytes, 0, (int)avatarTextureBytes.Length);
+                fileStream.Read(avatarTextureBytes, 0, avatarTextureBytes.Length);
                 fileStream.Flush();
                 fileStream.Close();
             }
