@@ -68,7 +68,8 @@ namespace Tests
 		}
 
 		/// Opening the shop asks the web API for its access token (the video reward's calls carry
-		/// it), which the server's HTTP side gives for the player's id and password.
+		/// it), which the server's HTTP side gives for the player's id and password, posted, so
+		/// the password is in no address.
 		[Fact]
 		public void OpeningTheShopGetsTheWebApisAccessToken()
 		{
@@ -78,6 +79,8 @@ namespace Tests
 			e.RunUntil(s => s.Contains("buyCoins [button]") && !s.Contains("PreloadPanel"), 60);
 			Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
 			e.RunUntil(s => !string.IsNullOrEmpty(Env.GetString(DefaultKeySet.SELMEREN_API_ACCESS_TOKEN, null)), 10);
+			Assert.Contains("http 200 /api/accesstokens", server.Log);
+			Assert.DoesNotMatch("/api/accesstokens[^\n]*password", server.Log);
 		}
 
 		/// The own profile's savings button opens the savings wallet; its scrollbar dragged to the

@@ -79,8 +79,9 @@ namespace GameServer
 				}
 				else if (path == "/api/accesstokens")
 				{
-					// The web API's token, for the player's id and (encrypted) password.
-					bool known = Accounts.LoginById(q["userId"], q["password"]) != null;
+					// The web API's token, for the player's id and (encrypted) password, posted as a form.
+					NameValueCollection f = HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream).ReadToEnd());
+					bool known = Accounts.LoginById(f["userId"], f["password"]) != null;
 					body = Encoding.UTF8.GetBytes(known ? "{\"accessToken\":\"" + Guid.NewGuid().ToString("N") + "\"}" : "{\"error\":\"Wrong user or password\"}");
 					type = "application/json";
 				}

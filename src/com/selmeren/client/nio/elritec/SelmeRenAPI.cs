@@ -102,8 +102,8 @@ namespace com.selmeren.client.nio.elritec
                                                     { "password", Env.GetString(DefaultKeySet.PASSWORD_ENCRYPTED) }
             };
             // Goes straight to apiRequest, not apiImpl, because apiImpl would wait for the very
-            // token this call is fetching.
-            apiRequest(method, addTokenCallback, parameters, HttpMethod.GET);
+            // token this call is fetching. Posted, so the password travels in no URL.
+            apiRequest(method, addTokenCallback, parameters, HttpMethod.POST);
         }
 
         public static void apiMeExternalIdentifiers(SelmeRenAPIExternalIdentifiers identifier, SelmeRenAPICallback callback = null, Dictionary<string, object> parameters = null, HttpMethod requestMethod = HttpMethod.GET)
