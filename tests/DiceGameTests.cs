@@ -20,6 +20,17 @@ namespace Tests
 			return e;
 		}
 
+		/// A tap shows the touch trail at the pointer, and the trail goes a moment after the
+		/// release.
+		[Fact]
+		public void ATapsTouchTrailGoesAfterTheRelease()
+		{
+			using var e = Lobby();
+			Assert.True(ScreenText.Tap("panel_classics(Clone)/shopDiceBtn"));
+			e.RunUntil("touch_trail(Clone)", 10);
+			e.RunUntil(s => !s.Contains("touch_trail(Clone)"), 10);
+		}
+
 		/// The launch count that the client keeps as a user value comes back from the server at
 		/// each login and grows; after a won game at the third launch the rating dialog shows its
 		/// stars, and a low rating leads to the thank-you page.

@@ -6,8 +6,8 @@ using System.Collections;
 namespace games.renranex.client.hybrid
 {
     /// <summary>
-    /// Shows the touch trail at the pointer while the primary button is held. Nothing shown here
-    /// hides it afterwards.
+    /// Shows the touch trail at the pointer while the primary button is held, and hides it a
+    /// moment after the button is released.
     /// </summary>
     public class TouchEffect
     {
@@ -43,6 +43,10 @@ namespace games.renranex.client.hybrid
                 // position.
                 rootObject.SetVisible(false);
                 rootObject.SetVisible(true);
+            }
+            else if (Input.GetMouseButtonUp(0))
+            {
+                coroutine = Env.StartCoroutine(DelayedHide(0.5f));
             }
         }
         IEnumerator DelayedHide(float t)
