@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using com.selmeren.client.data.achiev;
 using com.selmeren.client.nio.cmd;
 using com.selmeren.nio;
 using games.renranex.common.cmd;
@@ -179,6 +180,17 @@ namespace Tests
 			Assert.Equal((11L, 5, 1000L), (rr2.roundId, rr2.nextRoundDelay, rr2.balanceJackpot));
 			var e = rr2.entryHash["ann"];
 			Assert.Equal(("ann", (short)250, (short)1, (short)180), (e.name, e.scores, e.renraNexs, e.totalBottomPoints));
+		}
+
+		/// An achievement's event, status and market type go on the wire as the ids that their
+		/// valueOf reads back.
+		[Fact]
+		public void AnAchievementsEventStatusAndMarketTypeRoundTrip()
+		{
+			var a = new Achievement(1, Achievement.Event.payment, 2, 3, 4, 0, 0, 0, 0L, Achievement.Status.testing, 5, 6, 7, 8, 9) { marketContentTyp = Achievement.MarketContentType.smileypack };
+			var back = new SAchievementInfo();
+			back.read(Body(Frame(new SAchievementInfo(a))));
+			Assert.Equal((Achievement.Event.payment, Achievement.Status.testing, Achievement.MarketContentType.smileypack), (back.achiev.@event, back.achiev.status, back.achiev.marketContentTyp));
 		}
 
 		static BinaryReader Body(byte[] frame)

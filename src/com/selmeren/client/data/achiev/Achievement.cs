@@ -128,18 +128,18 @@ namespace com.selmeren.client.data.achiev {
 			}
 
 			/// <summary>
-			/// Wire ids are read back as Ordinal minus one, so this is only the inverse of valueOf
-			/// if Ordinal is one-based; any ordinal outside 1 to 4 yields 255.
+			/// The inverse of valueOf: the wire id is the ordinal; any ordinal outside 0 to 3
+			/// yields 255.
 			/// </summary>
 			public virtual byte getID() {
 				switch (this.Ordinal) {
-					case 1:
+					case 0:
 						return (byte) 0;
-					case 2:
+					case 1:
 						return (byte) 1;
-					case 3:
+					case 2:
 						return (byte) 2;
-					case 4:
+					case 3:
 						return (byte) 3;
 					default:
 						return (byte) 255;
@@ -187,13 +187,13 @@ namespace com.selmeren.client.data.achiev {
 
 			public virtual byte getID() {
 				switch (this.Ordinal) {
-					case 1:
+					case 0:
 						return (byte)0;
-					case 2:
+					case 1:
 						return (byte)1;
-					case 3:
+					case 2:
 						return (byte)2;
-					case 4:
+					case 3:
 						return (byte)3;
 					default:
 						return (byte)255;
@@ -265,17 +265,17 @@ namespace com.selmeren.client.data.achiev {
             }
 
 			/// <summary>
-			/// Same Ordinal-minus-one convention as Event.getID; an unexpected ordinal becomes 255.
+			/// Same convention as Event.getID; an unexpected ordinal becomes 255.
 			/// </summary>
 			public virtual byte getID() {
 				switch (this.Ordinal) {
-					case 1:
+					case 0:
 						return (byte) 0;
-					case 2:
+					case 1:
 						return (byte) 1;
-					case 3:
+					case 2:
 						return (byte) 2;
-					case 4:
+					case 3:
 						return (byte) 3;
 					default:
 						return (byte) 255;
