@@ -445,9 +445,6 @@ Add component collection to inventory
         // Очистка активных товаров
         public void ClearActiveItems()
         {
-            // Clears owned items as well as active ones, so getItemUnlockTime gives -1 for every
-            // item afterwards.
-            gameItems.Clear();
             activeItems.Clear();
         }
     }
