@@ -161,8 +161,10 @@ namespace com.selmeren.client.content.chat
                 Env.SetUserValue(DefaultKeySet.USER_CFG_STATS_FIRST_TIME_CHAT, true);
             }
 
-            // Fails when no channel is active, e.g. after hideGameRoom cleared it.
-            Env.GetChat().irc.processUserInput(active.ircChannel, message, active.getLang());
+            // Nothing is sent when no channel is active, e.g. after hideGameRoom cleared it.
+            if (active != null) {
+                Env.GetChat().irc.processUserInput(active.ircChannel, message, active.getLang());
+            }
         }
 
         public override void historyBegin(string channel)
