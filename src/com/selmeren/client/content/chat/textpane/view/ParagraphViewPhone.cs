@@ -48,8 +48,9 @@ namespace com.selmeren.client.content.chat.textpane.view
             foreach (RectTransform child in this.RectTransform)
             {
                 // Labels from the previous layout are destroyed first, so Init can be called again
-                // after a resize.
-                UnityEngine.Object.Destroy(child.gameObject);
+                // after a resize. An animated smile is kept, as its segment hands the same one back.
+                if (child.GetComponent<AnimatedSmileView>() == null)
+                    UnityEngine.Object.Destroy(child.gameObject);
             }
 
             var x = GetStartX();
