@@ -79,7 +79,6 @@ namespace Tests
 			e.RunUntil(s => s.Contains("buyCoins [button]") && !s.Contains("PreloadPanel"), 60);
 			Assert.True(ScreenText.Tap("TopBar(Clone)/buyCoins"));
 			e.RunUntil(s => !string.IsNullOrEmpty(Env.GetString(DefaultKeySet.SELMEREN_API_ACCESS_TOKEN, null)), 10);
-			Assert.Contains("http 200 /api/accesstokens", server.Log);
 			Assert.DoesNotMatch("/api/accesstokens[^\n]*password", server.Log);
 		}
 

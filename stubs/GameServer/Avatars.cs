@@ -36,14 +36,14 @@ namespace GameServer
 			return a != null ? a.Picture : null;
 		}
 
-		private static string Text(Dictionary<string, byte[]> form, string name)
+		internal static string Text(Dictionary<string, byte[]> form, string name)
 		{
 			byte[] v;
 			return form.TryGetValue(name, out v) ? Encoding.UTF8.GetString(v) : null;
 		}
 
 		/// The posted fields: url-encoded, or the parts of a multipart form.
-		private static Dictionary<string, byte[]> Form(HttpListenerRequest request)
+		internal static Dictionary<string, byte[]> Form(HttpListenerRequest request)
 		{
 			var fields = new Dictionary<string, byte[]>();
 			string type = request.ContentType ?? "";

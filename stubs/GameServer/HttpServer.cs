@@ -6,6 +6,7 @@
 // /api/accesstokens gives the web API's token (other /api calls are a JSON error); anything else
 // is 404.
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Net;
@@ -80,8 +81,8 @@ namespace GameServer
 				else if (path == "/api/accesstokens")
 				{
 					// The web API's token, for the player's id and (encrypted) password, posted as a form.
-					NameValueCollection f = HttpUtility.ParseQueryString(new StreamReader(ctx.Request.InputStream).ReadToEnd());
-					bool known = Accounts.LoginById(f["userId"], f["password"]) != null;
+					Dictionary<string, byte[]> f = Avatars.Form(ctx.Request);
+					bool known = Accounts.LoginById(Avatars.Text(f, "userId"), Avatars.Text(f, "password")) != null;
 					body = Encoding.UTF8.GetBytes(known ? "{\"accessToken\":\"" + Guid.NewGuid().ToString("N") + "\"}" : "{\"error\":\"Wrong user or password\"}");
 					type = "application/json";
 				}
